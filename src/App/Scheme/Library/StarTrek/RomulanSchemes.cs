@@ -1,0 +1,182 @@
+namespace PaintJob.App.Scheme.Library.StarTrek;
+
+using System.Collections.Generic;
+
+/// <summary>
+/// Builds the Romulan schemes under the shared collection name.
+/// </summary>
+internal static class RomulanSchemes
+{
+    public const string Collection = StarTrekCollection.Name;
+    public const string Style = "Romulan";
+
+    /// <summary>
+    /// Adds the schemes in a fixed order, and nothing here checks for duplicates.
+    /// </summary>
+    public static void Register(ICollection<SchemeDefinition> into)
+    {
+        into.Add(Warbird());
+        into.Add(Scout());
+        into.Add(TalShiar());
+    }
+
+    // Imperial warbird: grey-green hull with a dark sweeping wing marking and
+    // a deep teal-green cloak glow.
+    private static SchemeDefinition Warbird()
+    {
+        // The hull and HullAlt share hue 150. The Accent and Emissive sit at 165, a close
+        // green-teal, so the marking reads as a darker shade and not a contrast.
+        var palette = new PaletteRecipe(
+            base_: 150f, inner: 10f, harmony: Harmony.Analogous,
+            notRandom_: 0.18f, saturation: 0.28f, value: 0.50f,
+            metallic: 355f,
+            roles:
+            [
+                new RoleOverride(ColorRole.Hull, 150f, 0.10f, 0.30f),
+                new RoleOverride(ColorRole.HullAlt, 150f, 0.06f, 0.24f),
+                new RoleOverride(ColorRole.Accent, 165f, 0.55f, 0.40f),
+                new RoleOverride(ColorRole.Emissive, 165f, 0.80f, 0.70f),
+                Common.NavGreenOverride(),
+            ]);
+
+        // This stack is built inline with Layers.Of, while KlingonSchemes uses Common.Chevron for
+        // its wing marking.
+        var layers = new[]
+        {
+            Common.InteriorDemotion(),
+            Common.PanelVariation(significance: 0.20f),
+            Common.ShadeBelly(),
+            Common.SilhouetteTrim(),
+            Layers.Of(
+                name: "wing-sweep",
+                mask: Masks.And(Masks.Exterior(), Masks.Armor()),
+                role: ColorRole.Accent,
+                field: Fields.Chevron(Axis.Right, weight: 2f, band: 0.65f),
+                strength: 0.5f,
+                skin: SkinRole.Keep,
+                gran: Granularity.Block,
+                target: false,
+                expendability: 1),
+            Common.Thrusters(),
+            Common.Weapons(),
+            Common.Windows(),
+            Common.Cockpit(),
+            Common.Lights(),
+            Common.NavPortRed(),
+            Common.NavStarboardGreen(),
+        };
+
+        return new SchemeDefinition(
+            Collection: Collection,
+            Style: Style,
+            Name: "Warbird",
+            Description: "Predatory bird-of-prey hull: grey-green plating with a sweeping asymmetric wing marking and a deep teal-green cloak-drive glow.",
+            Palette: palette,
+            BaseRole: ColorRole.Hull,
+            Skin: SkinRole.Weathered,
+            Weathering: 0.12f,
+            Layers: layers,
+            Wear: null);
+    }
+
+    // Small fast scout: flat grey-green hull with almost no markings, only a
+    // faint teal-green cloak glow.
+    private static SchemeDefinition Scout()
+    {
+        // Monochrome with no Accent override, because the Scout has no marking layer.
+        var palette = new PaletteRecipe(
+            base_: 155f, inner: 8f, harmony: Harmony.Monochrome,
+            notRandom_: 0.14f, saturation: 0.24f, value: 0.42f,
+            metallic: 355f,
+            roles:
+            [
+                new RoleOverride(ColorRole.Hull, 155f, 0.08f, 0.26f),
+                new RoleOverride(ColorRole.HullAlt, 155f, 0.05f, 0.20f),
+                new RoleOverride(ColorRole.Emissive, 165f, 0.78f, 0.65f),
+                Common.NavGreenOverride(),
+            ]);
+
+        var layers = new[]
+        {
+            Common.InteriorDemotion(),
+            Common.PanelVariation(significance: 0.14f),
+            Common.ShadeBelly(),
+            Common.SilhouetteTrim(),
+            Common.Thrusters(),
+            Common.Weapons(),
+            Common.Windows(),
+            Common.Cockpit(),
+            Common.Lights(),
+            Common.NavPortRed(),
+            Common.NavStarboardGreen(),
+        };
+
+        return new SchemeDefinition(
+            Collection: Collection,
+            Style: Style,
+            Name: "Scout",
+            Description: "Small fast scout: flat grey-green hull with almost no markings, built to be missed, lit only by a faint teal-green drive glow.",
+            Palette: palette,
+            BaseRole: ColorRole.Hull,
+            Skin: SkinRole.Weathered,
+            Weathering: 0.08f,
+            Layers: layers,
+            Wear: null);
+    }
+
+    // Tal Shiar covert ops: near-black grey-green hull with only a subtle
+    // asymmetric sigil.
+    private static SchemeDefinition TalShiar()
+    {
+        // This palette has the lowest Hull value in the file at 0.16, giving the near-black look.
+        var palette = new PaletteRecipe(
+            base_: 150f, inner: 6f, harmony: Harmony.Monochrome,
+            notRandom_: 0.12f, saturation: 0.16f, value: 0.55f,
+            metallic: 355f,
+            roles:
+            [
+                new RoleOverride(ColorRole.Hull, 150f, 0.08f, 0.16f),
+                new RoleOverride(ColorRole.HullAlt, 150f, 0.05f, 0.12f),
+                new RoleOverride(ColorRole.Accent, 165f, 0.45f, 0.30f),
+                new RoleOverride(ColorRole.Emissive, 165f, 0.75f, 0.55f),
+                Common.NavGreenOverride(),
+            ]);
+
+        var layers = new[]
+        {
+            Common.InteriorDemotion(),
+            Common.PanelVariation(significance: 0.10f),
+            Common.ShadeBelly(),
+            Common.SilhouetteTrim(),
+            Layers.Of(
+                name: "hidden-sigil",
+                mask: Masks.And(Masks.Exterior(), Masks.Armor()),
+                role: ColorRole.Accent,
+                field: Fields.Chevron(Axis.Right, weight: 1f, band: 0.5f),
+                strength: 0.7f,
+                skin: SkinRole.Keep,
+                gran: Granularity.Block,
+                target: false,
+                expendability: 2),
+            Common.Thrusters(),
+            Common.Weapons(),
+            Common.Windows(),
+            Common.Cockpit(),
+            Common.Lights(),
+            Common.NavPortRed(),
+            Common.NavStarboardGreen(),
+        };
+
+        return new SchemeDefinition(
+            Collection: Collection,
+            Style: Style,
+            Name: "TalShiar",
+            Description: "Near-black grey-green hull built for secrecy: almost no markings beyond a barely visible asymmetric sigil, lit by a dim teal-green glow.",
+            Palette: palette,
+            BaseRole: ColorRole.Hull,
+            Skin: SkinRole.Weathered,
+            Weathering: 0.06f,
+            Layers: layers,
+            Wear: null);
+    }
+}

@@ -1,0 +1,32 @@
+using VRageMath;
+
+namespace PaintJob.App.Scheme.Library.StarWars;
+
+/// <summary>
+/// Marking groups reused by several StarWars styles; each call returns a new array.
+/// </summary>
+internal static class StarWarsCommon
+{
+    // Clone trooper markings: a saturated nose flash + waist band in the legion's accent colour, on the
+    // bright white plastoid hull. Shared across every 501st/212th/41st/Coruscant Guard variant.
+    public static Layer[] LegionFlash(ColorRole role) => new[]
+    {
+        Layers.Of("legion-nose",
+            Masks.And(Masks.Exterior(), Masks.Armor()),
+            role, field: Fields.Chevron(Axis.Fore, tipAt: 2f, samplePower: 0.4f),
+            amount: 0.81f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 2),
+        Common.Band("legion-band", role, Axis.Up, start: 0.18f, end: 0.32f, priority: 1),
+    };
+
+    // Mandalorian clan heraldry: a high shoulder band plus a side stripe, in the clan's primary/secondary
+    // colours.
+    public static Layer[] ClanHeraldry(ColorRole primary, ColorRole secondary) => new[]
+    {
+        Common.Band("clan-shoulder", primary, Axis.Up, start: 0.44f, end: 0.62f, priority: 2),
+        Layers.Of("clan-stripe",
+            Masks.And(Masks.Exterior(), Masks.Armor()),
+            secondary,
+            field: Fields.Ramp(Fields.Stripe(Axis.Right, width: 1f, softness: 0.1f), from: 0.55f, to: 0.72f),
+            amount: 0.5f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+    };
+}
