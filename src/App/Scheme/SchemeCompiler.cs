@@ -174,7 +174,7 @@ namespace PaintJob.App.Scheme {
                 Granularity granularity = layer.Granularity;
                 bool mirror = layer.Mirror;
                 for (int i = 0; i < ctx.Count; i++) {
-                    Vector3 p = ctx.EvalPos(i, granularity);
+                    Vector3 p = ctx.Frame.ToNormalized(ctx.EvalPos(i, granularity));
                     if (mirror) {
                         // Mirroring happens before mask and field, so both read the same point on
                         // either side of X = 0.

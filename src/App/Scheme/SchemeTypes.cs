@@ -77,7 +77,7 @@ namespace PaintJob.App.Scheme {
 
         public PaletteRecipe(float baseHueDegrees, float hueJitterDegrees, Harmony harmony,
                              float chroma, float key, float contrast, float warningHueDegrees,
-                             RoleOverride[] overrides) {
+                             params RoleOverride[] overrides) {
             BaseHueDegrees = baseHueDegrees;
             HueJitterDegrees = hueJitterDegrees;
             Harmony = harmony;

@@ -9,6 +9,7 @@ using Sandbox.Game.Entities;
 using Sandbox.Game.World;
 using VRage.Game.Entity;
 using VRageMath;
+using PaintJob.App;
 using PaintJob.App.Paint;
 using PaintJob.App.Scheme;
 using PaintJob.Shared.Config;

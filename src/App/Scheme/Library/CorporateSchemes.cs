@@ -31,8 +31,8 @@ internal static class CorporateSchemes
 		// The second override pins the accent to hue 48, 0.9, 0.85, so the hazard band stays
 		// yellow whatever the randomized hue.
 		var recipe = new PaletteRecipe(
-			Hue: 45, HueVariation: 8, Harmony: Harmony.Analogous,
-			Chroma: 0.20f, Value: 0.55f, Contrast: 0.40f, Warn: 355f,
+			baseHueDegrees: 45, hueJitterDegrees: 8, harmony: Harmony.Analogous,
+			chroma: 0.20f, key: 0.55f, contrast: 0.40f, warningHueDegrees: 355f,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Accent, 48f, 0.9f, 0.85f), // locked hazard-yellow accent/trim
@@ -41,12 +41,12 @@ internal static class CorporateSchemes
 		// Layer order runs from broad base passes to small functional parts, with nav lights last.
 		Layer[] layers = [
 			Common.InteriorDemotion(),
-			Common.PanelVariation(strength: 0.25f, skinRole: SkinRole.Industrial),
+			Common.PanelVariation(fraction: 0.25f, skin: SkinRole.Industrial),
 			Common.ShadeBelly(),
 			Common.SilhouetteTrim(),
 			Common.Band(
-				id: "hazard-band", role: ColorRole.Accent, axis: Axis.Fore,
-				from: -0.05f, to: 0.05f, order: 0), // a locked-yellow machinery belt midships
+				name: "hazard-band", role: ColorRole.Accent, axis: Axis.Fore,
+				lo: -0.05f, hi: 0.05f, expendability: 0), // a locked-yellow machinery belt midships
 			Common.Thrusters(SkinRole.Industrial),
 			Common.Weapons(),
 			Common.Windows(),
@@ -61,15 +61,15 @@ internal static class CorporateSchemes
 		return new SchemeDefinition(
 			Collection, Style, "Mining_Corp",
 			"Neutral amber-grey body, one locked hazard-yellow midship band for machinery clearance.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Industrial, PanelVariationStrength: 0.1f,
-			Layers: layers);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Industrial, maxAccentCoverage: 0.1f,
+			layers: layers);
 	}
 
 	private static SchemeDefinition TransportCo()
 	{
 		var recipe = new PaletteRecipe(
-			Hue: 205, HueVariation: 10, Harmony: Harmony.Analogous,
-			Chroma: 0.25f, Value: 0.68f, Contrast: 0.35f, Warn: 355f,
+			baseHueDegrees: 205, hueJitterDegrees: 10, harmony: Harmony.Analogous,
+			chroma: 0.25f, key: 0.68f, contrast: 0.35f, warningHueDegrees: 355f,
 			overrides: [Common.NavGreenOverride()]);
 
 		// There is no PanelVariation layer, which matches the description's "no panel dither".
@@ -79,8 +79,8 @@ internal static class CorporateSchemes
 			Common.LightDeck(),
 			Common.SilhouetteTrim(),
 			Common.Band(
-				id: "fleet-band", role: ColorRole.Accent, axis: Axis.Up,
-				from: -0.15f, to: -0.02f, order: 0), // low fleet-owner band, waterline-level
+				name: "fleet-band", role: ColorRole.Accent, axis: Axis.Up,
+				lo: -0.15f, hi: -0.02f, expendability: 0), // low fleet-owner band, waterline-level
 			Common.Thrusters(),
 			Common.Weapons(),
 			Common.Windows(),
@@ -93,8 +93,8 @@ internal static class CorporateSchemes
 		return new SchemeDefinition(
 			Collection, Style, "Transport_Co",
 			"Clean white-blue fleet livery, no panel dither, one low fleet-identity band along the waterline.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Keep, PanelVariationStrength: 0.08f,
-			Layers: layers);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Keep, maxAccentCoverage: 0.08f,
+			layers: layers);
 	}
 
 	private static SchemeDefinition SecurityFirm()
@@ -102,18 +102,18 @@ internal static class CorporateSchemes
 		// Hue 0 with Monochrome harmony and value 0.28 gives the dark base; contrast 0.50
 		// separates the band from it.
 		var recipe = new PaletteRecipe(
-			Hue: 0, HueVariation: 5, Harmony: Harmony.Monochrome,
-			Chroma: 0.15f, Value: 0.28f, Contrast: 0.50f, Warn: 355f,
+			baseHueDegrees: 0, hueJitterDegrees: 5, harmony: Harmony.Monochrome,
+			chroma: 0.15f, key: 0.28f, contrast: 0.50f, warningHueDegrees: 355f,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
 			Common.InteriorDemotion(),
-			Common.PanelVariation(strength: 0.2f, skinRole: SkinRole.Armored),
+			Common.PanelVariation(fraction: 0.2f, skin: SkinRole.Armored),
 			Common.ShadeBelly(),
 			Common.SilhouetteTrim(),
 			Common.Band(
-				id: "id-band", role: ColorRole.Warning, axis: Axis.Fore,
-				from: -0.04f, to: 0.04f, order: 1), // single authoritative warning band
+				name: "id-band", role: ColorRole.Warning, axis: Axis.Fore,
+				lo: -0.04f, hi: 0.04f, expendability: 1), // single authoritative warning band
 			Common.Thrusters(SkinRole.Armored),
 			Common.Weapons(),
 			Common.Windows(),
@@ -126,15 +126,15 @@ internal static class CorporateSchemes
 		return new SchemeDefinition(
 			Collection, Style, "Security_Firm",
 			"Authoritative charcoal-black hull, a single locked-red identity band echoing the port running light.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Armored, PanelVariationStrength: 0.1f,
-			Layers: layers);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Armored, maxAccentCoverage: 0.1f,
+			layers: layers);
 	}
 
 	private static SchemeDefinition ResearchLab()
 	{
 		var recipe = new PaletteRecipe(
-			Hue: 190, HueVariation: 10, Harmony: Harmony.Analogous,
-			Chroma: 0.20f, Value: 0.78f, Contrast: 0.30f, Warn: 355f,
+			baseHueDegrees: 190, hueJitterDegrees: 10, harmony: Harmony.Analogous,
+			chroma: 0.20f, key: 0.78f, contrast: 0.30f, warningHueDegrees: 355f,
 			overrides: [Common.NavGreenOverride()]);
 
 		// Windows is placed right after LightDeck and SilhouetteTrim here, earlier than in the
@@ -145,8 +145,8 @@ internal static class CorporateSchemes
 			Common.SilhouetteTrim(),
 			Common.Windows(),
 			Common.Stripe(
-				id: "lab-line", role: ColorRole.Accent, axis: Axis.Right, sign: 1f,
-				center: 0f, thickness: 0.03f, order: 0), // lone thin accent line
+				name: "lab-line", role: ColorRole.Accent, axis: Axis.Right, count: 1f,
+				duty: 0f, skew: 0.03f, expendability: 0), // lone thin accent line
 			Common.Thrusters(),
 			Common.Weapons(),
 			Common.Cockpit(),
@@ -158,8 +158,8 @@ internal static class CorporateSchemes
 		return new SchemeDefinition(
 			Collection, Style, "Research_Lab",
 			"Sterile pale cyan-white, generous glazing, one thin accent line, minimal markings by design.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Keep, PanelVariationStrength: 0.06f,
-			Layers: layers);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Keep, maxAccentCoverage: 0.06f,
+			layers: layers);
 	}
 
 	// hazard chevrons: yellow on dark, high contrast for a functional purpose.
@@ -167,8 +167,8 @@ internal static class CorporateSchemes
 	{
 		// Same locked accent override as MiningCorp, so the chevrons keep hazard yellow.
 		var recipe = new PaletteRecipe(
-			Hue: 42, HueVariation: 8, Harmony: Harmony.Analogous,
-			Chroma: 0.22f, Value: 0.50f, Contrast: 0.45f, Warn: 355f,
+			baseHueDegrees: 42, hueJitterDegrees: 8, harmony: Harmony.Analogous,
+			chroma: 0.22f, key: 0.50f, contrast: 0.45f, warningHueDegrees: 355f,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Accent, 48f, 0.9f, 0.85f), // locked hazard-yellow chevron colour
@@ -176,12 +176,12 @@ internal static class CorporateSchemes
 
 		Layer[] layers = [
 			Common.InteriorDemotion(),
-			Common.PanelVariation(strength: 0.3f, skinRole: SkinRole.Heavy),
+			Common.PanelVariation(fraction: 0.3f, skin: SkinRole.Heavy),
 			Common.ShadeBelly(),
 			Common.SilhouetteTrim(),
 			Common.Chevron(
-				id: "hazard-chevron", role: ColorRole.Accent, axis: Axis.Right,
-				frequency: 8f, density: 0.4f, order: 1), // dense diagonal hazard pattern, near-field
+				name: "hazard-chevron", role: ColorRole.Accent, axis: Axis.Right,
+				count: 8f, sweep: 0.4f, expendability: 1), // dense diagonal hazard pattern, near-field
 			Common.Thrusters(SkinRole.Heavy),
 			Common.Weapons(),
 			Common.Windows(),
@@ -194,7 +194,7 @@ internal static class CorporateSchemes
 		return new SchemeDefinition(
 			Collection, Style, "Construction",
 			"Heavy-duty grey body with dense locked hazard-yellow chevrons on every exposed corner.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Heavy, PanelVariationStrength: 0.2f,
-			Layers: layers);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Heavy, maxAccentCoverage: 0.2f,
+			layers: layers);
 	}
 }

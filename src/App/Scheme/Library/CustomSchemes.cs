@@ -43,11 +43,11 @@ internal static class CustomSchemes
 		// NaN hue leaves the base hue open to be picked; every other recipe field is fixed per
 		// variant.
 		var recipe = new PaletteRecipe(
-			Hue: float.NaN,
-			HueVariation: 12,
-			Harmony: harmony,
-			Chroma: chroma, Value: 0.48f, Contrast: contrast,
-			Warn: 355f,
+			baseHueDegrees: float.NaN,
+			hueJitterDegrees: 12,
+			harmony: harmony,
+			chroma: chroma, key: 0.48f, contrast: contrast,
+			warningHueDegrees: 355f,
 			overrides: [Common.NavGreenOverride()]);
 
 		// A list instead of an array, so the optional band can be appended after the nav lights.
@@ -58,8 +58,8 @@ internal static class CustomSchemes
 			Common.ShadeBelly(),
 			Common.LightDeck(), // low deck highlight; composes with whatever base hue was picked
 			Common.SilhouetteTrim(),
-			Common.Stripe(id: "accent-stripe", role: ColorRole.Accent,
-				axis: Axis.Fore, sign: 1f, center: 0f, thickness: 0.14f, order: 1),
+			Common.Stripe(name: "accent-stripe", role: ColorRole.Accent,
+				axis: Axis.Fore, count: 1f, duty: 0f, skew: 0.14f, expendability: 1),
 			Common.Thrusters(),
 			Common.Weapons(),
 			Common.Windows(),
@@ -74,15 +74,15 @@ internal static class CustomSchemes
 			// Appended last, after the nav lights, with order 2 to sit above the order-1 accent
 			// stripe.
 			layersList.Add(Common.Band(
-				id: "secondary-band", role: ColorRole.Emissive,
-				axis: Axis.Up, from: -0.05f, to: 0.05f, order: 2)); // harmony partner hue as accent band
+				name: "secondary-band", role: ColorRole.Emissive,
+				axis: Axis.Up, lo: -0.05f, hi: 0.05f, expendability: 2)); // harmony partner hue as accent band
 		}
 
 		// Multi-hue variants get 0.16 panel variation against 0.1 for Monochrome and Analogous.
 		return new SchemeDefinition(
 			Collection, Style, variant,
 			$"Generic composed hull scheme: base coat, panel variation, silhouette trim, functional accents and nav lights, built from the {harmony} harmony around whatever hue the player picks.",
-			recipe, PanelVariation: ColorRole.Hull, SkinRole.Keep, PanelVariationStrength: extraAccent ? 0.16f : 0.1f,
-			Layers: [.. layersList]);
+			recipe, baseRole: ColorRole.Hull, SkinRole.Keep, maxAccentCoverage: extraAccent ? 0.16f : 0.1f,
+			layers: [.. layersList]);
 	}
 }

@@ -45,12 +45,12 @@ internal static class RetroSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.2f, skin: SkinRole.Neon),
+            Common.PanelVariation(fraction: 0.2f, skin: SkinRole.Neon),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.EmissiveTrim(),
             Common.Stripe("neon-accent", ColorRole.Accent, Axis.Fore,
-                up: 1f, halfW: 0.10f, feather: 0.15f, priority: 1),
+                count: 1f, duty: 0.10f, skew: 0.15f, expendability: 1),
             Common.Thrusters(skin: SkinRole.Neon),
             Common.Weapons(),
             Common.Windows(),
@@ -65,8 +65,8 @@ internal static class RetroSchemes
         return new SchemeDefinition(
             Collection, Style, "80s_Neon",
             "Near-black body, magenta accent stripe, cyan neon edge tracing and cyan-locked emissives.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Neon,
-            wear: 0.22f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Neon,
+            maxAccentCoverage: 0.22f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -94,10 +94,10 @@ internal static class RetroSchemes
             Common.SilhouetteTrim(),
             // A low whitewall band along the ship's up axis.
             Common.Band("whitewall-band", ColorRole.Accent, Axis.Up,
-                minProj: -0.9f, maxProj: -0.7f, priority: 1),
+                lo: -0.9f, hi: -0.7f, expendability: 1),
             Layers.Of("chrome-trim", Masks.And(Masks.Exterior(), Masks.Edges(3)),
                 ColorRole.Trim, Fields.Noise(2.2f, 2),
-                0.5f, SkinRole.Luxury, priority: 2),
+                0.5f, SkinRole.Luxury, expendability: 2),
             Common.Thrusters(skin: SkinRole.Keep),
             Common.Weapons(),
             Common.Windows(),
@@ -110,8 +110,8 @@ internal static class RetroSchemes
         return new SchemeDefinition(
             Collection, Style, "50s_Chrome",
             "Pastel coral body, a low whitewall band, near-neutral chrome trim on every silhouette edge.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
-            wear: 0.14f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.14f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -133,13 +133,13 @@ internal static class RetroSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.3f, skin: SkinRole.Keep),
+            Common.PanelVariation(fraction: 0.3f, skin: SkinRole.Keep),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of("mirrorball-sparkle",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Emissive, Fields.CellPick(0.25f, 0.06f),
-                0.5f, SkinRole.Keep, priority: 3),
+                0.5f, SkinRole.Keep, expendability: 3),
             Common.Thrusters(skin: SkinRole.Keep),
             Common.Weapons(),
             Common.Windows(),
@@ -152,8 +152,8 @@ internal static class RetroSchemes
         return new SchemeDefinition(
             Collection, Style, "70s_Disco",
             "Warm gold-orange triad body with a sparse gold mirrorball-sparkle cell pattern across the plating.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
-            wear: 0.18f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -181,7 +181,7 @@ internal static class RetroSchemes
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Stripe("data-line", ColorRole.Emissive, Axis.Right,
-                up: 2f, halfW: 0.03f, feather: 0.5f, priority: 2),
+                count: 2f, duty: 0.03f, skew: 0.5f, expendability: 2),
             Common.Thrusters(skin: SkinRole.Neon),
             Common.Weapons(),
             Common.Windows(),
@@ -194,8 +194,8 @@ internal static class RetroSchemes
         return new SchemeDefinition(
             Collection, Style, "90s_Cyber",
             "Fine checker grid plating in cyber blue-purple, thin skewed violet data-line, four-colour harmony.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Neon,
-            wear: 0.20f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Neon,
+            maxAccentCoverage: 0.20f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -223,11 +223,11 @@ internal static class RetroSchemes
             Layers.Of("deco-chevron", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.Ramp(Fields.Chevron(Axis.Fore, 5f, 0.50f), 0.62f, 1f),
-                0.5f, SkinRole.Keep, priority: 1),
+                0.5f, SkinRole.Keep, expendability: 1),
             Layers.Of("gold-edges", Masks.And(Masks.Exterior(), Masks.Edges(3)),
                 ColorRole.Trim,
                 Fields.Ramp(Fields.Noise(2.2f, 2), 0.15f, 0.85f),
-                0.5f, SkinRole.Luxury, priority: 2),
+                0.5f, SkinRole.Luxury, expendability: 2),
             Common.Thrusters(skin: SkinRole.Keep),
             Common.Weapons(),
             Common.Windows(),
@@ -240,7 +240,7 @@ internal static class RetroSchemes
         return new SchemeDefinition(
             Collection, Style, "Art_Deco",
             "Black-gold complementary elegance: symmetric chevron banding and gilt trim on every hard corner.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
-            wear: 0.18f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 }

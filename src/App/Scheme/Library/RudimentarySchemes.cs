@@ -42,7 +42,7 @@ internal static class RudimentarySchemes
         return new SchemeDefinition(
             Collection, Style, "Default",
             "Interior demotion, directional shading and a silhouette trim: nothing more. Tidies a ship without imposing a livery.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Plain,
-            wear: 0.06f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Plain,
+            maxAccentCoverage: 0.06f, layers: layers);
     }
 }

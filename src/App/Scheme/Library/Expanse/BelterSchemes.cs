@@ -26,10 +26,10 @@ internal static class BelterSchemes
         // There is no HullAlt override here, so the mismatched plates take their colour from the
         // recipe's own harmony.
         var palette = new PaletteRecipe(
-            base_: 32f, inner: 20f, harmony: Harmony.Complementary,
-            notRandom_: 0.22f, saturation: 0.32f, value: 0.50f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 32f, hueJitterDegrees: 20f, harmony: Harmony.Complementary,
+            chroma: 0.22f, key: 0.32f, contrast: 0.50f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 32f, 0.22f, 0.34f),
@@ -47,20 +47,20 @@ internal static class BelterSchemes
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.HullAlt,
                 field: Fields.PanelPick(density: 0.45f, seed: 0),
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Weathered,
-                gran: Granularity.Panel,
-                target: true,
+                granularity: Granularity.Panel,
+                mirror: true,
                 expendability: 0),
             Layers.Of(
                 name: "scavenged-plates",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Metal,
                 field: Fields.PanelPick(density: 0.2f, seed: 0),
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Rusted,
-                gran: Granularity.Panel,
-                target: true,
+                granularity: Granularity.Panel,
+                mirror: true,
                 expendability: 0),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
@@ -76,16 +76,16 @@ internal static class BelterSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Salvage",
-            Description: "Mismatched scavenged plating in three tones with a hand-painted orange-and-bare-metal split-circle badge; no two panels alike.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.16f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Salvage",
+            description: "Mismatched scavenged plating in three tones with a hand-painted orange-and-bare-metal split-circle badge; no two panels alike.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.16f,
+            layers: layers,
+            wear: null);
     }
 
     // Orange grime-brown hull with a raked orange hazard stripe at the bow.
@@ -93,10 +93,10 @@ internal static class BelterSchemes
     {
         // This is close to Salvage, with a camo base where Salvage has mismatched plates.
         var palette = new PaletteRecipe(
-            base_: 35f, inner: 22f, harmony: Harmony.Complementary,
-            notRandom_: 0.20f, saturation: 0.28f, value: 0.48f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 35f, hueJitterDegrees: 22f, harmony: Harmony.Complementary,
+            chroma: 0.20f, key: 0.28f, contrast: 0.48f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 35f, 0.20f, 0.30f),
@@ -106,20 +106,20 @@ internal static class BelterSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.CamoBlotches(significance: 0.5f, jitter: 0.5f, skin: SkinRole.Weathered),
+            Common.CamoBlotches(scale: 0.5f, threshold: 0.5f, skin: SkinRole.Weathered),
             Layers.Of(
                 name: "patch-plates",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Metal,
                 field: Fields.PanelPick(density: 0.18f, seed: 0),
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Rusted,
-                gran: Granularity.Panel,
-                target: true,
+                granularity: Granularity.Panel,
+                mirror: true,
                 expendability: 0),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.Stripe("hazard-stripe", ColorRole.Accent, Axis.Right, weight: 5f, offset: 0.4f, width: 0.3f, band: 1),
+            Common.Stripe("hazard-stripe", ColorRole.Accent, Axis.Right, count: 5f, duty: 0.4f, skew: 0.3f, expendability: 1),
             Common.Thrusters(SkinRole.Weathered),
             Common.Weapons(),
             Common.Windows(),
@@ -130,16 +130,16 @@ internal static class BelterSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Prospector",
-            Description: "Grime-brown mining-ship hull with scavenged patch plates and a raked orange hazard stripe at the bow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.14f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Prospector",
+            description: "Grime-brown mining-ship hull with scavenged patch plates and a raked orange hazard stripe at the bow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.14f,
+            layers: layers,
+            wear: null);
     }
 
     // Dark rust-scarred hull with mismatched plates and a high-vis orange
@@ -149,10 +149,10 @@ internal static class BelterSchemes
         // This is the only Belter palette with SplitComplementary harmony, and its HullAlt plates
         // take their colour from that harmony.
         var palette = new PaletteRecipe(
-            base_: 20f, inner: 18f, harmony: Harmony.SplitComplementary,
-            notRandom_: 0.30f, saturation: 0.22f, value: 0.58f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 20f, hueJitterDegrees: 18f, harmony: Harmony.SplitComplementary,
+            chroma: 0.30f, key: 0.22f, contrast: 0.58f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 20f, 0.24f, 0.24f),
@@ -169,14 +169,14 @@ internal static class BelterSchemes
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.HullAlt,
                 field: Fields.PanelPick(density: 0.5f, seed: 0),
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Rusted,
-                gran: Granularity.Panel,
-                target: true,
+                granularity: Granularity.Panel,
+                mirror: true,
                 expendability: 0),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(significance: 0.24f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.24f, cellScale: 4f),
             Common.Chevron("warning-chevron", ColorRole.Accent, Axis.Right, 4f, 0.5f, 1),
             Common.Thrusters(SkinRole.Rusted),
             Common.Weapons(),
@@ -188,16 +188,16 @@ internal static class BelterSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Pirate",
-            Description: "Dark rust-scarred hull with jarringly mismatched plates and a high-visibility orange warning chevron.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Rusted,
-            Weathering: 0.16f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Pirate",
+            description: "Dark rust-scarred hull with jarringly mismatched plates and a high-visibility orange warning chevron.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Rusted,
+            maxAccentCoverage: 0.16f,
+            layers: layers,
+            wear: null);
     }
 
     // Belt-station livery: consistent weathered brown panelling and an
@@ -207,10 +207,10 @@ internal static class BelterSchemes
         // Analogous harmony with a narrow inner of 10 keeps the panelling consistent, unlike the
         // scavenged schemes.
         var palette = new PaletteRecipe(
-            base_: 26f, inner: 10f, harmony: Harmony.Analogous,
-            notRandom_: 0.26f, saturation: 0.36f, value: 0.50f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 26f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
+            chroma: 0.26f, key: 0.36f, contrast: 0.50f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 26f, 0.24f, 0.38f),
@@ -220,7 +220,7 @@ internal static class BelterSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.30f),
+            Common.PanelVariation(fraction: 0.30f),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
@@ -246,15 +246,15 @@ internal static class BelterSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Tycho",
-            Description: "Organized Tycho Station livery: consistent weathered brown panelling and a proper orange-and-steel split-circle station badge.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.14f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Tycho",
+            description: "Organized Tycho Station livery: consistent weathered brown panelling and a proper orange-and-steel split-circle station badge.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.14f,
+            layers: layers,
+            wear: null);
     }
 }

@@ -10,7 +10,7 @@ internal static class ExpanseCommon
     /// A radial field ramped with a feather of 0.15 gives the disc a soft edge.
     /// </summary>
     private static IField Disc(Vector3 center, float radius) =>
-        Fields.Ramp(Fields.Radial(center, radius), feather: 0.15f, band: 0.5f);
+        Fields.Ramp(Fields.Radial(center, radius), edge0: 0.15f, edge1: 0.5f);
 
     // A feathered disc split along the Up axis: the upper half and the lower
     // half are separate layers, so each half can carry its own role.
@@ -20,10 +20,10 @@ internal static class ExpanseCommon
             mask: Masks.And(Masks.Exterior(), Masks.Armor(), Masks.Band(Axis.Up, 0f, 1f)),
             role: role,
             field: Disc(center, radius),
-            strength: 0.5f,
+            threshold: 0.5f,
             skin: SkinRole.Keep,
-            gran: Granularity.Block,
-            target: true,
+            granularity: Granularity.Block,
+            mirror: true,
             expendability: expendability);
 
     /// <summary>
@@ -36,9 +36,9 @@ internal static class ExpanseCommon
             mask: Masks.And(Masks.Exterior(), Masks.Armor(), Masks.Band(Axis.Up, -1f, 0f)),
             role: role,
             field: Disc(center, radius),
-            strength: 0.5f,
+            threshold: 0.5f,
             skin: SkinRole.Keep,
-            gran: Granularity.Block,
-            target: true,
+            granularity: Granularity.Block,
+            mirror: true,
             expendability: expendability);
 }

@@ -26,10 +26,10 @@ internal static class FreeNavySchemes
     {
         // Hull value 0.08 with saturation 0.06 gives a matte black.
         var palette = new PaletteRecipe(
-            base_: 0f, inner: 4f, harmony: Harmony.Monochrome,
-            notRandom_: 0.12f, saturation: 0.10f, value: 0.65f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            chroma: 0.12f, key: 0.10f, contrast: 0.65f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 0, 0.06f, 0.08f),
@@ -39,19 +39,19 @@ internal static class FreeNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.20f, skin: SkinRole.Heavy),
+            Common.PanelVariation(fraction: 0.20f, skin: SkinRole.Heavy),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(significance: 0.08f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.08f, cellScale: 4f),
             Layers.Of(
                 name: "blood-slash",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor(), Masks.Band(Axis.Fore, 0.30f, 1f)),
                 role: ColorRole.Accent,
-                field: Fields.Chevron(Axis.Right, weight: 3f, band: 0.6f),
-                strength: 0.5f,
+                field: Fields.Chevron(Axis.Right, tipAt: 3f, samplePower: 0.6f),
+                threshold: 0.5f,
                 skin: SkinRole.Keep,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 2),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
@@ -63,16 +63,16 @@ internal static class FreeNavySchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Pella",
-            Description: "Matte black flagship hull with a wide blood-red diagonal slash across the bow; faint rust patches betray its Martian origin.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Heavy,
-            Weathering: 0.16f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Pella",
+            description: "Matte black flagship hull with a wide blood-red diagonal slash across the bow; faint rust patches betray its Martian origin.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Heavy,
+            maxAccentCoverage: 0.16f,
+            layers: layers,
+            wear: null);
     }
 
     // Free Navy raider/cutter: black with a raked blood-red hull stripe.
@@ -80,10 +80,10 @@ internal static class FreeNavySchemes
     {
         // Base hue 358 sits next to 0, so it still reads as a black-red hull.
         var palette = new PaletteRecipe(
-            base_: 358f, inner: 8f, harmony: Harmony.Monochrome,
-            notRandom_: 0.16f, saturation: 0.12f, value: 0.60f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 358f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
+            chroma: 0.16f, key: 0.12f, contrast: 0.60f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 358, 0.08f, 0.10f),
@@ -93,10 +93,10 @@ internal static class FreeNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.25f),
+            Common.PanelVariation(fraction: 0.25f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.Stripe("blood-stripe", ColorRole.Accent, Axis.Fore, weight: 1f, offset: 0.2f, width: 0.16f, band: 1),
+            Common.Stripe("blood-stripe", ColorRole.Accent, Axis.Fore, count: 1f, duty: 0.2f, skew: 0.16f, expendability: 1),
             Common.Thrusters(SkinRole.Rusted),
             Common.Weapons(),
             Common.Windows(),
@@ -107,16 +107,16 @@ internal static class FreeNavySchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Raider",
-            Description: "Black raider hull with a raked blood-red hull stripe, weathered plating from a fast, hard-flown career.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.16f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Raider",
+            description: "Black raider hull with a raked blood-red hull stripe, weathered plating from a fast, hard-flown career.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.16f,
+            layers: layers,
+            wear: null);
     }
 
     // Stealth courier: near-invisible matte black.
@@ -125,10 +125,10 @@ internal static class FreeNavySchemes
     {
         // There is no NavGreen override, because the navigation lights are left out.
         var palette = new PaletteRecipe(
-            base_: 0f, inner: 3f, harmony: Harmony.Monochrome,
-            notRandom_: 0.06f, saturation: 0.06f, value: 0.40f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 0f, hueJitterDegrees: 3f, harmony: Harmony.Monochrome,
+            chroma: 0.06f, key: 0.06f, contrast: 0.40f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 0, 0.03f, 0.05f),
                 new RoleOverride(ColorRole.Accent, 350f, 0.60f, 0.30f),
@@ -139,7 +139,7 @@ internal static class FreeNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.10f, skin: SkinRole.Heavy),
+            Common.PanelVariation(fraction: 0.10f, skin: SkinRole.Heavy),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Thrusters(SkinRole.Heavy),
@@ -149,16 +149,16 @@ internal static class FreeNavySchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Zmeya",
-            Description: "Near-invisible stealth-courier hull, almost flat black with only a whisper of blood-red trim; runs dark, so nav beacons and running lights are omitted entirely.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Heavy,
-            Weathering: 0.05f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Zmeya",
+            description: "Near-invisible stealth-courier hull, almost flat black with only a whisper of blood-red trim; runs dark, so nav beacons and running lights are omitted entirely.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Heavy,
+            maxAccentCoverage: 0.05f,
+            layers: layers,
+            wear: null);
     }
 
     // Converted Martian gunship: the old rust-red plating is the base, a rushed
@@ -168,10 +168,10 @@ internal static class FreeNavySchemes
     {
         // The Hull role is the black overcoat. HullAlt holds the rust red that shows underneath.
         var palette = new PaletteRecipe(
-            base_: 5f, inner: 10f, harmony: Harmony.Monochrome,
-            notRandom_: 0.20f, saturation: 0.14f, value: 0.55f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 5f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
+            chroma: 0.20f, key: 0.14f, contrast: 0.55f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 5, 0.10f, 0.12f),   // black overcoat
@@ -187,7 +187,7 @@ internal static class FreeNavySchemes
             Layers.Of("fresh-overcoat", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.Hull, Fields.PanelPick(density: 0.70f, seed: 0), 0.5f, SkinRole.Heavy, Granularity.Panel, true, 0),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(significance: 0.08f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.08f, cellScale: 4f),
             Common.Chevron("blood-slash", ColorRole.Accent, Axis.Right, 3f, 0.6f, 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
@@ -199,15 +199,15 @@ internal static class FreeNavySchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Convert",
-            Description: "Rushed black overcoat on a converted Martian hull; the old rust-terracotta plating still shows through the unfinished 30 percent, under a fresh blood-red slash.",
-            Palette: palette,
-            BaseRole: ColorRole.HullAlt,
-            Skin: SkinRole.Heavy,
-            Weathering: 0.16f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Convert",
+            description: "Rushed black overcoat on a converted Martian hull; the old rust-terracotta plating still shows through the unfinished 30 percent, under a fresh blood-red slash.",
+            recipe: palette,
+            baseRole: ColorRole.HullAlt,
+            baseSkin: SkinRole.Heavy,
+            maxAccentCoverage: 0.16f,
+            layers: layers,
+            wear: null);
     }
 }

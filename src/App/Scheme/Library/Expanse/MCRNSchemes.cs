@@ -33,8 +33,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // Dark rust-terracotta; secondary hull is the same family a step lighter so large hulls
             // aren't a flat block of one hue.
-            PaletteRecipe pal = new(primaryHue: 14f, hueSpread: 6f, harmony: Harmony.Analogous,
-                sat: 0.40f, value: 0.32f, contrast: 0.58f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 14f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+                chroma: 0.40f, key: 0.32f, contrast: 0.58f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 14f, 0.55f, 0.36f),
                 new RoleOverride(ColorRole.HullAlt, 14f, 0.42f, 0.46f),
@@ -49,7 +49,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.ShadeBelly(),
                 Common.LightDeck(),
                 Common.SilhouetteTrim(),
-                Common.Band("unit-chevron-band", ColorRole.Trim, Axis.Fore, -0.04f, 0.04f, weight: 1),
+                Common.Band("unit-chevron-band", ColorRole.Trim, Axis.Fore, -0.04f, 0.04f, expendability: 1),
                 Common.Thrusters(SkinRole.Heavy),
                 Common.Weapons(),
                 Common.Windows(),
@@ -62,14 +62,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The band draws with the Trim override at hue 42, which is 28 degrees from the hull's
             // 14. The Armored base skin matches the PanelVariation skin above.
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Donnager",
+                collection: Collection,
+                style: Style,
+                variant: "Donnager",
                 description: "Dark rust-terracotta line-of-battle hull with gold-tan unit chevrons and hard-edged armoured panelling.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Armored,
-                wear: 0.12f,
+                maxAccentCoverage: 0.12f,
                 layers: layers);
         }
 
@@ -78,8 +78,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The hull is 15 / 0.50 / 0.40, a little lighter than Donnager's 0.36 value. Unlike
             // Donnager there is no HullAlt override, so the hull stays one shade.
-            PaletteRecipe pal = new(primaryHue: 15f, hueSpread: 8f, harmony: Harmony.Analogous,
-                sat: 0.42f, value: 0.36f, contrast: 0.55f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 15f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+                chroma: 0.42f, key: 0.36f, contrast: 0.55f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 15f, 0.50f, 0.40f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.58f, 0.80f));
@@ -92,7 +92,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.25f, SkinRole.Clean),         // corvettes are more finished than capitals
                 Common.ShadeBelly(),
                 Common.SilhouetteTrim(),
-                Common.Stripe("hull-number-stripe", ColorRole.Trim, Axis.Fore, t0: 1.0f, thickness: 0.10f, offset: 0f, weight: 1),
+                Common.Stripe("hull-number-stripe", ColorRole.Trim, Axis.Fore, count: 1.0f, duty: 0.10f, skew: 0f, expendability: 1),
                 Common.Thrusters(SkinRole.Heavy),
                 Common.Weapons(),
                 Common.Windows(),
@@ -103,14 +103,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Corvette",
+                collection: Collection,
+                style: Style,
+                variant: "Corvette",
                 description: "Compact rust-red corvette plating with a single gold-tan hull-number stripe, cleaner than a capital ship's.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
-                wear: 0.12f,
+                maxAccentCoverage: 0.12f,
                 layers: layers);
         }
 
@@ -119,8 +119,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This is the darkest MCRN recipe (value 0.26, hull 0.28) and has the highest contrast
             // (0.62). Trim at value 0.78 is the only bright role, which matches the description.
-            PaletteRecipe pal = new(primaryHue: 12f, hueSpread: 8f, harmony: Harmony.Analogous,
-                sat: 0.38f, value: 0.26f, contrast: 0.62f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 12f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+                chroma: 0.38f, key: 0.26f, contrast: 0.62f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 12f, 0.50f, 0.28f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.60f, 0.78f));
@@ -134,7 +134,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.30f, SkinRole.Heavy),
                 Common.ShadeBelly(),
                 Common.SilhouetteTrim(),
-                Common.Chevron("boarding-chevron", ColorRole.Trim, Axis.Right, strength: 4.0f, t0: 0.5f, weight: 1),
+                Common.Chevron("boarding-chevron", ColorRole.Trim, Axis.Right, count: 4.0f, sweep: 0.5f, expendability: 1),
                 Common.Thrusters(SkinRole.Heavy),
                 Common.Weapons(),
                 Common.Windows(),
@@ -145,14 +145,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Marine",
+                collection: Collection,
+                style: Style,
+                variant: "Marine",
                 description: "Near-black rust hull for Martian Marine boarding actions, a gold-tan chevron the only concession to visibility.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
-                wear: 0.14f,
+                maxAccentCoverage: 0.14f,
                 layers: layers);
         }
 
@@ -161,8 +161,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This recipe has the narrowest hue spread in the file (4) and the most saturated hull
             // (0.58). Its trim is also the most saturated and brightest (0.70, 0.85).
-            PaletteRecipe pal = new(primaryHue: 16f, hueSpread: 4f, harmony: Harmony.Analogous,
-                sat: 0.48f, value: 0.40f, contrast: 0.55f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 16f, hueJitterDegrees: 4f, harmony: Harmony.Analogous,
+                chroma: 0.48f, key: 0.40f, contrast: 0.55f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 16f, 0.58f, 0.42f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.70f, 0.85f));
@@ -176,8 +176,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.20f, SkinRole.Clean),
                 Common.LightDeck(),
                 Common.SilhouetteTrim(),
-                Common.Band("parade-sash", ColorRole.Trim, Axis.Fore, -0.08f, 0.08f, weight: 1),
-                Common.Chevron("parade-chevron", ColorRole.Trim, Axis.Right, strength: 3.0f, t0: 0.4f, weight: 2),
+                Common.Band("parade-sash", ColorRole.Trim, Axis.Fore, -0.08f, 0.08f, expendability: 1),
+                Common.Chevron("parade-chevron", ColorRole.Trim, Axis.Right, count: 3.0f, sweep: 0.4f, expendability: 2),
                 Common.Thrusters(SkinRole.Clean),
                 Common.Weapons(),
                 Common.Windows(),
@@ -188,14 +188,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Parade",
+                collection: Collection,
+                style: Style,
+                variant: "Parade",
                 description: "Polished rust-red review livery with a wide gold-tan sash and bow chevron for fleet parades.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
-                wear: 0.18f,
+                maxAccentCoverage: 0.18f,
                 layers: layers);
         }
     }

@@ -31,8 +31,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The hull is saturation 0.05 and value 0.06. At that value the hue of 200 hardly
             // shows, so the hull reads as black. Accent and Emissive both sit at hue 182, with
             // Emissive a step brighter (0.95 against 0.90).
-            PaletteRecipe pal = new(primaryHue: 200f, hueSpread: 4f, harmony: Harmony.Monochrome,
-                sat: 0.06f, value: 0.07f, contrast: 0.50f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+                chroma: 0.06f, key: 0.07f, contrast: 0.50f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 200f, 0.05f, 0.06f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.85f, 0.90f),
@@ -57,14 +57,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Anubis",
+                collection: Collection,
+                style: Style,
+                variant: "Anubis",
                 description: "Gloss near-black carbon hull traced with thin cyan-teal emissive edges; sterile and almost featureless.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Carbon,
-                wear: 0.06f,
+                maxAccentCoverage: 0.06f,
                 layers: layers);
         }
 
@@ -73,8 +73,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The containment band below takes the Accent override (hue 182, value 0.88). The hull
             // value of 0.15 is the lightest in the Protogen line.
-            PaletteRecipe pal = new(primaryHue: 195f, hueSpread: 6f, harmony: Harmony.Monochrome,
-                sat: 0.08f, value: 0.14f, contrast: 0.45f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
+                chroma: 0.08f, key: 0.14f, contrast: 0.45f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 195f, 0.06f, 0.15f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.80f, 0.88f),
@@ -89,7 +89,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.ShadeBelly(),
                 Common.LightDeck(),
                 Common.SilhouetteTrim(),
-                Common.Band("containment-band", ColorRole.Accent, Axis.Fore, -0.03f, 0.03f, weight: 1),
+                Common.Band("containment-band", ColorRole.Accent, Axis.Fore, -0.03f, 0.03f, expendability: 1),
                 Common.Thrusters(SkinRole.Clean),
                 Common.Weapons(),
                 Common.Windows(),
@@ -100,14 +100,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Research",
+                collection: Collection,
+                style: Style,
+                variant: "Research",
                 description: "Clean charcoal research-vessel hull with a single cyan containment band ringing the midsection.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
-                wear: 0.08f,
+                maxAccentCoverage: 0.08f,
                 layers: layers);
         }
 
@@ -116,8 +116,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // There is no NavGreenOverride here. Emissive is at value 0.50, against 0.95 in the
             // other three Protogen schemes, which keeps the seam dim.
-            PaletteRecipe pal = new(primaryHue: 200f, hueSpread: 2f, harmony: Harmony.Monochrome,
-                sat: 0.03f, value: 0.04f, contrast: 0.35f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 2f, harmony: Harmony.Monochrome,
+                chroma: 0.03f, key: 0.04f, contrast: 0.35f, warningHueDegrees: 355f,
                 new RoleOverride(ColorRole.Hull, 200f, 0.02f, 0.03f),
                 new RoleOverride(ColorRole.Emissive, 182f, 0.70f, 0.50f));
 
@@ -140,14 +140,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
 
             // Wear 0.05 is the lowest of any scheme in these libraries.
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Stealth",
+                collection: Collection,
+                style: Style,
+                variant: "Stealth",
                 description: "Absolute-black infiltration hull with panelling barely distinguishable from itself and only a dimmed emissive seam; running lights and nav beacons stay dark by design.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Carbon,
-                wear: 0.05f,
+                maxAccentCoverage: 0.05f,
                 layers: layers);
         }
 
@@ -156,8 +156,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // Accent and Emissive use the same hue 182 as Anubis, but the hull is at value 0.10,
             // lighter than Anubis's 0.06.
-            PaletteRecipe pal = new(primaryHue: 198f, hueSpread: 5f, harmony: Harmony.Monochrome,
-                sat: 0.07f, value: 0.10f, contrast: 0.50f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 198f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
+                chroma: 0.07f, key: 0.10f, contrast: 0.50f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 198f, 0.05f, 0.10f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.82f, 0.85f),
@@ -182,14 +182,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Extraction",
+                collection: Collection,
+                style: Style,
+                variant: "Extraction",
                 description: "Armoured black-project hull for extraction runs: gloss carbon plating, cyan emissive tracing and heavier thrusters than the rest of the line.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Armored,
-                wear: 0.07f,
+                maxAccentCoverage: 0.07f,
                 layers: layers);
         }
     }

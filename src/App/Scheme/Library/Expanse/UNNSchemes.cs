@@ -33,8 +33,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // Accent sits at hue 202, only 6 degrees from the hull's 208. The numeral band
             // therefore stands out through saturation (0.50 against 0.22) and value (0.88 against
             // 0.34) rather than hue.
-            PaletteRecipe pal = new(primaryHue: 208f, hueSpread: 6f, harmony: Harmony.Analogous,
-                sat: 0.16f, value: 0.38f, contrast: 0.55f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 208f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+                chroma: 0.16f, key: 0.38f, contrast: 0.55f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 208f, 0.22f, 0.34f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.50f, 0.88f));
@@ -48,7 +48,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.ShadeBelly(),
                 Common.LightDeck(),
                 Common.SilhouetteTrim(),
-                Common.Band("hull-numeral-band", ColorRole.Accent, Axis.Fore, -0.05f, 0.05f, weight: 1),
+                Common.Band("hull-numeral-band", ColorRole.Accent, Axis.Fore, -0.05f, 0.05f, expendability: 1),
                 Common.Thrusters(SkinRole.Heavy),
                 Common.Weapons(),
                 Common.Windows(),
@@ -59,14 +59,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Truman",
+                collection: Collection,
+                style: Style,
+                variant: "Truman",
                 description: "Institutional blue-grey dreadnought plating, heavy panelling and a pale UN-blue numeral band amidships.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
-                wear: 0.10f,
+                maxAccentCoverage: 0.10f,
                 layers: layers);
         }
 
@@ -75,8 +75,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The hull is at value 0.42 and contrast is 0.48, making this lighter and flatter than
             // Truman's 0.34 value and 0.55 contrast.
-            PaletteRecipe pal = new(primaryHue: 210f, hueSpread: 8f, harmony: Harmony.Analogous,
-                sat: 0.14f, value: 0.46f, contrast: 0.48f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 210f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+                chroma: 0.14f, key: 0.46f, contrast: 0.48f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 210f, 0.18f, 0.42f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.48f, 0.86f));
@@ -89,7 +89,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.30f, SkinRole.Clean),
                 Common.ShadeBelly(),
                 Common.SilhouetteTrim(),
-                Common.Stripe("unit-stripe", ColorRole.Accent, Axis.Fore, t0: 1.0f, thickness: 0.08f, offset: 0f, weight: 1),
+                Common.Stripe("unit-stripe", ColorRole.Accent, Axis.Fore, count: 1.0f, duty: 0.08f, skew: 0f, expendability: 1),
                 Common.Thrusters(SkinRole.Clean),
                 Common.Weapons(),
                 Common.Windows(),
@@ -100,14 +100,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Patrol",
+                collection: Collection,
+                style: Style,
+                variant: "Patrol",
                 description: "Plain workaday blue-grey patrol livery with clean panels and a thin pale-blue unit stripe.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
-                wear: 0.10f,
+                maxAccentCoverage: 0.10f,
                 layers: layers);
         }
 
@@ -116,8 +116,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This is the only UNN scheme with a Trim override: hue 44 gives the gold pinstripe
             // while Accent stays blue. Hull value 0.68 is the palest in this file.
-            PaletteRecipe pal = new(primaryHue: 205f, hueSpread: 5f, harmony: Harmony.Monochrome,
-                sat: 0.10f, value: 0.62f, contrast: 0.40f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 205f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
+                chroma: 0.10f, key: 0.62f, contrast: 0.40f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 205f, 0.12f, 0.68f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.40f, 0.90f),
@@ -132,7 +132,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.18f, SkinRole.Clean),
                 Common.LightDeck(),
                 Common.SilhouetteTrim(),
-                Common.Band("pinstripe", ColorRole.Trim, Axis.Fore, -0.02f, 0.02f, weight: 1),
+                Common.Band("pinstripe", ColorRole.Trim, Axis.Fore, -0.02f, 0.02f, expendability: 1),
                 Common.Thrusters(SkinRole.Clean),
                 Common.Weapons(),
                 Common.Windows(),
@@ -143,14 +143,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Diplomatic",
+                collection: Collection,
+                style: Style,
+                variant: "Diplomatic",
                 description: "Pale institutional grey-blue with a thin gold pinstripe and glossy clean panelling for envoy escort duty.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
-                wear: 0.08f,
+                maxAccentCoverage: 0.08f,
                 layers: layers);
         }
 
@@ -158,8 +158,8 @@ namespace PaintJob.App.Scheme.Library.Expanse
         private static SchemeDefinition Marine()
         {
             // A hue spread of 10 is the widest in the UNN line, and value 0.28 is the darkest.
-            PaletteRecipe pal = new(primaryHue: 212f, hueSpread: 10f, harmony: Harmony.Analogous,
-                sat: 0.20f, value: 0.28f, contrast: 0.60f, defaultHullHue: 355f,
+            PaletteRecipe pal = new(baseHueDegrees: 212f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
+                chroma: 0.20f, key: 0.28f, contrast: 0.60f, warningHueDegrees: 355f,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 212f, 0.24f, 0.30f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.55f, 0.85f));
@@ -172,7 +172,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.PanelVariation(0.30f, SkinRole.Heavy),
                 Common.ShadeBelly(),
                 Common.SilhouetteTrim(),
-                Common.Chevron("boarding-chevron", ColorRole.Accent, Axis.Right, strength: 4.0f, t0: 0.5f, weight: 1),
+                Common.Chevron("boarding-chevron", ColorRole.Accent, Axis.Right, count: 4.0f, sweep: 0.5f, expendability: 1),
                 Common.Thrusters(SkinRole.Heavy),
                 Common.Weapons(),
                 Common.Windows(),
@@ -183,14 +183,14 @@ namespace PaintJob.App.Scheme.Library.Expanse
             ];
 
             return new SchemeDefinition(
-                collectionId: Collection,
-                styleId: Style,
-                name: "Marine",
+                collection: Collection,
+                style: Style,
+                variant: "Marine",
                 description: "Darker blue-grey assault livery with heavy plating and a pale-blue boarding chevron across the bow.",
-                palette: pal,
-                baseHull: ColorRole.Hull,
+                recipe: pal,
+                baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
-                wear: 0.14f,
+                maxAccentCoverage: 0.14f,
                 layers: layers);
         }
     }

@@ -21,15 +21,15 @@ internal static class CardassianSchemes
     {
         // Emissive at saturation 0.9 and lightness 0.75 gives the amber running-light glow.
         var palette = new PaletteRecipe(
-            primaryHue: 35f, secondaryHueOffset: 8f, harmony: Harmony.Analogous,
-            tintStrength: 0.30f, luxury: 0.36f, rarity: 0.60f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 35f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            chroma: 0.30f, key: 0.36f, contrast: 0.60f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 35f, 0.35f, 0.35f),
-                new RoleOverride(ColorRole.HullAlt, hueDeg: 45f, 0.22f, 0.55f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 30f, 0.40f, 0.25f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 30f, 0.6f, 0.30f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 40f, 0.9f, 0.75f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 35f, 0.35f, 0.35f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 45f, 0.22f, 0.55f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 30f, 0.40f, 0.25f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 30f, 0.6f, 0.30f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 40f, 0.9f, 0.75f),
                 Common.NavGreenOverride(),
             });
         // No LightDeck layer is used in any Cardassian scheme.
@@ -39,7 +39,7 @@ internal static class CardassianSchemes
             Common.PanelVariation(0.38f, SkinRole.Industrial),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.Band("hull-collar", ColorRole.Accent, Axis.Fore, start: -0.55f, end: -0.35f, priority: 1),
+            Common.Band("hull-collar", ColorRole.Accent, Axis.Fore, lo: -0.55f, hi: -0.35f, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
             Common.Windows(),
@@ -49,24 +49,24 @@ internal static class CardassianSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Galor",
-            Description: "Spoon-headed warship silhouette: hard segmented ochre-brown and sand plating, a dark bronze silhouette trim, and amber running-light glow.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Industrial,
-            RarityWeight: 0.14f, Layers: layers);
+            collection: Collection, style: Style, variant: "Galor",
+            description: "Spoon-headed warship silhouette: hard segmented ochre-brown and sand plating, a dark bronze silhouette trim, and amber running-light glow.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            maxAccentCoverage: 0.14f, layers: layers);
     }
 
     private static SchemeDefinition Keldon()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 32f, secondaryHueOffset: 6f, harmony: Harmony.Analogous,
-            tintStrength: 0.32f, luxury: 0.30f, rarity: 0.65f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 32f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            chroma: 0.32f, key: 0.30f, contrast: 0.65f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 32f, 0.38f, 0.30f),
-                new RoleOverride(ColorRole.HullAlt, hueDeg: 42f, 0.24f, 0.48f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 28f, 0.45f, 0.22f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 28f, 0.65f, 0.26f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 38f, 0.9f, 0.72f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 32f, 0.38f, 0.30f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 42f, 0.24f, 0.48f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 28f, 0.45f, 0.22f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 28f, 0.65f, 0.26f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 38f, 0.9f, 0.72f),
                 Common.NavGreenOverride(),
             });
         // Keldon swaps the collar band for a wing chevron and uses Heavy thrusters.
@@ -76,7 +76,7 @@ internal static class CardassianSchemes
             Common.PanelVariation(0.42f, SkinRole.Industrial),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.Chevron("wing-ridge", ColorRole.Accent, Axis.Right, tipAt: 4f, samplePower: 0.35f, priority: 1),
+            Common.Chevron("wing-ridge", ColorRole.Accent, Axis.Right, count: 4f, sweep: 0.35f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -86,10 +86,10 @@ internal static class CardassianSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Keldon",
-            Description: "Larger frontline cruiser: darker ochre plating, heavier segmented ridges along the wings, and a bolder amber glow than the Galor line.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Industrial,
-            RarityWeight: 0.15f, Layers: layers);
+            collection: Collection, style: Style, variant: "Keldon",
+            description: "Larger frontline cruiser: darker ochre plating, heavier segmented ridges along the wings, and a bolder amber glow than the Galor line.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            maxAccentCoverage: 0.15f, layers: layers);
     }
 
     /// <summary>
@@ -98,14 +98,14 @@ internal static class CardassianSchemes
     private static SchemeDefinition Occupation()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 38f, secondaryHueOffset: 5f, harmony: Harmony.Monochrome,
-            tintStrength: 0.18f, luxury: 0.34f, rarity: 0.45f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 38f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
+            chroma: 0.18f, key: 0.34f, contrast: 0.45f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 38f, 0.22f, 0.34f),
-                new RoleOverride(ColorRole.HullAlt, hueDeg: 42f, 0.16f, 0.42f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 34f, 0.24f, 0.20f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 40f, 0.85f, 0.68f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 38f, 0.22f, 0.34f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 42f, 0.16f, 0.42f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 34f, 0.24f, 0.20f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 40f, 0.85f, 0.68f),
                 Common.NavGreenOverride(),
             });
         var layers = new[]
@@ -123,9 +123,9 @@ internal static class CardassianSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Occupation",
-            Description: "Drab garrison livery: flat sand-ochre plating with no unit markings, oppressive and utilitarian, only a dull amber glow at the running lights.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Industrial,
-            RarityWeight: 0.08f, Layers: layers);
+            collection: Collection, style: Style, variant: "Occupation",
+            description: "Drab garrison livery: flat sand-ochre plating with no unit markings, oppressive and utilitarian, only a dull amber glow at the running lights.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            maxAccentCoverage: 0.08f, layers: layers);
     }
 }

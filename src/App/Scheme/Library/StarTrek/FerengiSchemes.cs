@@ -21,14 +21,14 @@ internal static class FerengiSchemes
     {
         // Complementary harmony is used only in Marauder here; Trader and Salvage are analogous.
         var palette = new PaletteRecipe(
-            primaryHue: 25f, secondaryHueOffset: 10f, harmony: Harmony.Complementary,
-            tintStrength: 0.45f, luxury: 0.40f, rarity: 0.55f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 25f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
+            chroma: 0.45f, key: 0.40f, contrast: 0.55f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 25f, 0.45f, 0.42f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 45f, 0.85f, 0.78f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 42f, 0.8f, 0.65f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 42f, 0.85f, 0.85f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 25f, 0.45f, 0.42f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 45f, 0.85f, 0.78f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 42f, 0.8f, 0.65f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 42f, 0.85f, 0.85f),
                 Common.NavGreenOverride(),
             });
         // The chevron here passes protectExterior false, unlike most other chevron layers in the
@@ -43,7 +43,7 @@ internal static class FerengiSchemes
             Layers.Of("hull-sweep",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent, field: Fields.Chevron(Axis.Right, tipAt: 3f, samplePower: 0.6f),
-                amount: 0.5f, skin: SkinRole.Keep, Granularity.Block, protectExterior: false, priority: 1),
+                threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: false, expendability: 1),
             Common.Thrusters(SkinRole.Luxury),
             Common.Weapons(),
             Common.Windows(),
@@ -53,23 +53,23 @@ internal static class FerengiSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Marauder",
-            Description: "Asymmetric marauder hull: gaudy orange-brown plating swept by ostentatious gold trim and an off-centre brass chevron, glowing warm gold accents throughout.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Luxury,
-            RarityWeight: 0.2f, Layers: layers);
+            collection: Collection, style: Style, variant: "Marauder",
+            description: "Asymmetric marauder hull: gaudy orange-brown plating swept by ostentatious gold trim and an off-centre brass chevron, glowing warm gold accents throughout.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Luxury,
+            maxAccentCoverage: 0.2f, layers: layers);
     }
 
     private static SchemeDefinition Trader()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 28f, secondaryHueOffset: 8f, harmony: Harmony.Analogous,
-            tintStrength: 0.40f, luxury: 0.44f, rarity: 0.48f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 28f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            chroma: 0.40f, key: 0.44f, contrast: 0.48f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 28f, 0.42f, 0.46f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 46f, 0.88f, 0.80f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 44f, 0.85f, 0.70f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 44f, 0.85f, 0.85f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 28f, 0.42f, 0.46f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 46f, 0.88f, 0.80f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 44f, 0.85f, 0.70f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 44f, 0.85f, 0.85f),
                 Common.NavGreenOverride(),
             });
         var layers = new[]
@@ -89,34 +89,34 @@ internal static class FerengiSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Trader",
-            Description: "Commercial hauler livery: brassy orange-brown hull banded with double gold cargo stripes, more ostentatious trim than a combat hull would ever need.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Luxury,
-            RarityWeight: 0.2f, Layers: layers);
+            collection: Collection, style: Style, variant: "Trader",
+            description: "Commercial hauler livery: brassy orange-brown hull banded with double gold cargo stripes, more ostentatious trim than a combat hull would ever need.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Luxury,
+            maxAccentCoverage: 0.2f, layers: layers);
     }
 
     private static SchemeDefinition Salvage()
     {
         // Salvage lowers Trim and Accent saturation to 0.55 for faded brass.
         var palette = new PaletteRecipe(
-            primaryHue: 22f, secondaryHueOffset: 18f, harmony: Harmony.Analogous,
-            tintStrength: 0.30f, luxury: 0.32f, rarity: 0.55f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 22f, hueJitterDegrees: 18f, harmony: Harmony.Analogous,
+            chroma: 0.30f, key: 0.32f, contrast: 0.55f, warningHueDegrees: 355f,
+            overrides: new[]
             {
-                new RoleOverride(ColorRole.Hull, hueDeg: 22f, 0.32f, 0.34f),
-                new RoleOverride(ColorRole.Trim, hueDeg: 44f, 0.55f, 0.55f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 40f, 0.55f, 0.50f),
-                new RoleOverride(ColorRole.Emissive, hueDeg: 40f, 0.75f, 0.70f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 22f, 0.32f, 0.34f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 44f, 0.55f, 0.55f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 40f, 0.55f, 0.50f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 40f, 0.75f, 0.70f),
                 Common.NavGreenOverride(),
             });
         // Camo uses scale 0.5 here against 4.5 in the Rebellion Salvage scheme.
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.CamoBlotches(scale: 0.5f, coverage: 0.50f, skin: SkinRole.Weathered),
+            Common.CamoBlotches(scale: 0.5f, threshold: 0.50f, skin: SkinRole.Weathered),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(amount: 0.16f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.16f, cellScale: 4f),
             Common.Stripe("patch-band", ColorRole.Accent, Axis.Fore, 1f, 0.08f, 0.2f, 1),
             Common.Thrusters(SkinRole.Weathered),
             Common.Weapons(),
@@ -127,9 +127,9 @@ internal static class FerengiSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Salvage",
-            Description: "Patchwork scrap-trader hull: mismatched rust-brown plating with fading brass trim, still unmistakably gaudy under the weathering.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Weathered,
-            RarityWeight: 0.16f, Layers: layers);
+            collection: Collection, style: Style, variant: "Salvage",
+            description: "Patchwork scrap-trader hull: mismatched rust-brown plating with fading brass trim, still unmistakably gaudy under the weathering.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            maxAccentCoverage: 0.16f, layers: layers);
     }
 }

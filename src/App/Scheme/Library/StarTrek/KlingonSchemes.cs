@@ -29,10 +29,10 @@ internal static class KlingonSchemes
         // The green-grey hulls sit near hue 112 with low saturation. The Accent and Emissive hues
         // sit near red, so the markings stand out against the hull.
         var palette = new PaletteRecipe(
-            base_: 112f, inner: 8f, harmony: Harmony.Analogous,
-            notRandom_: 0.20f, saturation: 0.22f, value: 0.50f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 112f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            chroma: 0.20f, key: 0.22f, contrast: 0.50f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 112f, 0.14f, 0.20f),
                 new RoleOverride(ColorRole.HullAlt, 112f, 0.04f, 0.30f),
@@ -47,7 +47,7 @@ internal static class KlingonSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.22f),
+            Common.PanelVariation(fraction: 0.22f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Chevron("wing-blade", ColorRole.Accent, Axis.Right, 2f, 0.5f, 1),
@@ -61,16 +61,16 @@ internal static class KlingonSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "BirdOfPrey",
-            Description: "Compact raptor silhouette: dark green-grey wings over gunmetal shading, angular spined plating, a bronze wing-blade marking, and blood-red targeting glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.10f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "BirdOfPrey",
+            description: "Compact raptor silhouette: dark green-grey wings over gunmetal shading, angular spined plating, a bronze wing-blade marking, and blood-red targeting glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.10f,
+            layers: layers,
+            wear: null);
     }
 
     // Bloated battlecruiser: heavy gunmetal spinal plating down a dark
@@ -80,10 +80,10 @@ internal static class KlingonSchemes
         // This follows the same recipe as BirdOfPrey with a slightly shifted hue, a brighter value
         // and a more saturated accent.
         var palette = new PaletteRecipe(
-            base_: 108f, inner: 8f, harmony: Harmony.Analogous,
-            notRandom_: 0.22f, saturation: 0.20f, value: 0.58f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 108f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            chroma: 0.22f, key: 0.20f, contrast: 0.58f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 108f, 0.16f, 0.18f),
                 new RoleOverride(ColorRole.HullAlt, 108f, 0.05f, 0.28f),
@@ -97,7 +97,7 @@ internal static class KlingonSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.30f),
+            Common.PanelVariation(fraction: 0.30f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Band("spine-ridge", ColorRole.Accent, Axis.Fore, -0.1f, 0.1f, 1),
@@ -111,16 +111,16 @@ internal static class KlingonSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "NeghVar",
-            Description: "Massive battlecruiser hull: heavy dark green-grey and gunmetal spinal plating, a bold central spine ridge, and a deep blood-red emissive glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.12f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "NeghVar",
+            description: "Massive battlecruiser hull: heavy dark green-grey and gunmetal spinal plating, a bold central spine ridge, and a deep blood-red emissive glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.12f,
+            layers: layers,
+            wear: null);
     }
 
     // Weathered fast raider: no markings, just sparse gunmetal accents over a
@@ -129,10 +129,10 @@ internal static class KlingonSchemes
     {
         // Monochrome harmony and no Accent override fit a scheme that carries no markings.
         var palette = new PaletteRecipe(
-            base_: 115f, inner: 10f, harmony: Harmony.Monochrome,
-            notRandom_: 0.15f, saturation: 0.18f, value: 0.42f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 115f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
+            chroma: 0.15f, key: 0.18f, contrast: 0.42f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 115f, 0.12f, 0.16f),
                 new RoleOverride(ColorRole.HullAlt, 115f, 0.04f, 0.24f),
@@ -145,7 +145,7 @@ internal static class KlingonSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.12f),
+            Common.PanelVariation(fraction: 0.12f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Thrusters(),
@@ -158,15 +158,15 @@ internal static class KlingonSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Raider",
-            Description: "Weathered fast raider: sparse gunmetal plating over a dark green-grey hull, no house markings, only a dim blood-red glow at the weapon ports.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.08f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Raider",
+            description: "Weathered fast raider: sparse gunmetal plating over a dark green-grey hull, no house markings, only a dim blood-red glow at the weapon ports.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.08f,
+            layers: layers,
+            wear: null);
     }
 }

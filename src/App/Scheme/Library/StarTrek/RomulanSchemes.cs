@@ -27,10 +27,10 @@ internal static class RomulanSchemes
         // The hull and HullAlt share hue 150. The Accent and Emissive sit at 165, a close
         // green-teal, so the marking reads as a darker shade and not a contrast.
         var palette = new PaletteRecipe(
-            base_: 150f, inner: 10f, harmony: Harmony.Analogous,
-            notRandom_: 0.18f, saturation: 0.28f, value: 0.50f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 150f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
+            chroma: 0.18f, key: 0.28f, contrast: 0.50f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 150f, 0.10f, 0.30f),
                 new RoleOverride(ColorRole.HullAlt, 150f, 0.06f, 0.24f),
@@ -44,18 +44,18 @@ internal static class RomulanSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.20f),
+            Common.PanelVariation(fraction: 0.20f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of(
                 name: "wing-sweep",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Accent,
-                field: Fields.Chevron(Axis.Right, weight: 2f, band: 0.65f),
-                strength: 0.5f,
+                field: Fields.Chevron(Axis.Right, tipAt: 2f, samplePower: 0.65f),
+                threshold: 0.5f,
                 skin: SkinRole.Keep,
-                gran: Granularity.Block,
-                target: false,
+                granularity: Granularity.Block,
+                mirror: false,
                 expendability: 1),
             Common.Thrusters(),
             Common.Weapons(),
@@ -67,16 +67,16 @@ internal static class RomulanSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Warbird",
-            Description: "Predatory bird-of-prey hull: grey-green plating with a sweeping asymmetric wing marking and a deep teal-green cloak-drive glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.12f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Warbird",
+            description: "Predatory bird-of-prey hull: grey-green plating with a sweeping asymmetric wing marking and a deep teal-green cloak-drive glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.12f,
+            layers: layers,
+            wear: null);
     }
 
     // Small fast scout: flat grey-green hull with almost no markings, only a
@@ -85,10 +85,10 @@ internal static class RomulanSchemes
     {
         // Monochrome with no Accent override, because the Scout has no marking layer.
         var palette = new PaletteRecipe(
-            base_: 155f, inner: 8f, harmony: Harmony.Monochrome,
-            notRandom_: 0.14f, saturation: 0.24f, value: 0.42f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 155f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
+            chroma: 0.14f, key: 0.24f, contrast: 0.42f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 155f, 0.08f, 0.26f),
                 new RoleOverride(ColorRole.HullAlt, 155f, 0.05f, 0.20f),
@@ -99,7 +99,7 @@ internal static class RomulanSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.14f),
+            Common.PanelVariation(fraction: 0.14f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Thrusters(),
@@ -112,16 +112,16 @@ internal static class RomulanSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Scout",
-            Description: "Small fast scout: flat grey-green hull with almost no markings, built to be missed, lit only by a faint teal-green drive glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.08f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Scout",
+            description: "Small fast scout: flat grey-green hull with almost no markings, built to be missed, lit only by a faint teal-green drive glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.08f,
+            layers: layers,
+            wear: null);
     }
 
     // Tal Shiar covert ops: near-black grey-green hull with only a subtle
@@ -130,10 +130,10 @@ internal static class RomulanSchemes
     {
         // This palette has the lowest Hull value in the file at 0.16, giving the near-black look.
         var palette = new PaletteRecipe(
-            base_: 150f, inner: 6f, harmony: Harmony.Monochrome,
-            notRandom_: 0.12f, saturation: 0.16f, value: 0.55f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 150f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
+            chroma: 0.12f, key: 0.16f, contrast: 0.55f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 150f, 0.08f, 0.16f),
                 new RoleOverride(ColorRole.HullAlt, 150f, 0.05f, 0.12f),
@@ -145,18 +145,18 @@ internal static class RomulanSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.10f),
+            Common.PanelVariation(fraction: 0.10f),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of(
                 name: "hidden-sigil",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Accent,
-                field: Fields.Chevron(Axis.Right, weight: 1f, band: 0.5f),
-                strength: 0.7f,
+                field: Fields.Chevron(Axis.Right, tipAt: 1f, samplePower: 0.5f),
+                threshold: 0.7f,
                 skin: SkinRole.Keep,
-                gran: Granularity.Block,
-                target: false,
+                granularity: Granularity.Block,
+                mirror: false,
                 expendability: 2),
             Common.Thrusters(),
             Common.Weapons(),
@@ -168,15 +168,15 @@ internal static class RomulanSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "TalShiar",
-            Description: "Near-black grey-green hull built for secrecy: almost no markings beyond a barely visible asymmetric sigil, lit by a dim teal-green glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Weathered,
-            Weathering: 0.06f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "TalShiar",
+            description: "Near-black grey-green hull built for secrecy: almost no markings beyond a barely visible asymmetric sigil, lit by a dim teal-green glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.06f,
+            layers: layers,
+            wear: null);
     }
 }

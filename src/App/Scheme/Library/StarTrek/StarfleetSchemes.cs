@@ -26,10 +26,10 @@ internal static class StarfleetSchemes
         // The recipe's own saturation of 0.82 is high, but the Hull override pins the hull at
         // saturation 0.04 and value 0.90, giving a near-white hull.
         var palette = new PaletteRecipe(
-            base_: 40f, inner: 8f, harmony: Harmony.Complementary,
-            notRandom_: 0.12f, saturation: 0.82f, value: 0.45f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 40f, hueJitterDegrees: 8f, harmony: Harmony.Complementary,
+            chroma: 0.12f, key: 0.82f, contrast: 0.45f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 40f, 0.04f, 0.90f),  // ivory, near-white
                 new RoleOverride(ColorRole.Emissive, 200f, 0.75f, 0.95f),  // nacelle blue
@@ -42,20 +42,20 @@ internal static class StarfleetSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.16f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.16f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.Stripe("hull-pennant", ColorRole.Accent, Axis.Fore, weight: 1f, offset: 0f, width: 0.07f, band: 1),
+            Common.Stripe("hull-pennant", ColorRole.Accent, Axis.Fore, count: 1f, duty: 0f, skew: 0.07f, expendability: 1),
             Layers.Of(
                 name: "nacelle-glow",
                 mask: Masks.Kind(BlockKind.Thruster),
                 role: ColorRole.Emissive,
                 field: null,
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Clean,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 0),
             Common.Weapons(),
             Common.Windows(),
@@ -66,16 +66,16 @@ internal static class StarfleetSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Constitution",
-            Description: "Classic cruiser lines: warm ivory hull, faint aztec panel shading, a single crimson hull pennant, and glowing blue warp nacelles.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Clean,
-            Weathering: 0.10f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Constitution",
+            description: "Classic cruiser lines: warm ivory hull, faint aztec panel shading, a single crimson hull pennant, and glowing blue warp nacelles.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.10f,
+            layers: layers,
+            wear: null);
     }
 
     // Numerous aztec panels, gold command band, bloated saucer-style hull.
@@ -84,10 +84,10 @@ internal static class StarfleetSchemes
         // Hull value 0.85 with saturation 0.05 gives a dove grey. The gold accent at hue 45
         // contrasts with the blue emissive at hue 200.
         var palette = new PaletteRecipe(
-            base_: 210f, inner: 6f, harmony: Harmony.Analogous,
-            notRandom_: 0.08f, saturation: 0.80f, value: 0.40f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 210f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            chroma: 0.08f, key: 0.80f, contrast: 0.40f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 210f, 0.05f, 0.85f),  // dove grey
                 new RoleOverride(ColorRole.Emissive, 200f, 0.75f, 0.95f),  // nacelle blue
@@ -98,7 +98,7 @@ internal static class StarfleetSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.32f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.32f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
@@ -106,21 +106,21 @@ internal static class StarfleetSchemes
                 name: "saucer-band",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Accent,
-                field: Fields.Stripe(Axis.Right, weight: 1f, width: 0.045f, offset: 0f),
-                strength: 0.5f,
+                field: Fields.Stripe(Axis.Right, scale: 1f, width: 0.045f, offset: 0f),
+                threshold: 0.5f,
                 skin: SkinRole.Keep,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 1),
             Layers.Of(
                 name: "nacelle-glow",
                 mask: Masks.Kind(BlockKind.Thruster),
                 role: ColorRole.Emissive,
                 field: null,
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Clean,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 0),
             Common.Weapons(),
             Common.Windows(),
@@ -131,16 +131,16 @@ internal static class StarfleetSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Galaxy",
-            Description: "Dove-grey explorer hull with dense aztec panelling, a gold command waistband, and softly glowing warp nacelles.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Clean,
-            Weathering: 0.12f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Galaxy",
+            description: "Dove-grey explorer hull with dense aztec panelling, a gold command waistband, and softly glowing warp nacelles.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.12f,
+            layers: layers,
+            wear: null);
     }
 
     // Compact escort: dense grey-white plating with a thin crimson pennant.
@@ -149,10 +149,10 @@ internal static class StarfleetSchemes
         // Hull value 0.66 is darker than the other Starfleet hulls, which sit between 0.85 and
         // 0.90.
         var palette = new PaletteRecipe(
-            base_: 212f, inner: 6f, harmony: Harmony.Analogous,
-            notRandom_: 0.10f, saturation: 0.62f, value: 0.55f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 212f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            chroma: 0.10f, key: 0.62f, contrast: 0.55f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 212f, 0.07f, 0.66f),
                 new RoleOverride(ColorRole.Emissive, 200f, 0.75f, 0.95f),
@@ -164,19 +164,19 @@ internal static class StarfleetSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.10f, skin: SkinRole.Armored),
+            Common.PanelVariation(fraction: 0.10f, skin: SkinRole.Armored),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
-            Common.Stripe("hull-pennant", ColorRole.Accent, Axis.Fore, weight: 1f, offset: 0f, width: 0.06f, band: 1),
+            Common.Stripe("hull-pennant", ColorRole.Accent, Axis.Fore, count: 1f, duty: 0f, skew: 0.06f, expendability: 1),
             Layers.Of(
                 name: "nacelle-glow",
                 mask: Masks.Kind(BlockKind.Thruster),
                 role: ColorRole.Emissive,
                 field: null,
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Armored,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 0),
             Common.Weapons(),
             Common.Windows(),
@@ -187,16 +187,16 @@ internal static class StarfleetSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Defiant",
-            Description: "Compact escort profile: dense armoured grey-white plating, sparse panelling, a thin crimson pennant, and blue nacelle glow.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Armored,
-            Weathering: 0.10f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Defiant",
+            description: "Compact escort profile: dense armoured grey-white plating, sparse panelling, a thin crimson pennant, and blue nacelle glow.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Armored,
+            maxAccentCoverage: 0.10f,
+            layers: layers,
+            wear: null);
     }
 
     // Sleek pale blue-white science yacht with a slim teal bio trim line.
@@ -205,10 +205,10 @@ internal static class StarfleetSchemes
         // Hull hue 195 lies close to the emissive hue of 200, so only the teal accent at 175
         // shifts away from blue.
         var palette = new PaletteRecipe(
-            base_: 195f, inner: 6f, harmony: Harmony.Analogous,
-            notRandom_: 0.10f, saturation: 0.84f, value: 0.42f,
-            metallic: 355f,
-            roles:
+            baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            chroma: 0.10f, key: 0.84f, contrast: 0.42f,
+            warningHueDegrees: 355f,
+            overrides:
             [
                 new RoleOverride(ColorRole.Hull, 195f, 0.06f, 0.88f),  // pale blue-white
                 new RoleOverride(ColorRole.Emissive, 200f, 0.75f, 0.95f),  // warp nacelle blue
@@ -219,20 +219,20 @@ internal static class StarfleetSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(significance: 0.20f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.20f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.Stripe("bio-trim", ColorRole.Accent, Axis.Fore, weight: 1f, offset: 0f, width: 0.05f, band: 1),
+            Common.Stripe("bio-trim", ColorRole.Accent, Axis.Fore, count: 1f, duty: 0f, skew: 0.05f, expendability: 1),
             Layers.Of(
                 name: "nacelle-glow",
                 mask: Masks.Kind(BlockKind.Thruster),
                 role: ColorRole.Emissive,
                 field: null,
-                strength: 0.5f,
+                threshold: 0.5f,
                 skin: SkinRole.Clean,
-                gran: Granularity.Block,
-                target: true,
+                granularity: Granularity.Block,
+                mirror: true,
                 expendability: 0),
             Common.Weapons(),
             Common.Windows(),
@@ -243,15 +243,15 @@ internal static class StarfleetSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection,
-            Style: Style,
-            Name: "Intrepid",
-            Description: "Sleek pale blue-white explorer hull, narrow aztec seams, a slim teal bio-neural trim line, and glowing warp nacelles.",
-            Palette: palette,
-            BaseRole: ColorRole.Hull,
-            Skin: SkinRole.Clean,
-            Weathering: 0.11f,
-            Layers: layers,
-            Wear: null);
+            collection: Collection,
+            style: Style,
+            variant: "Intrepid",
+            description: "Sleek pale blue-white explorer hull, narrow aztec seams, a slim teal bio-neural trim line, and glowing warp nacelles.",
+            recipe: palette,
+            baseRole: ColorRole.Hull,
+            baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.11f,
+            layers: layers,
+            wear: null);
     }
 }

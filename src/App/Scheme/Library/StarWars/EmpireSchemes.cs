@@ -26,24 +26,24 @@ internal static class EmpireSchemes
             {
                 Common.NavGreenOverride(),
                 // Flat durasteel planes: near-neutral grey-white.
-                new RoleOverride(ColorRole.Hull, Hue: 208f, SatWeight: 0.04f, ValWeight: 0.78f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 208f, saturation: 0.04f, value: 0.78f),
                 // Dark dorsal command spine - flat, not a chrome metal trim.
-                new RoleOverride(ColorRole.Trim, Hue: 208f, SatWeight: 0.06f, ValWeight: 0.14f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 208f, saturation: 0.06f, value: 0.14f),
                 // Red interior glow - near-neutral grey-white has no built-in warm cast.
-                new RoleOverride(ColorRole.Emissive, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.85f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 355f, saturation: 0.85f, value: 0.85f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.22f, skin: SkinRole.Armored),
+            Common.PanelVariation(fraction: 0.22f, skin: SkinRole.Armored),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             // One command spine only.
             Common.Band(
                 "dorsal-spine", ColorRole.Trim,
-                axis: Axis.Up, from: 0.58f, to: 0.72f, minFacing: 1),
+                axis: Axis.Up, lo: 0.58f, hi: 0.72f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -58,7 +58,7 @@ internal static class EmpireSchemes
             Style,
             "StarDestroyer",
             "Wedge-hulled capital ship in flat durasteel grey-white, a single dark dorsal command spine, no unit markings, interior glow reads Imperial red.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Armored, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Armored, maxAccentCoverage: 0.05f, layers);
     }
 
     private static SchemeDefinition Interdictor()
@@ -69,15 +69,15 @@ internal static class EmpireSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 208f, SatWeight: 0.04f, ValWeight: 0.7f),
-                new RoleOverride(ColorRole.Trim, Hue: 208f, SatWeight: 0.06f, ValWeight: 0.12f),
-                new RoleOverride(ColorRole.Emissive, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.85f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 208f, saturation: 0.04f, value: 0.7f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 208f, saturation: 0.06f, value: 0.12f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 355f, saturation: 0.85f, value: 0.85f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.22f, skin: SkinRole.Armored),
+            Common.PanelVariation(fraction: 0.22f, skin: SkinRole.Armored),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
@@ -85,7 +85,7 @@ internal static class EmpireSchemes
             // functional marking, not decoration.
             Common.Band(
                 "gravity-ring", ColorRole.Metal,
-                axis: Axis.Up, from: -0.72f, to: -0.58f, minFacing: 1),
+                axis: Axis.Up, lo: -0.72f, hi: -0.58f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -100,7 +100,7 @@ internal static class EmpireSchemes
             Style,
             "Interdictor",
             "Squat gravity-well cruiser in the same durasteel grey, a bare-metal generator ring underslung, otherwise unmarked.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Armored, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Armored, maxAccentCoverage: 0.05f, layers);
     }
 
     private static SchemeDefinition Tie()
@@ -113,9 +113,9 @@ internal static class EmpireSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 208f, SatWeight: 0.03f, ValWeight: 0.34f),
-                new RoleOverride(ColorRole.Trim, Hue: 208f, SatWeight: 0.04f, ValWeight: 0.08f),
-                new RoleOverride(ColorRole.Emissive, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.85f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 208f, saturation: 0.03f, value: 0.34f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 208f, saturation: 0.04f, value: 0.08f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 355f, saturation: 0.85f, value: 0.85f),
             });
 
         // The Tie stack has no band, stripe or LightDeck layer, so the emissive and the nav-light
@@ -123,7 +123,7 @@ internal static class EmpireSchemes
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.30f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.30f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Thrusters(SkinRole.Heavy),
@@ -140,7 +140,7 @@ internal static class EmpireSchemes
             Style,
             "Tie",
             "Fighter-scale hull in near-black gunmetal, matte panelling, no colour at all beyond the mandatory nav lights.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Clean, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Clean, maxAccentCoverage: 0.05f, layers);
     }
 
     private static SchemeDefinition Sienar()
@@ -153,16 +153,16 @@ internal static class EmpireSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 208f, SatWeight: 0.04f, ValWeight: 0.72f),
-                new RoleOverride(ColorRole.Trim, Hue: 208f, SatWeight: 0.06f, ValWeight: 0.13f),
-                new RoleOverride(ColorRole.Accent, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.75f),
-                new RoleOverride(ColorRole.Emissive, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.85f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 208f, saturation: 0.04f, value: 0.72f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 208f, saturation: 0.06f, value: 0.13f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 355f, saturation: 0.85f, value: 0.75f),
+                new RoleOverride(ColorRole.Emissive, hueDegrees: 355f, saturation: 0.85f, value: 0.85f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.22f, skin: SkinRole.Industrial),
+            Common.PanelVariation(fraction: 0.22f, skin: SkinRole.Industrial),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
@@ -171,7 +171,7 @@ internal static class EmpireSchemes
                 "test-hazard", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.Stripe(axis: Axis.Right, scale: 2f, width: 0.10f),
-                density: 0.75f, skin: SkinRole.Keep, granularity: Granularity.Block, minFacing: 1),
+                threshold: 0.75f, skin: SkinRole.Keep, granularity: Granularity.Block, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
             Common.Windows(),
@@ -186,6 +186,6 @@ internal static class EmpireSchemes
             Style,
             "Sienar",
             "Sienar Fleet Systems flight-test livery: standard Imperial grey with thin functional hazard striping, no squadron identity.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Industrial, assemblyCohesion: 0.06f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Industrial, maxAccentCoverage: 0.06f, layers);
     }
 }

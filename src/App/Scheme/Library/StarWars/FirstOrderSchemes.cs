@@ -24,22 +24,22 @@ internal static class FirstOrderSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 220f, SatWeight: 0.06f, ValWeight: 0.16f),
-                new RoleOverride(ColorRole.HullAlt, Hue: 220f, SatWeight: 0.04f, ValWeight: 0.32f),
-                new RoleOverride(ColorRole.Accent, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 220f, saturation: 0.06f, value: 0.16f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 220f, saturation: 0.04f, value: 0.32f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 355f, saturation: 0.85f, value: 0.55f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.2f, skin: SkinRole.Carbon),
+            Common.PanelVariation(fraction: 0.2f, skin: SkinRole.Carbon),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             // One crisp red line.
             Common.Band(
                 "red-line", ColorRole.Accent,
-                axis: Axis.Up, from: 0.55f, to: 0.60f, minFacing: 1),
+                axis: Axis.Up, lo: 0.55f, hi: 0.60f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -54,7 +54,7 @@ internal static class FirstOrderSchemes
             Style,
             "Resurgent",
             "Star Destroyer-class capital hull in gloss charcoal-black over grey panelling, one crisp encircling red line, no clutter.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Carbon, assemblyCohesion: 0.06f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Carbon, maxAccentCoverage: 0.06f, layers);
     }
 
     private static SchemeDefinition Praetorian()
@@ -65,25 +65,25 @@ internal static class FirstOrderSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 220f, SatWeight: 0.06f, ValWeight: 0.14f),
-                new RoleOverride(ColorRole.HullAlt, Hue: 220f, SatWeight: 0.04f, ValWeight: 0.30f),
-                new RoleOverride(ColorRole.Accent, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 220f, saturation: 0.06f, value: 0.14f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 220f, saturation: 0.04f, value: 0.30f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 355f, saturation: 0.85f, value: 0.55f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.2f, skin: SkinRole.Carbon),
+            Common.PanelVariation(fraction: 0.2f, skin: SkinRole.Carbon),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             // Double line instead of the Resurgent hull's single one.
             Common.Band(
                 "command-line-fore", ColorRole.Accent,
-                axis: Axis.Up, from: 0.565f, to: 0.595f, minFacing: 1),
+                axis: Axis.Up, lo: 0.565f, hi: 0.595f, expendability: 1),
             Common.Band(
                 "command-line-aft", ColorRole.Accent,
-                axis: Axis.Up, from: 0.408f, to: 0.433f, minFacing: 1),
+                axis: Axis.Up, lo: 0.408f, hi: 0.433f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -98,7 +98,7 @@ internal static class FirstOrderSchemes
             Style,
             "Praetorian",
             "Flagship-grade gloss black hull, double red command lines instead of the standard single stripe, immaculate finish.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Carbon, assemblyCohesion: 0.14f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Carbon, maxAccentCoverage: 0.14f, layers);
     }
 
     private static SchemeDefinition Silencer()
@@ -110,21 +110,21 @@ internal static class FirstOrderSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 220f, SatWeight: 0.05f, ValWeight: 0.10f),
-                new RoleOverride(ColorRole.HullAlt, Hue: 220f, SatWeight: 0.03f, ValWeight: 0.22f),
-                new RoleOverride(ColorRole.Accent, Hue: 355f, SatWeight: 0.85f, ValWeight: 0.50f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 220f, saturation: 0.05f, value: 0.10f),
+                new RoleOverride(ColorRole.HullAlt, hueDegrees: 220f, saturation: 0.03f, value: 0.22f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 355f, saturation: 0.85f, value: 0.50f),
             });
 
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.15f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.15f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             // Hairline ring - the one accent line on the all-but-featureless black hull.
             Common.Stripe(
                 "cockpit-ring", ColorRole.Accent,
-                axis: Axis.Fore, offset: 1f, width: 0.06f, phase: 0f, minFacing: 1),
+                axis: Axis.Fore, count: 1f, duty: 0.06f, skew: 0f, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -139,6 +139,6 @@ internal static class FirstOrderSchemes
             Style,
             "Silencer",
             "Sleek all-black fighter hull, near-featureless, a single hairline red ring at the cockpit the only accent.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Clean, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Clean, maxAccentCoverage: 0.05f, layers);
     }
 }

@@ -25,9 +25,9 @@ internal static class MandalorianSchemes
             {
                 Common.NavGreenOverride(),
                 // Burnished steel, slightly warmer than a neutral grey hull.
-                new RoleOverride(ColorRole.Hull, Hue: 30f, SatWeight: 0.06f, ValWeight: 0.50f),
-                new RoleOverride(ColorRole.Accent, Hue: 355f, SatWeight: 0.8f, ValWeight: 0.55f),
-                new RoleOverride(ColorRole.Trim, Hue: 45f, SatWeight: 0.75f, ValWeight: 0.65f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 30f, saturation: 0.06f, value: 0.50f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 355f, saturation: 0.8f, value: 0.55f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 45f, saturation: 0.75f, value: 0.65f),
             });
 
         // Accent is passed as primary and Trim as secondary, so the heraldry colours come from
@@ -42,7 +42,7 @@ internal static class MandalorianSchemes
             Style,
             "Clan",
             "Burnished steel armour plating with a crimson shoulder band and a bisecting gold stripe, dented and battle-scored.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Armored, assemblyCohesion: 0.22f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Armored, maxAccentCoverage: 0.22f, layers);
     }
 
     private static SchemeDefinition Bounty()
@@ -54,9 +54,9 @@ internal static class MandalorianSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 28f, SatWeight: 0.06f, ValWeight: 0.42f),
-                new RoleOverride(ColorRole.Accent, Hue: 175f, SatWeight: 0.5f, ValWeight: 0.45f),
-                new RoleOverride(ColorRole.Trim, Hue: 210f, SatWeight: 0.05f, ValWeight: 0.35f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 28f, saturation: 0.06f, value: 0.42f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 175f, saturation: 0.5f, value: 0.45f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 210f, saturation: 0.05f, value: 0.35f),
             });
 
         var layers = BuildLayers(
@@ -69,7 +69,7 @@ internal static class MandalorianSchemes
             Style,
             "Bounty",
             "Individualized bounty-hunter beskar, muted teal shoulder band over gunmetal, more scarred and worn than any clan uniform.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Weathered, assemblyCohesion: 0.22f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Weathered, maxAccentCoverage: 0.22f, layers);
     }
 
     private static SchemeDefinition Deathwatch()
@@ -82,9 +82,9 @@ internal static class MandalorianSchemes
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, Hue: 25f, SatWeight: 0.06f, ValWeight: 0.48f),
-                new RoleOverride(ColorRole.Accent, Hue: 215f, SatWeight: 0.7f, ValWeight: 0.5f),
-                new RoleOverride(ColorRole.Trim, Hue: 210f, SatWeight: 0.05f, ValWeight: 0.60f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 25f, saturation: 0.06f, value: 0.48f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 215f, saturation: 0.7f, value: 0.5f),
+                new RoleOverride(ColorRole.Trim, hueDegrees: 210f, saturation: 0.05f, value: 0.60f),
             });
 
         var layers = BuildLayers(
@@ -97,7 +97,7 @@ internal static class MandalorianSchemes
             Style,
             "Deathwatch",
             "Traditionalist blue-and-silver clan armour, heavier scoring than a peacetime hull, unmistakable at any range.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Armored, assemblyCohesion: 0.22f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Armored, maxAccentCoverage: 0.22f, layers);
     }
 
     // Shared across all three clan variants: only the palette and skin differ
@@ -107,9 +107,9 @@ internal static class MandalorianSchemes
         var layers = new System.Collections.Generic.List<Layer>
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.2f, skin: skin),
+            Common.PanelVariation(fraction: 0.2f, skin: skin),
             Common.CamoBlotches(
-                scale: 3f, density: 0.62f, skin: SkinRole.Weathered),
+                scale: 3f, threshold: 0.62f, skin: SkinRole.Weathered),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),

@@ -29,13 +29,13 @@ internal static class RebellionSchemes
         // Hull override keeps saturation at 0.18 with lightness 0.68, giving an off-white tinted
         // toward hue 40 rather than pure white.
         var palette = new PaletteRecipe(
-            primaryHue: 40f, secondaryHueOffset: 12f, harmony: Harmony.Complementary,
-            tintStrength: 0.28f, luxury: 0.62f, rarity: 0.45f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 40f, hueJitterDegrees: 12f, harmony: Harmony.Complementary,
+            chroma: 0.28f, key: 0.62f, contrast: 0.45f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 40f, 0.18f, 0.68f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 5f, 0.85f, 0.62f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 40f, 0.18f, 0.68f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 5f, 0.85f, 0.62f),
             });
 
         // Layers are listed base-first: interior demotion and panel variation come before
@@ -51,7 +51,7 @@ internal static class RebellionSchemes
             Layers.Of("nose-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent, Fields.Chevron(Axis.Right, tipAt: 4f, samplePower: 0.4f),
-                amount: 0.92f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+                threshold: 0.92f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -63,10 +63,10 @@ internal static class RebellionSchemes
 
         // RarityWeight 0.12 is slightly above the 0.1 of the other two Rebellion schemes.
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "RedSquadron",
-            Description: "Off-white starfighter hull, weathered tan panels, hand-painted red squadron stripes on nose and wings.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Weathered,
-            RarityWeight: 0.12f, Layers: layers);
+            collection: Collection, style: Style, variant: "RedSquadron",
+            description: "Off-white starfighter hull, weathered tan panels, hand-painted red squadron stripes on nose and wings.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            maxAccentCoverage: 0.12f, layers: layers);
     }
 
     /// <summary>
@@ -76,13 +76,13 @@ internal static class RebellionSchemes
     private static SchemeDefinition Blockade()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 42f, secondaryHueOffset: 10f, harmony: Harmony.Complementary,
-            tintStrength: 0.22f, luxury: 0.66f, rarity: 0.4f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 42f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
+            chroma: 0.22f, key: 0.66f, contrast: 0.4f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 42f, 0.14f, 0.74f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 25f, 0.85f, 0.72f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 42f, 0.14f, 0.74f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 25f, 0.85f, 0.72f),
             });
 
         var layers = new[]
@@ -92,7 +92,7 @@ internal static class RebellionSchemes
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.Band("registry-band", ColorRole.Accent, Axis.Fore, start: -0.08f, end: 0.02f),
+            Common.Band("registry-band", ColorRole.Accent, Axis.Fore, lo: -0.08f, hi: 0.02f),
             Common.Thrusters(SkinRole.Weathered),
             Common.Weapons(),
             Common.Windows(),
@@ -103,10 +103,10 @@ internal static class RebellionSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Blockade",
-            Description: "Off-white blockade-runner livery over a weathered corvette hull, one thin Alliance-orange registry band amidships.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Weathered,
-            RarityWeight: 0.1f, Layers: layers);
+            collection: Collection, style: Style, variant: "Blockade",
+            description: "Off-white blockade-runner livery over a weathered corvette hull, one thin Alliance-orange registry band amidships.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            maxAccentCoverage: 0.1f, layers: layers);
     }
 
     /// <summary>
@@ -116,24 +116,24 @@ internal static class RebellionSchemes
     private static SchemeDefinition Salvage()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 38f, secondaryHueOffset: 16f, harmony: Harmony.Complementary,
-            tintStrength: 0.3f, luxury: 0.55f, rarity: 0.5f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 38f, hueJitterDegrees: 16f, harmony: Harmony.Complementary,
+            chroma: 0.3f, key: 0.55f, contrast: 0.5f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 38f, 0.20f, 0.60f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 25f, 0.85f, 0.68f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 38f, 0.20f, 0.60f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 25f, 0.85f, 0.68f),
             });
 
         var layers = new[]
         {
             Common.InteriorDemotion(),
             Common.PanelVariation(0.30f, SkinRole.Weathered),
-            Common.CamoBlotches(scale: 4.5f, coverage: 0.62f, skin: SkinRole.Rusted),
+            Common.CamoBlotches(scale: 4.5f, threshold: 0.62f, skin: SkinRole.Rusted),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(amount: 0.25f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.25f, cellScale: 4f),
             Common.Stripe("field-stripe", ColorRole.Accent, Axis.Fore, 1f, 0.1f, 0.5f, 1),
             Common.Thrusters(SkinRole.Rusted),
             Common.Weapons(),
@@ -145,9 +145,9 @@ internal static class RebellionSchemes
         };
 
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Salvage",
-            Description: "Junkyard fighter of mismatched scavenged plating, patchy rust blotches, one crooked hand-painted orange stripe.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Weathered,
-            RarityWeight: 0.1f, Layers: layers);
+            collection: Collection, style: Style, variant: "Salvage",
+            description: "Junkyard fighter of mismatched scavenged plating, patchy rust blotches, one crooked hand-painted orange stripe.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            maxAccentCoverage: 0.1f, layers: layers);
     }
 }

@@ -27,39 +27,39 @@ internal static class RepublicSchemes
     private static SchemeDefinition Legion501()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 0f, secondaryHueOffset: 4f, harmony: Harmony.Monochrome,
-            tintStrength: 0.10f, luxury: 0.80f, rarity: 0.50f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 0f, 0.02f, 0.90f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 210f, 0.85f, 0.78f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 0f, 0.02f, 0.90f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 210f, 0.85f, 0.78f),
             });
         var layers = BuildLayers(ColorRole.Accent);
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Legion501",
-            Description: "Bright white clone-trooper hull with the 501st Legion's saturated blue nose flash and waist band.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Clean,
-            RarityWeight: 0.18f, Layers: layers);
+            collection: Collection, style: Style, variant: "Legion501",
+            description: "Bright white clone-trooper hull with the 501st Legion's saturated blue nose flash and waist band.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 
     private static SchemeDefinition Legion212()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 0f, secondaryHueOffset: 4f, harmony: Harmony.Monochrome,
-            tintStrength: 0.10f, luxury: 0.80f, rarity: 0.50f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 0f, 0.02f, 0.90f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 35f, 0.85f, 0.78f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 0f, 0.02f, 0.90f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 35f, 0.85f, 0.78f),
             });
         var layers = BuildLayers(ColorRole.Accent);
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Legion212",
-            Description: "Bright white clone-trooper hull with the 212th Attack Battalion's orange-gold nose flash and waist band.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Clean,
-            RarityWeight: 0.18f, Layers: layers);
+            collection: Collection, style: Style, variant: "Legion212",
+            description: "Bright white clone-trooper hull with the 212th Attack Battalion's orange-gold nose flash and waist band.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 
     /// <summary>
@@ -69,20 +69,20 @@ internal static class RepublicSchemes
     private static SchemeDefinition Legion41()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 0f, secondaryHueOffset: 4f, harmony: Harmony.Monochrome,
-            tintStrength: 0.10f, luxury: 0.80f, rarity: 0.50f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 0f, 0.02f, 0.90f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 130f, 0.60f, 0.50f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 0f, 0.02f, 0.90f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 130f, 0.60f, 0.50f),
             });
         var layers = BuildLayers(ColorRole.Accent);
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Legion41",
-            Description: "Bright white clone-trooper hull with the 41st Elite Corps' olive-green nose flash and waist band.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Clean,
-            RarityWeight: 0.18f, Layers: layers);
+            collection: Collection, style: Style, variant: "Legion41",
+            description: "Bright white clone-trooper hull with the 41st Elite Corps' olive-green nose flash and waist band.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 
     /// <summary>
@@ -91,20 +91,20 @@ internal static class RepublicSchemes
     private static SchemeDefinition CoruscantGuard()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 0f, secondaryHueOffset: 4f, harmony: Harmony.Monochrome,
-            tintStrength: 0.10f, luxury: 0.80f, rarity: 0.50f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 0f, 0.02f, 0.90f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 350f, 0.85f, 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 0f, 0.02f, 0.90f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 350f, 0.85f, 0.55f),
             });
         var layers = BuildLayers(ColorRole.Accent);
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "CoruscantGuard",
-            Description: "Bright white clone-trooper hull with the Coruscant Guard's crimson nose flash and waist band.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Clean,
-            RarityWeight: 0.20f, Layers: layers);
+            collection: Collection, style: Style, variant: "CoruscantGuard",
+            description: "Bright white clone-trooper hull with the Coruscant Guard's crimson nose flash and waist band.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            maxAccentCoverage: 0.20f, layers: layers);
     }
 
     /// <summary>

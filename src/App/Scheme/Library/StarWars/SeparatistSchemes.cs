@@ -25,13 +25,13 @@ internal static class SeparatistSchemes
     private static SchemeDefinition Munificent()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 20f, secondaryHueOffset: 10f, harmony: Harmony.Analogous,
-            tintStrength: 0.32f, luxury: 0.36f, rarity: 0.45f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 20f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
+            chroma: 0.32f, key: 0.36f, contrast: 0.45f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 20f, 0.50f, 0.38f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 40f, 0.55f, 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 20f, 0.50f, 0.38f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 40f, 0.55f, 0.55f),
             });
         // Panel variation is kept at 0.15 in all three Separatist schemes, lower than the
         // Rebellion schemes.
@@ -45,7 +45,7 @@ internal static class SeparatistSchemes
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 5f, samplePower: 0.35f),
-                amount: 0.88f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+                threshold: 0.88f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
             Common.Windows(),
@@ -55,10 +55,10 @@ internal static class SeparatistSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Munificent",
-            Description: "Elongated rust-brown star frigate, bronze insectile chevrons down the spine, identical to every other hull in the line.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Rusted,
-            RarityWeight: 0.10f, Layers: layers);
+            collection: Collection, style: Style, variant: "Munificent",
+            description: "Elongated rust-brown star frigate, bronze insectile chevrons down the spine, identical to every other hull in the line.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 
     /// <summary>
@@ -67,13 +67,13 @@ internal static class SeparatistSchemes
     private static SchemeDefinition DroidControl()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 22f, secondaryHueOffset: 8f, harmony: Harmony.Analogous,
-            tintStrength: 0.30f, luxury: 0.34f, rarity: 0.40f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 22f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            chroma: 0.30f, key: 0.34f, contrast: 0.40f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 22f, 0.48f, 0.36f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 40f, 0.55f, 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 22f, 0.48f, 0.36f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 40f, 0.55f, 0.55f),
             });
         var layers = new[]
         {
@@ -86,7 +86,7 @@ internal static class SeparatistSchemes
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 5f, samplePower: 0.35f),
-                amount: 0.88f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+                threshold: 0.88f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
             Common.Windows(),
@@ -96,10 +96,10 @@ internal static class SeparatistSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "DroidControl",
-            Description: "Spherical droid control ship, bronze sensor-dome patch amidships, insectile chevrons, no crew markings anywhere else.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Rusted,
-            RarityWeight: 0.10f, Layers: layers);
+            collection: Collection, style: Style, variant: "DroidControl",
+            description: "Spherical droid control ship, bronze sensor-dome patch amidships, insectile chevrons, no crew markings anywhere else.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 
     /// <summary>
@@ -108,26 +108,26 @@ internal static class SeparatistSchemes
     private static SchemeDefinition Trade()
     {
         var palette = new PaletteRecipe(
-            primaryHue: 18f, secondaryHueOffset: 12f, harmony: Harmony.Analogous,
-            tintStrength: 0.30f, luxury: 0.38f, rarity: 0.50f, specularPower: 355f,
-            roleOverrides: new[]
+            baseHueDegrees: 18f, hueJitterDegrees: 12f, harmony: Harmony.Analogous,
+            chroma: 0.30f, key: 0.38f, contrast: 0.50f, warningHueDegrees: 355f,
+            overrides: new[]
             {
                 Common.NavGreenOverride(),
-                new RoleOverride(ColorRole.Hull, hueDeg: 18f, 0.50f, 0.40f),
-                new RoleOverride(ColorRole.Accent, hueDeg: 40f, 0.55f, 0.55f),
+                new RoleOverride(ColorRole.Hull, hueDegrees: 18f, 0.50f, 0.40f),
+                new RoleOverride(ColorRole.Accent, hueDegrees: 40f, 0.55f, 0.55f),
             });
         var layers = new[]
         {
             Common.InteriorDemotion(),
             Common.PanelVariation(0.15f, SkinRole.Rusted),
             Common.ShadeBelly(),
-            Common.Band("cargo-belt", ColorRole.HullAlt, Axis.Up, -0.37f, -0.33f, priority: 2),
+            Common.Band("cargo-belt", ColorRole.HullAlt, Axis.Up, -0.37f, -0.33f, expendability: 2),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 4f, samplePower: 0.35f),
-                amount: 0.9f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+                threshold: 0.9f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
             Common.Windows(),
@@ -137,9 +137,9 @@ internal static class SeparatistSchemes
             Common.NavStarboardGreen(),
         };
         return new SchemeDefinition(
-            Collection: Collection, Style: Style, Name: "Trade",
-            Description: "Bulbous Trade Federation freighter hull, rust-brown with a broad bronze cargo belt, insectile chevrons, no crew identity.",
-            DefaultPalette: palette, PrimaryRole: ColorRole.Hull, SkinRole.Rusted,
-            RarityWeight: 0.10f, Layers: layers);
+            collection: Collection, style: Style, variant: "Trade",
+            description: "Bulbous Trade Federation freighter hull, rust-brown with a broad bronze cargo belt, insectile chevrons, no crew identity.",
+            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 }

@@ -14,19 +14,19 @@ internal static class StarWarsCommon
         Layers.Of("legion-nose",
             Masks.And(Masks.Exterior(), Masks.Armor()),
             role, field: Fields.Chevron(Axis.Fore, tipAt: 2f, samplePower: 0.4f),
-            amount: 0.81f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 2),
-        Common.Band("legion-band", role, Axis.Up, start: 0.18f, end: 0.32f, priority: 1),
+            threshold: 0.81f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 2),
+        Common.Band("legion-band", role, Axis.Up, lo: 0.18f, hi: 0.32f, expendability: 1),
     };
 
     // Mandalorian clan heraldry: a high shoulder band plus a side stripe, in the clan's primary/secondary
     // colours.
     public static Layer[] ClanHeraldry(ColorRole primary, ColorRole secondary) => new[]
     {
-        Common.Band("clan-shoulder", primary, Axis.Up, start: 0.44f, end: 0.62f, priority: 2),
+        Common.Band("clan-shoulder", primary, Axis.Up, lo: 0.44f, hi: 0.62f, expendability: 2),
         Layers.Of("clan-stripe",
             Masks.And(Masks.Exterior(), Masks.Armor()),
             secondary,
-            field: Fields.Ramp(Fields.Stripe(Axis.Right, width: 1f, softness: 0.1f), from: 0.55f, to: 0.72f),
-            amount: 0.5f, skin: SkinRole.Keep, Granularity.Block, protectExterior: true, priority: 1),
+            field: Fields.Ramp(Fields.Stripe(Axis.Right, scale: 1f, width: 0.1f), edge0: 0.55f, edge1: 0.72f),
+            threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
     };
 }

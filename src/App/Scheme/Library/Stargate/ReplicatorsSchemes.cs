@@ -19,7 +19,7 @@ internal static class ReplicatorsSchemes
     /// Near-zero saturation at full value keeps the glow close to white; the 205 hue only gives it
     /// a faint cool cast. Shared by all three hulls.
     /// </summary>
-    private static readonly RoleOverride ColdWhiteGlow = new(ColorRole.Emissive, Hue: 205f, SatWeight: 0.05f, ValWeight: 1f);
+    private static readonly RoleOverride ColdWhiteGlow = new(ColorRole.Emissive, hueDegrees: 205f, saturation: 0.05f, value: 1f);
 
     /// <summary>
     /// Registration order is the order the three variants reach the collection: Swarm, Bug, Human.
@@ -52,9 +52,9 @@ internal static class ReplicatorsSchemes
             // cell-drift fields than the others.
             Common.InteriorDemotion(),
             Layers.Of("block-assembly", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.HullAlt,
-                Fields.Checker(scale: 6f), density: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, minFacing: 0),
+                Fields.Checker(scale: 6f), threshold: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, expendability: 0),
             Layers.Of("cell-drift", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.Shade,
-                Fields.CellNoise(scale: 5f), density: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, minFacing: 1),
+                Fields.CellNoise(scale: 5f), threshold: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, expendability: 1),
             Common.SilhouetteTrim(),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),
@@ -72,7 +72,7 @@ internal static class ReplicatorsSchemes
             Style,
             "Swarm",
             "Nanite-scale mass: fine raw grey-blue checkerwork, no finish, cold white emissive. No running lights - the swarm signals nothing.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.None, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.None, maxAccentCoverage: 0.05f, layers);
     }
 
     private static SchemeDefinition Bug()
@@ -92,9 +92,9 @@ internal static class ReplicatorsSchemes
             Common.InteriorDemotion(),
             // Individual bug: larger, more angular blocks than the swarm's fine reading.
             Layers.Of("block-assembly", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.HullAlt,
-                Fields.Checker(scale: 3f), density: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, minFacing: 0),
+                Fields.Checker(scale: 3f), threshold: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, expendability: 0),
             Layers.Of("cell-drift", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.Shade,
-                Fields.CellNoise(scale: 3.5f), density: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, minFacing: 1),
+                Fields.CellNoise(scale: 3.5f), threshold: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, expendability: 1),
             Common.SilhouetteTrim(),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),
@@ -109,7 +109,7 @@ internal static class ReplicatorsSchemes
             Style,
             "Bug",
             "Individual spider-form construct: larger, more angular raw-metal blocks than the swarm reading. No running lights - the swarm signals nothing.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.None, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.None, maxAccentCoverage: 0.05f, layers);
     }
 
     private static SchemeDefinition Human()
@@ -130,9 +130,9 @@ internal static class ReplicatorsSchemes
             // Human-form command hull: the same block lattice at a slightly more
             // refined, denser grid than the bug reading.
             Layers.Of("block-assembly", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.HullAlt,
-                Fields.Checker(scale: 4.5f), density: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, minFacing: 0),
+                Fields.Checker(scale: 4.5f), threshold: 0.50f, skin: SkinRole.None, granularity: Granularity.Panel, expendability: 0),
             Layers.Of("cell-drift", Masks.And(Masks.Exterior(), Masks.Armor()), ColorRole.Shade,
-                Fields.CellNoise(scale: 4f), density: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, minFacing: 1),
+                Fields.CellNoise(scale: 4f), threshold: 0.675f, skin: SkinRole.None, granularity: Granularity.Block, expendability: 1),
             Common.SilhouetteTrim(),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),
@@ -147,6 +147,6 @@ internal static class ReplicatorsSchemes
             Style,
             "Human",
             "Assimilated Ancient/human-form command hull: the same raw grey-blue block lattice, smoothed to a slightly finer, denser grid. No running lights - the swarm signals nothing.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.None, assemblyCohesion: 0.05f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.None, maxAccentCoverage: 0.05f, layers);
     }
 }

@@ -9,10 +9,10 @@ internal static class TauriSchemes
 
     // USAF insignia blue - cool primary-skewed, dark and saturated enough that it
     // stays distinct from the neutral battleship grey it overprints.
-    private static readonly RoleOverride UsafBlue = new(ColorRole.Accent, Hue: 215f, SatWeight: 0.75f, ValWeight: 0.45f);
+    private static readonly RoleOverride UsafBlue = new(ColorRole.Accent, hueDegrees: 215f, saturation: 0.75f, value: 0.45f);
 
     // Tauri running lights read as blue-white.
-    private static readonly RoleOverride RunningLightGlow = new(ColorRole.Emissive, Hue: 200f, SatWeight: 0.12f, ValWeight: 0.95f);
+    private static readonly RoleOverride RunningLightGlow = new(ColorRole.Emissive, hueDegrees: 200f, saturation: 0.12f, value: 0.95f);
 
     // Tauri battlecruisers carry a single fore-section band - a USAF-blue strip
     // across the nose; the fighter's chevron pair is its own divergent livery.
@@ -43,15 +43,15 @@ internal static class TauriSchemes
         var layers = new Layer[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(variantShare: 0.18f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.18f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             // Hull numbers: a thin band across the fore section.
             Common.Band(
                 "hull-numbers", ColorRole.Accent,
-                axis: Axis.Fore, from: 0.55f, to: 0.68f,
-                minFacing: 1),
+                axis: Axis.Fore, lo: 0.55f, hi: 0.68f,
+                expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -66,7 +66,7 @@ internal static class TauriSchemes
             Style,
             "Daedalus",
             "204-series battlecruiser: Asgard-smoothed battleship grey, a single fore USAF-blue hull-number band, blue-white running lights.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Clean, assemblyCohesion: 0.12f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Clean, maxAccentCoverage: 0.12f, layers);
     }
 
     private static SchemeDefinition Prometheus()
@@ -85,13 +85,13 @@ internal static class TauriSchemes
         {
             Common.InteriorDemotion(),
             // Noisier, slammed-up boxy panels than Daedalus' smoothed finish.
-            Common.PanelVariation(variantShare: 0.32f, skin: SkinRole.Industrial),
+            Common.PanelVariation(fraction: 0.32f, skin: SkinRole.Industrial),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Common.Band(
                 "hull-numbers", ColorRole.Accent,
-                axis: Axis.Fore, from: 0.55f, to: 0.68f,
-                minFacing: 1),
+                axis: Axis.Fore, lo: 0.55f, hi: 0.68f,
+                expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -106,7 +106,7 @@ internal static class TauriSchemes
             Style,
             "Prometheus",
             "First Earth-built battlecruiser: boxier battleship grey with visible weld-seam panelling and a USAF-blue fore band.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Industrial, assemblyCohesion: 0.13f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Industrial, maxAccentCoverage: 0.13f, layers);
     }
 
     private static SchemeDefinition F302()
@@ -126,14 +126,14 @@ internal static class TauriSchemes
             Common.InteriorDemotion(),
             // Faction-divergent exception: the fighter repeats the chevron-pair idiom
             // (its own swept wings) instead of the capital hulls' single band.
-            Common.PanelVariation(variantShare: 0.15f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.15f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of(
                 "wing-warning", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.Chevron(axis: Axis.Right, scale: 2f, width: 0.3f),
-                density: 0.82f, skin: SkinRole.Keep, granularity: Granularity.Block, minFacing: 1),
+                Fields.Chevron(axis: Axis.Right, tipAt: 2f, samplePower: 0.3f),
+                threshold: 0.82f, skin: SkinRole.Keep, granularity: Granularity.Block, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -148,7 +148,7 @@ internal static class TauriSchemes
             Style,
             "F302",
             "Compact interceptor: tight battleship-grey panelling, USAF-blue wing chevrons flanking the canopy.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Clean, assemblyCohesion: 0.12f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Clean, maxAccentCoverage: 0.12f, layers);
     }
 
     private static SchemeDefinition Atlantis()
@@ -169,7 +169,7 @@ internal static class TauriSchemes
         {
             Common.InteriorDemotion(),
             // Minimal panelling under a paler hull.
-            Common.PanelVariation(variantShare: 0.12f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.12f, skin: SkinRole.Clean),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Common.EmissiveTrim(),
@@ -187,6 +187,6 @@ internal static class TauriSchemes
             Style,
             "Atlantis",
             "Ancient city-ship hardware re-crewed by the SGC: pale silver hull, minimal panelling, blue emissive seam tracing, no fore band.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Clean, assemblyCohesion: 0.10f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Clean, maxAccentCoverage: 0.10f, layers);
     }
 }

@@ -8,8 +8,8 @@ internal static class WraithSchemes
     public const string Style = "Wraith";
 
     // Biological faction: amber/yellow-green vein glow against the chitin body.
-    private static readonly RoleOverride VeinGlow = new(ColorRole.Accent, Hue: 78f, SatWeight: 0.7f, ValWeight: 0.8f);
-    private static readonly RoleOverride VeinEmissive = new(ColorRole.Emissive, Hue: 75f, SatWeight: 0.6f, ValWeight: 0.85f);
+    private static readonly RoleOverride VeinGlow = new(ColorRole.Accent, hueDegrees: 78f, saturation: 0.7f, value: 0.8f);
+    private static readonly RoleOverride VeinEmissive = new(ColorRole.Emissive, hueDegrees: 75f, saturation: 0.6f, value: 0.85f);
 
     public static void Register(ICollection<SchemeDefinition> into)
     {
@@ -40,7 +40,7 @@ internal static class WraithSchemes
         {
             Common.InteriorDemotion(),
             Common.CamoBlotches(
-                scale: 0.45f, density: 0.5f, skin: SkinRole.Organic),
+                scale: 0.45f, threshold: 0.5f, skin: SkinRole.Organic),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             // Bio-veins are deliberately high-contrast - not a generic emissive glow band.
@@ -48,8 +48,8 @@ internal static class WraithSchemes
                 "bio-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.CellPick(scale: 3.5f, threshold: 0.085f),
-                density: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, minFacing: 1,
-                skip: false),
+                threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
+                mirror: false),
             Common.Thrusters(SkinRole.Organic),
             Common.Weapons(),
             Common.Windows(),
@@ -62,7 +62,7 @@ internal static class WraithSchemes
             Style,
             "Hive",
             "Hive mothership: dense dark green-brown chitin mottling with asymmetric bio-luminescent veining. No running lights - Wraith hulls carry none.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Organic, assemblyCohesion: 0.08f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Organic, maxAccentCoverage: 0.08f, layers);
     }
 
     private static SchemeDefinition Cruiser()
@@ -80,15 +80,15 @@ internal static class WraithSchemes
         {
             Common.InteriorDemotion(),
             Common.CamoBlotches(
-                scale: 0.55f, density: 0.5f, skin: SkinRole.Organic),
+                scale: 0.55f, threshold: 0.5f, skin: SkinRole.Organic),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of(
                 "bio-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.CellPick(scale: 4f, threshold: 0.07f),
-                density: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, minFacing: 1,
-                skip: false),
+                threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
+                mirror: false),
             Common.Thrusters(SkinRole.Organic),
             Common.Weapons(),
             Common.Windows(),
@@ -101,7 +101,7 @@ internal static class WraithSchemes
             Style,
             "Cruiser",
             "Mid-size warship: coarser chitin mottling, thinner vein tracery. No running lights - Wraith hulls carry none.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Organic, assemblyCohesion: 0.07f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Organic, maxAccentCoverage: 0.07f, layers);
     }
 
     private static SchemeDefinition Dart()
@@ -119,15 +119,15 @@ internal static class WraithSchemes
         {
             Common.InteriorDemotion(),
             Common.CamoBlotches(
-                scale: 0.65f, density: 0.48f, skin: SkinRole.Organic),
+                scale: 0.65f, threshold: 0.48f, skin: SkinRole.Organic),
             Common.ShadeBelly(),
             Common.SilhouetteTrim(),
             Layers.Of(
                 "culling-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.CellPick(scale: 3f, threshold: 0.11f),
-                density: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, minFacing: 1,
-                skip: false),
+                threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
+                mirror: false),
             Common.Thrusters(SkinRole.Organic),
             Common.Weapons(),
             Common.Windows(),
@@ -140,6 +140,6 @@ internal static class WraithSchemes
             Style,
             "Dart",
             "Small culling/fighter craft: fine dark mottling, the densest amber-green vein glow of the faction. No running lights - Wraith hulls carry none.",
-            recipe, baseRole: ColorRole.Hull, skin: SkinRole.Organic, assemblyCohesion: 0.10f, layers);
+            recipe, baseRole: ColorRole.Hull, baseSkin: SkinRole.Organic, maxAccentCoverage: 0.10f, layers);
     }
 }

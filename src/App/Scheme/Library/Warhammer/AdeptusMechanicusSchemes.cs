@@ -38,12 +38,12 @@ internal static class AdeptusMechanicusSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.25f, skin: SkinRole.Industrial),
-            Common.CamoBlotches(scale: 2.2f, budget: 0.60f, skin: SkinRole.Rusted),
+            Common.PanelVariation(fraction: 0.25f, skin: SkinRole.Industrial),
+            Common.CamoBlotches(scale: 2.2f, threshold: 0.60f, skin: SkinRole.Rusted),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(budget: 0.16f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.16f, cellScale: 4f),
             WarhammerCommon.ExposedMachinery(SkinRole.Industrial),
             Common.Thrusters(skin: SkinRole.Heavy),
             Common.Weapons(),
@@ -58,8 +58,8 @@ internal static class AdeptusMechanicusSchemes
         return new SchemeDefinition(
             Collection, Style, "Explorator",
             "Mars-red hull streaked with rust and grime, brass edge trim, exposed conduit and machinery left bare as sacred workings.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Industrial,
-            wear: 0.10f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Industrial,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -83,18 +83,18 @@ internal static class AdeptusMechanicusSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.20f, skin: SkinRole.Industrial),
+            Common.PanelVariation(fraction: 0.20f, skin: SkinRole.Industrial),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("cog-rosette", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Ramp(Fields.Radial(new Vector3(0f, 0.5f, 0.9f), 0.38f), 0.35f, 0.65f),
-                0.5f, SkinRole.Keep, priority: 1),
+                0.5f, SkinRole.Keep, expendability: 1),
             Layers.Of("forge-sigil", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Chevron(Axis.Right, 2f, 0.30f),
-                0.71f, SkinRole.Keep, priority: 2),
+                0.71f, SkinRole.Keep, expendability: 2),
             WarhammerCommon.ExposedMachinery(SkinRole.Industrial),
             Common.Thrusters(skin: SkinRole.Heavy),
             Common.Weapons(),
@@ -108,8 +108,8 @@ internal static class AdeptusMechanicusSchemes
         return new SchemeDefinition(
             Collection, Style, "Forge",
             "Forge-world pattern livery: a dense brass cog rosette and chevroned sigils over Mars-red plating, machinery deliberately left exposed.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Industrial,
-            wear: 0.14f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Industrial,
+            maxAccentCoverage: 0.14f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -132,11 +132,11 @@ internal static class AdeptusMechanicusSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.30f, skin: SkinRole.Rusted),
-            Common.CamoBlotches(scale: 2f, budget: 0.55f, skin: SkinRole.Rusted),
+            Common.PanelVariation(fraction: 0.30f, skin: SkinRole.Rusted),
+            Common.CamoBlotches(scale: 2f, threshold: 0.55f, skin: SkinRole.Rusted),
             Common.ShadeBelly(),
             Common.LightDeck(),
-            Common.RustPatches(budget: 0.35f, scale: 4f),
+            Common.RustPatches(cellFraction: 0.35f, cellScale: 4f),
             WarhammerCommon.ExposedMachinery(SkinRole.Rusted),
             Common.Thrusters(skin: SkinRole.Rusted),
             Common.Weapons(),
@@ -151,7 +151,7 @@ internal static class AdeptusMechanicusSchemes
         return new SchemeDefinition(
             Collection, Style, "Skitarii",
             "Utilitarian Skitarii transport plating: heavily rusted Mars red with almost no brass ornament, machinery caked in grime.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Rusted,
-            wear: 0.08f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Rusted,
+            maxAccentCoverage: 0.08f, layers: layers);
     }
 }

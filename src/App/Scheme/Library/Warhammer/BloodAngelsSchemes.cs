@@ -34,18 +34,18 @@ internal static class BloodAngelsSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.10f, skin: SkinRole.Armored),
+            Common.PanelVariation(fraction: 0.10f, skin: SkinRole.Armored),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("golden-wings", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Chevron(Axis.Right, 2f, 0.40f),
-                mix: 0.72f, skin: SkinRole.Keep, priority: 2),
+                threshold: 0.72f, skin: SkinRole.Keep, expendability: 2),
             Layers.Of("halo-icon", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Ramp(Fields.Radial(new Vector3(0f, 0.6f, 0.9f), 0.40f), 0.6f, 0.85f),
-                0.5f, SkinRole.Keep, priority: 1),
+                0.5f, SkinRole.Keep, expendability: 1),
             Common.Thrusters(skin: SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -58,8 +58,8 @@ internal static class BloodAngelsSchemes
         return new SchemeDefinition(
             Collection, Style, "SanguinaryGuard",
             "Elite honour-guard plate: arterial red base nearly overwhelmed by wide gold wing chevrons and a chest halo icon.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Armored,
-            wear: 0.18f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Armored,
+            maxAccentCoverage: 0.18f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -83,14 +83,14 @@ internal static class BloodAngelsSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.35f, skin: SkinRole.Weathered),
+            Common.PanelVariation(fraction: 0.35f, skin: SkinRole.Weathered),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("blood-wings", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
                 Fields.Chevron(Axis.Right, 2f, 0.35f),
-                mix: 0.82f, skin: SkinRole.Keep, priority: 2),
+                threshold: 0.82f, skin: SkinRole.Keep, expendability: 2),
             Common.Thrusters(skin: SkinRole.Weathered),
             Common.Weapons(),
             Common.Windows(),
@@ -105,8 +105,8 @@ internal static class BloodAngelsSchemes
         return new SchemeDefinition(
             Collection, Style, "DeathCompany",
             "Black mourning plate with only a thin gold trim left; arterial red wing chevrons are the sole surviving mark of colour on otherwise blackened armour.",
-            recipe, defaultBaseRole: ColorRole.Dark, baseSkin: SkinRole.Weathered,
-            wear: 0.10f, layers: layers);
+            recipe, baseRole: ColorRole.Dark, baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -129,14 +129,14 @@ internal static class BloodAngelsSchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.15f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.15f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("wing-motif", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Dark,
                 Fields.Chevron(Axis.Right, 2f, 0.35f),
-                mix: 0.73f, skin: SkinRole.Keep, priority: 2),
+                threshold: 0.73f, skin: SkinRole.Keep, expendability: 2),
             Common.Thrusters(skin: SkinRole.Clean),
             Common.Weapons(),
             Common.Windows(),
@@ -149,7 +149,7 @@ internal static class BloodAngelsSchemes
         return new SchemeDefinition(
             Collection, Style, "Battleline",
             "Bright arterial red tactical armour, gold edge trim and a black wing motif chevroned across the flanks.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
-            wear: 0.12f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.12f, layers: layers);
     }
 }

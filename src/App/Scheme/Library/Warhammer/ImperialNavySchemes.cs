@@ -35,13 +35,13 @@ internal static class ImperialNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.35f, skin: SkinRole.Weathered),
-            Common.CamoBlotches(scale: 2.5f, budget: 0.62f, skin: SkinRole.Rusted),
+            Common.PanelVariation(fraction: 0.35f, skin: SkinRole.Weathered),
+            Common.CamoBlotches(scale: 2.5f, threshold: 0.62f, skin: SkinRole.Rusted),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
-            Common.RustPatches(budget: 0.24f, scale: 4f),
-            Common.Band("hull-band", ColorRole.Trim, Axis.Fore, -0.1f, 0.05f, priority: 1),
+            Common.RustPatches(cellFraction: 0.24f, cellScale: 4f),
+            Common.Band("hull-band", ColorRole.Trim, Axis.Fore, -0.1f, 0.05f, expendability: 1),
             Common.Thrusters(skin: SkinRole.Heavy),
             Common.Weapons(),
             Common.Windows(),
@@ -54,8 +54,8 @@ internal static class ImperialNavySchemes
         return new SchemeDefinition(
             Collection, Style, "Retribution",
             "Grim slate grey-green battleship plating scarred with rust blotches; a single weathered brass hull band is the only ornament left.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
-            wear: 0.10f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.10f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -77,18 +77,18 @@ internal static class ImperialNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.25f, skin: SkinRole.Weathered),
+            Common.PanelVariation(fraction: 0.25f, skin: SkinRole.Weathered),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Layers.Of("gothic-ornament", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Chevron(Axis.Fore, 3f, 0.3f),
-                mix: 0.90f, skin: SkinRole.Keep, priority: 2),
+                threshold: 0.90f, skin: SkinRole.Keep, expendability: 2),
             Layers.Of("rosette", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Ramp(Fields.Radial(new Vector3(0f, 0.3f, 0.95f), 0.40f), 0.35f, 0.65f),
-                0.5f, SkinRole.Keep, priority: 1),
+                0.5f, SkinRole.Keep, expendability: 1),
             Common.Thrusters(skin: SkinRole.Weathered),
             Common.Weapons(),
             Common.Windows(),
@@ -101,8 +101,8 @@ internal static class ImperialNavySchemes
         return new SchemeDefinition(
             Collection, Style, "Gothic",
             "Cathedral-scale gothic hull tracery in brass: chevroned ornament bands and a bow rosette against dark slate grey-green plating.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
-            wear: 0.12f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.12f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -124,7 +124,7 @@ internal static class ImperialNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.20f, skin: SkinRole.Clean),
+            Common.PanelVariation(fraction: 0.20f, skin: SkinRole.Clean),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
@@ -140,8 +140,8 @@ internal static class ImperialNavySchemes
         return new SchemeDefinition(
             Collection, Style, "Cobra",
             "Lean escort-destroyer plating: plain slate grey-green with only thin brass edge trim, built for speed over ornament.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
-            wear: 0.08f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Clean,
+            maxAccentCoverage: 0.08f, layers: layers);
     }
 
     // ------------------------------------------------------------------
@@ -164,16 +164,16 @@ internal static class ImperialNavySchemes
         var layers = new[]
         {
             Common.InteriorDemotion(),
-            Common.PanelVariation(amount: 0.30f, skin: SkinRole.Weathered),
+            Common.PanelVariation(fraction: 0.30f, skin: SkinRole.Weathered),
             Common.ShadeBelly(),
             Common.LightDeck(),
             Common.SilhouetteTrim(),
             Common.Stripe("campaign-band", ColorRole.Trim, Axis.Fore,
-                up: 1f, halfW: 0.14f, feather: 0f, priority: 1),
+                count: 1f, duty: 0.14f, skew: 0f, expendability: 1),
             Layers.Of("laurel-icon", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Trim,
                 Fields.Ramp(Fields.Radial(new Vector3(0f, 0.4f, 0.9f), 0.36f), 0.35f, 0.65f),
-                0.5f, SkinRole.Keep, priority: 1),
+                0.5f, SkinRole.Keep, expendability: 1),
             Common.Thrusters(skin: SkinRole.Weathered),
             Common.Weapons(),
             Common.Windows(),
@@ -187,7 +187,7 @@ internal static class ImperialNavySchemes
         return new SchemeDefinition(
             Collection, Style, "Crusade",
             "Battle-fleet crusade colours: a brass campaign band and bow laurel icon marking a hull otherwise weathered slate grey-green.",
-            recipe, defaultBaseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
-            wear: 0.14f, layers: layers);
+            recipe, baseRole: ColorRole.HullAlt, baseSkin: SkinRole.Weathered,
+            maxAccentCoverage: 0.14f, layers: layers);
     }
 }

@@ -1,0 +1,7 @@
+namespace PaintJob.App.Systems {
+
+    /// <summary>Shows the /paint help screen.</summary>
+    public interface IPaintJobHelpSystem {
+        void DisplayHelp();
+    }
+}
