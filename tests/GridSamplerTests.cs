@@ -19,7 +19,7 @@ namespace PaintJob.Tests
         private static MyCubeGrid Grid(params MyObjectBuilder_CubeBlock[] blocks)
         {
             WorldHost.NewWorld(1, "Engineer", null);
-            return WorldHost.AddGrid("Test", MyCubeSize.Large, MatrixD.CreateTranslation(0, 0, -30), blocks);
+            return WorldHost.AddGrid("Test", MyCubeSize.Large, MatrixD.CreateTranslation(new Vector3D(0, 0, -30)), blocks);
         }
 
         private static MyObjectBuilder_CubeBlock Armor(int x, int y, int z, Vector3 mask = default)
@@ -133,7 +133,8 @@ namespace PaintJob.Tests
             blocks.RemoveAll(b => b.Min.Z == 3);
             blocks.Add(WorldHost.Block("CubeBlock", "LargeWindowSquare", new Vector3I(1, 3, 3), new Vector3I(1, 3, 3), 1));
             blocks.Add(WorldHost.Block("Thrust", "LargeBlockSmallThrust", new Vector3I(2, 1, 3), new Vector3I(2, 1, 3), 1));
-            blocks.Add(WorldHost.Block("InteriorLight", "SmallLight", new Vector3I(0, 1, 3), new Vector3I(0, 1, 3), 1));
+            blocks.Add(WorldHost.Block("InteriorLight", "SmallLight", new Vector3I(1, 1, 3), new Vector3I(1, 1, 3), 1));
+            blocks.Add(WorldHost.Block("InteriorLight", "SmallLight", new Vector3I(3, 2, 3), new Vector3I(3, 2, 3), 1));
             MyCubeGrid grid = Grid(blocks.ToArray());
             var service = new PaintService(new SchemeLibrary(), new PluginConfig(), new PluginLogger("Test"));
 
@@ -143,7 +144,9 @@ namespace PaintJob.Tests
             Palette palette = outcome.Plan.Palette;
             Assert.Equal(Mask(palette, ColorRole.Glass), grid.GetCubeBlock(new Vector3I(1, 3, 3)).ColorMaskHSV);
             Assert.Equal(Mask(palette, ColorRole.Metal), grid.GetCubeBlock(new Vector3I(2, 1, 3)).ColorMaskHSV);
-            Assert.Equal(Mask(palette, ColorRole.Emissive), grid.GetCubeBlock(new Vector3I(0, 1, 3)).ColorMaskHSV);
+            Assert.Equal(Mask(palette, ColorRole.Emissive), grid.GetCubeBlock(new Vector3I(1, 1, 3)).ColorMaskHSV);
+            // The nose points away from the thrusters (-Z), so +X is port: its light shows nav red.
+            Assert.Equal(Mask(palette, ColorRole.Warning), grid.GetCubeBlock(new Vector3I(3, 2, 3)).ColorMaskHSV);
             // The buried armor block takes the interior role.
             Assert.Equal(Mask(palette, ColorRole.Dark), grid.GetCubeBlock(new Vector3I(1, 1, 1)).ColorMaskHSV);
         }

@@ -11,7 +11,6 @@ namespace VRageMath
         public byte A { get; set; }
 
         public static readonly Color White = new Color(255, 255, 255);
-        public static readonly Color Black = new Color(0, 0, 0);
         public static readonly Color Transparent = new Color(0, 0, 0, 0);
 
         // Each channel is clamped to 0..255.

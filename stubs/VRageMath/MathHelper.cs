@@ -3,13 +3,10 @@ namespace VRageMath
 {
     public static class MathHelper
     {
-        public const float Pi = 3.14159265f;
         public const float TwoPi = 6.28318531f;
 
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
 
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-
-        public static double Clamp(double value, double min, double max) => value < min ? min : value > max ? max : value;
     }
 }

@@ -10,7 +10,6 @@ namespace VRageMath
         public float Z;
 
         public static readonly Vector3 Zero = new Vector3(0f, 0f, 0f);
-        public static readonly Vector3 One = new Vector3(1f, 1f, 1f);
         public static readonly Vector3 Up = new Vector3(0f, 1f, 0f);
         public static readonly Vector3 Down = new Vector3(0f, -1f, 0f);
         public static readonly Vector3 Right = new Vector3(1f, 0f, 0f);
@@ -27,36 +26,9 @@ namespace VRageMath
 
         public float Length() => (float)Math.Sqrt(X * X + Y * Y + Z * Z);
 
-        public float LengthSquared() => X * X + Y * Y + Z * Z;
-
-        public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-
-        public static Vector3 Cross(Vector3 a, Vector3 b) =>
-            new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
-
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).Length();
-
-        /// <summary>
-        /// A zero vector stays zero.
-        /// </summary>
-        public static Vector3 Normalize(Vector3 v)
-        {
-            float length = v.Length();
-            return length > 0f ? v / length : v;
-        }
-
-        public static Vector3 Min(Vector3 a, Vector3 b) =>
-            new Vector3(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z));
-
-        public static Vector3 Max(Vector3 a, Vector3 b) =>
-            new Vector3(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z));
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static Vector3 operator -(Vector3 v) => new Vector3(-v.X, -v.Y, -v.Z);
-        public static Vector3 operator *(Vector3 a, Vector3 b) => new Vector3(a.X * b.X, a.Y * b.Y, a.Z * b.Z);
         public static Vector3 operator *(Vector3 v, float s) => new Vector3(v.X * s, v.Y * s, v.Z * s);
-        public static Vector3 operator *(float s, Vector3 v) => new Vector3(v.X * s, v.Y * s, v.Z * s);
         public static Vector3 operator /(Vector3 v, float s) => new Vector3(v.X / s, v.Y / s, v.Z / s);
 
         // Adds or subtracts the scalar on every component: a box corner is cell * size -/+ half.

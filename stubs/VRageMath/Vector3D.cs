@@ -10,7 +10,6 @@ namespace VRageMath
         public double Z;
 
         public static readonly Vector3D Zero = new Vector3D(0, 0, 0);
-        public static readonly Vector3D One = new Vector3D(1, 1, 1);
         public static readonly Vector3D Up = new Vector3D(0, 1, 0);
         public static readonly Vector3D Down = new Vector3D(0, -1, 0);
         public static readonly Vector3D Right = new Vector3D(1, 0, 0);
@@ -27,16 +26,10 @@ namespace VRageMath
 
         public double Length() => Math.Sqrt(X * X + Y * Y + Z * Z);
 
-        public double LengthSquared() => X * X + Y * Y + Z * Z;
-
-        public static double Dot(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-
         public static Vector3D Cross(Vector3D a, Vector3D b) =>
             new Vector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 
         public static double Distance(Vector3D a, Vector3D b) => (a - b).Length();
-
-        public static double DistanceSquared(Vector3D a, Vector3D b) => (a - b).LengthSquared();
 
         /// <summary>
         /// A zero vector stays zero.
@@ -67,14 +60,9 @@ namespace VRageMath
         public static Vector3D operator -(Vector3D a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3D operator -(Vector3D v) => new Vector3D(-v.X, -v.Y, -v.Z);
         public static Vector3D operator *(Vector3D v, double s) => new Vector3D(v.X * s, v.Y * s, v.Z * s);
-        public static Vector3D operator *(double s, Vector3D v) => new Vector3D(v.X * s, v.Y * s, v.Z * s);
         public static Vector3D operator /(Vector3D v, double s) => new Vector3D(v.X / s, v.Y / s, v.Z / s);
 
         public static implicit operator Vector3D(Vector3 v) => new Vector3D(v.X, v.Y, v.Z);
-        public static explicit operator Vector3(Vector3D v) => new Vector3((float)v.X, (float)v.Y, (float)v.Z);
-
-        public static bool operator ==(Vector3D a, Vector3D b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
-        public static bool operator !=(Vector3D a, Vector3D b) => !(a == b);
 
         public bool Equals(Vector3D other) => X.Equals(other.X) && Y.Equals(other.Y) && Z.Equals(other.Z);
 

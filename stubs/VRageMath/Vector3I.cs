@@ -12,10 +12,8 @@ namespace VRageMath
         public static readonly Vector3I Zero = new Vector3I(0, 0, 0);
         public static readonly Vector3I One = new Vector3I(1, 1, 1);
         public static readonly Vector3I Up = new Vector3I(0, 1, 0);
-        public static readonly Vector3I Down = new Vector3I(0, -1, 0);
         public static readonly Vector3I Right = new Vector3I(1, 0, 0);
         public static readonly Vector3I Left = new Vector3I(-1, 0, 0);
-        public static readonly Vector3I Forward = new Vector3I(0, 0, -1);
         public static readonly Vector3I Backward = new Vector3I(0, 0, 1);
 
         public Vector3I(int x, int y, int z)
@@ -34,7 +32,6 @@ namespace VRageMath
         public static Vector3I operator +(Vector3I a, Vector3I b) => new Vector3I(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3I operator -(Vector3I a, Vector3I b) => new Vector3I(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3I operator -(Vector3I v) => new Vector3I(-v.X, -v.Y, -v.Z);
-        public static Vector3I operator *(Vector3I v, int s) => new Vector3I(v.X * s, v.Y * s, v.Z * s);
 
         public static explicit operator Vector3(Vector3I v) => new Vector3(v.X, v.Y, v.Z);
 

@@ -3,8 +3,8 @@
 //
 //   bool ok = GuiHost.Click("Apply");
 //       Raises the click of the first visible button whose text is "Apply", or selects the first
-//       visible combobox item of that text (raising ItemSelected), ignoring case; items already
-//       selected are passed over while another control matches. False when nothing matches.
+//       visible combobox item of that text (raising ItemSelected, even when it was selected), in
+//       control order, ignoring case. False when nothing matches.
 //   IList<string> lines = GuiHost.Screen();
 //       The visible texts in control order: labels, button texts, and each combobox as
 //       "selected  (item | item | ...)". Empty without a screen.
@@ -17,7 +17,6 @@ namespace Sandbox.Graphics.GUI
     {
         public static bool Click(string text)
         {
-            MyGuiControlCombobox selectedMatch = null;
             foreach (MyGuiControlBase control in TopControls())
             {
                 if (control is MyGuiControlButton button && Same(button.Text, text))
@@ -30,28 +29,13 @@ namespace Sandbox.Graphics.GUI
                 {
                     for (int i = 0; i < combobox.GetItemsCount(); i++)
                     {
-                        if (!Same(combobox.GetItemByIndex(i).Value, text))
+                        if (Same(combobox.GetItemByIndex(i).Value, text))
                         {
-                            continue;
+                            combobox.SelectItemByKey(combobox.GetItemByIndex(i).Key);
+                            return true;
                         }
-
-                        if (i == combobox.GetSelectedIndex())
-                        {
-                            selectedMatch = selectedMatch ?? combobox;
-                            continue;
-                        }
-
-                        combobox.SelectItemByKey(combobox.GetItemByIndex(i).Key);
-                        return true;
                     }
                 }
-            }
-
-            // Choosing the item already shown selects it again.
-            if (selectedMatch != null)
-            {
-                selectedMatch.SelectItemByKey(selectedMatch.GetSelectedKey());
-                return true;
             }
 
             return false;
