@@ -22,22 +22,10 @@ namespace VRageMath
             set { M11 = value.X; M12 = value.Y; M13 = value.Z; }
         }
 
-        public Vector3D Left
-        {
-            get => -Right;
-            set => Right = -value;
-        }
-
         public Vector3D Up
         {
             get => new Vector3D(M21, M22, M23);
             set { M21 = value.X; M22 = value.Y; M23 = value.Z; }
-        }
-
-        public Vector3D Down
-        {
-            get => -Up;
-            set => Up = -value;
         }
 
         public Vector3D Backward
@@ -89,46 +77,11 @@ namespace VRageMath
             return m;
         }
 
-        public static MatrixD CreateScale(double scale)
-        {
-            MatrixD m = Identity;
-            m.M11 = scale;
-            m.M22 = scale;
-            m.M33 = scale;
-            return m;
-        }
-
         public static MatrixD CreateTranslation(Vector3D position)
         {
             MatrixD m = Identity;
             m.Translation = position;
             return m;
-        }
-
-        /// <summary>
-        /// Inverse of an affine matrix (the fourth column is taken as 0, 0, 0, 1): world to local.
-        /// </summary>
-        public static MatrixD Invert(MatrixD m)
-        {
-            // Inverse of the upper 3x3 from its cofactors.
-            double c11 = m.M22 * m.M33 - m.M23 * m.M32;
-            double c12 = m.M23 * m.M31 - m.M21 * m.M33;
-            double c13 = m.M21 * m.M32 - m.M22 * m.M31;
-            double det = m.M11 * c11 + m.M12 * c12 + m.M13 * c13;
-            double inv = 1.0 / det;
-
-            MatrixD r = Identity;
-            r.M11 = c11 * inv;
-            r.M12 = (m.M13 * m.M32 - m.M12 * m.M33) * inv;
-            r.M13 = (m.M12 * m.M23 - m.M13 * m.M22) * inv;
-            r.M21 = c12 * inv;
-            r.M22 = (m.M11 * m.M33 - m.M13 * m.M31) * inv;
-            r.M23 = (m.M13 * m.M21 - m.M11 * m.M23) * inv;
-            r.M31 = c13 * inv;
-            r.M32 = (m.M12 * m.M31 - m.M11 * m.M32) * inv;
-            r.M33 = (m.M11 * m.M22 - m.M12 * m.M21) * inv;
-            r.Translation = -Vector3D.TransformNormal(m.Translation, r);
-            return r;
         }
 
         public static MatrixD operator *(MatrixD a, MatrixD b)

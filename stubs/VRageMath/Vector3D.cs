@@ -26,6 +26,8 @@ namespace VRageMath
 
         public double Length() => Math.Sqrt(X * X + Y * Y + Z * Z);
 
+        public static double Dot(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
+
         public static Vector3D Cross(Vector3D a, Vector3D b) =>
             new Vector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 

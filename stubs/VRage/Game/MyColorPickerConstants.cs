@@ -8,8 +8,8 @@ namespace VRage.Game
     {
         // Offset form: hue stays 0..1, saturation offset = S - 0.8, value offset = V - 0.45.
         // A plain grey at S 0.8, V 0.45 is therefore the zero mask.
-        public const float SATURATION_DELTA = 0.8f;
-        public const float VALUE_DELTA = 0.45f;
+        private const float SATURATION_DELTA = 0.8f;
+        private const float VALUE_DELTA = 0.45f;
 
         /// <summary>
         /// Takes X = hue, Y = saturation, Z = value, each 0..1.

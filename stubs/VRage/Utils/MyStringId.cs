@@ -34,9 +34,6 @@ namespace VRage.Utils
             }
         }
 
-        public static bool operator ==(MyStringId a, MyStringId b) => a._id == b._id;
-        public static bool operator !=(MyStringId a, MyStringId b) => a._id != b._id;
-
         public bool Equals(MyStringId other) => _id == other._id;
 
         public override bool Equals(object obj) => obj is MyStringId other && _id == other._id;

@@ -15,11 +15,6 @@ namespace Sandbox.Game.Lights
         public bool LightOn { get; set; }
         public string DebugName { get; private set; }
 
-        /// <summary>
-        /// Number of UpdateLight calls, each of which hands the current settings to the renderer.
-        /// </summary>
-        public int Updates { get; private set; }
-
         public void Start(Vector3D position, Vector4 color, float range, string debugName)
         {
             Position = position;
@@ -28,9 +23,10 @@ namespace Sandbox.Game.Lights
             DebugName = debugName;
         }
 
+        // The game hands the settings to the renderer here; nothing is lit, so the light just
+        // keeps them.
         public void UpdateLight()
         {
-            Updates++;
         }
     }
 }
