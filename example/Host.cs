@@ -195,7 +195,6 @@ namespace PaintJob.Example
                 switch (word)
                 {
                     case "quit":
-                    case "exit":
                         return false;
                     case "aim":
                         Aim(rest);
@@ -277,8 +276,8 @@ namespace PaintJob.Example
             }
         }
 
-        /// <summary>One block as the blocks line prints it: kind, cells, plain HSV colour and skin.</summary>
-        public static string Describe(MySlimBlock block)
+        // Kind, cells, plain HSV colour and skin.
+        private static string Describe(MySlimBlock block)
         {
             string type = block.BlockDefinition.Id.TypeId.ToString().Replace("MyObjectBuilder_", "");
             string cells = Cells(block.Min) + (block.Min == block.Max ? "" : ".." + Cells(block.Max));

@@ -151,6 +151,20 @@ namespace PaintJob.Tests
             Assert.Equal(Mask(palette, ColorRole.Dark), grid.GetCubeBlock(new Vector3I(1, 1, 1)).ColorMaskHSV);
         }
 
+        [Fact]
+        public void EverySchemeOfTheLibraryPaints()
+        {
+            MyCubeGrid grid = Grid(Cube(3).ToArray());
+            var library = new SchemeLibrary();
+            var service = new PaintService(library, new PluginConfig(), new PluginLogger("Test"));
+
+            foreach (SchemeDefinition scheme in library.All())
+            {
+                PaintOutcome outcome = service.Paint(grid, scheme.Collection, scheme.Style, scheme.Variant, 0, float.NaN);
+                Assert.True(outcome.Success, scheme.Key() + ": " + outcome.Message);
+            }
+        }
+
         private static Vector3 Mask(Palette palette, ColorRole role)
         {
             Hsv hsv = palette.Get(role);

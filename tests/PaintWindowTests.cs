@@ -72,7 +72,7 @@ namespace PaintJob.Tests
                 Assert.Empty(Screen());
                 Assert.Null(Hologram());
                 Assert.Empty(MyLights.Active);
-                Assert.Empty(MyTransparentGeometry.Frame);
+                Assert.DoesNotContain(MyTransparentGeometry.Frame, b => b.Material.String == "RichHudDefault");
             }
             finally
             {

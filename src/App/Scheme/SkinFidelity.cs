@@ -101,9 +101,11 @@ namespace PaintJob.App.Scheme
         /// An overriding role falls back to Rusted. This assumes Rusted itself maps to a
         /// non-overriding row in the table.
         /// </summary>
+        /// <remarks>A base coat that keeps the skin leaves it as None does: the plan is written as
+        /// is, and the applier asks the skin catalog for every role but None.</remarks>
         public static SkinRole BaseCoatSubstitute(SkinRole role)
         {
-            return CanBeBaseCoat(role) ? role : SkinRole.Rusted;
+            return CanBeBaseCoat(role) ? (role == SkinRole.Keep ? SkinRole.None : role) : SkinRole.Rusted;
         }
     }
 }
