@@ -40,10 +40,6 @@ namespace PaintJob.App.Paint
                 index[blocks[i]] = i;
 
             Vector3I gridMin = grid.Min;
-            ShipFrame frame = BuildFrame(blocks, gridMin);
-            Vector3I[] directions = { frame.Right, -frame.Right, frame.Up, -frame.Up, frame.Fore, -frame.Fore };
-            byte[] faceBits = { FaceBits.Right, FaceBits.Left, FaceBits.Up, FaceBits.Down, FaceBits.Fore, FaceBits.Aft };
-
             var samples = new BlockSample[count];
             for (int i = 0; i < count; i++)
             {
@@ -53,9 +49,17 @@ namespace PaintJob.App.Paint
                 samples[i].Pos = (Vector3)(block.Min + block.Max) * 0.5f - (Vector3)gridMin;
                 samples[i].Kind = Classify(block);
                 samples[i].PanelId = -1;
+            }
+
+            // Faces are named in the ship's frame, so it comes before them.
+            ShipFrame frame = BuildFrame(samples, gridMin);
+            Vector3I[] directions = { frame.Right, -frame.Right, frame.Up, -frame.Up, frame.Fore, -frame.Fore };
+            byte[] faceBits = { FaceBits.Right, FaceBits.Left, FaceBits.Up, FaceBits.Down, FaceBits.Fore, FaceBits.Aft };
+            for (int i = 0; i < count; i++)
+            {
                 for (int d = 0; d < directions.Length; d++)
                 {
-                    if (!HasNeighbour(grid, block, directions[d]))
+                    if (!HasNeighbour(grid, blocks[i], directions[d]))
                         samples[i].ExposedFaces |= faceBits[d];
                 }
             }
@@ -160,16 +164,16 @@ namespace PaintJob.App.Paint
         /// the length (then along the thinner of the other two). The nose is the end the cockpits lean
         /// to and the thrusters lean away from; without either it is the positive end.
         /// </summary>
-        private static ShipFrame BuildFrame(List<MySlimBlock> blocks, Vector3I gridMin)
+        private static ShipFrame BuildFrame(BlockSample[] samples, Vector3I gridMin)
         {
-            if (blocks.Count == 0)
+            if (samples.Length == 0)
                 return new ShipFrame(Vector3I.Right, Vector3I.Up, Vector3I.Backward, Vector3.Zero, Vector3.Zero);
 
-            Vector3I lo = blocks[0].Min, hi = blocks[0].Max;
-            foreach (MySlimBlock block in blocks)
+            Vector3I lo = samples[0].Min, hi = samples[0].Max;
+            foreach (BlockSample sample in samples)
             {
-                lo = Vector3I.Min(lo, block.Min);
-                hi = Vector3I.Max(hi, block.Max);
+                lo = Vector3I.Min(lo, sample.Min);
+                hi = Vector3I.Max(hi, sample.Max);
             }
             Vector3I size = hi - lo + Vector3I.One;
             Vector3 center = (Vector3)(lo + hi) * 0.5f - (Vector3)gridMin;
@@ -181,13 +185,12 @@ namespace PaintJob.App.Paint
             Vector3I up = Unit(upAxis);
 
             float lean = 0f;
-            foreach (MySlimBlock block in blocks)
+            foreach (BlockSample sample in samples)
             {
-                BlockKind kind = Classify(block);
-                float along = Component((Vector3)(block.Min + block.Max) * 0.5f - (Vector3)gridMin - center, foreAxis);
-                if (kind == BlockKind.Cockpit || kind == BlockKind.Control)
+                float along = Component(sample.Pos - center, foreAxis);
+                if (sample.Kind == BlockKind.Cockpit || sample.Kind == BlockKind.Control)
                     lean += along;
-                else if (kind == BlockKind.Thruster)
+                else if (sample.Kind == BlockKind.Thruster)
                     lean -= along;
             }
             if (lean < 0f)

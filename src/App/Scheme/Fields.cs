@@ -67,20 +67,6 @@ namespace PaintJob.App.Scheme {
             return new MulField(a, b);
         }
 
-        /// <summary>
-        /// Any axis other than Right or Up falls through to Z, the fore axis, as in Masks.
-        /// </summary>
-        private static float AxisValue(Vector3 p, Axis axis) {
-            switch (axis) {
-                case Axis.Right:
-                    return p.X;
-                case Axis.Up:
-                    return p.Y;
-                default:
-                    return p.Z;
-            }
-        }
-
         // The axis a stripe slants or a chevron sweeps over: fore for the beam and deck axes,
         // the beam for the fore axis.
         private static float Across(Vector3 p, Axis axis) {
@@ -240,7 +226,7 @@ namespace PaintJob.App.Scheme {
             // one stripe runs through 0. The value is 1 on a centre and 0.5 on the edge.
             public float Sample(SchemeContext ctx, int index, Vector3 p) {
                 float period = 2f / _count;
-                float t = AxisValue(p, _axis) + _skew * Across(p, _axis);
+                float t = Masks.AxisValue(p, _axis) + _skew * Across(p, _axis);
                 float u = (t + 1f) / period - 0.5f;
                 float distance = System.Math.Abs(u - (float)System.Math.Round(u)) * period;
                 float halfWidth = System.Math.Max(_duty * period * 0.5f,
@@ -263,7 +249,7 @@ namespace PaintJob.App.Scheme {
             // A triangle wave over -1..1 along the axis, bent into a V by the distance from the
             // centre line across it.
             public float Sample(SchemeContext ctx, int index, Vector3 p) {
-                float t = AxisValue(p, _axis) + _sweep * System.Math.Abs(Across(p, _axis));
+                float t = Masks.AxisValue(p, _axis) + _sweep * System.Math.Abs(Across(p, _axis));
                 float u = (t + 1f) * _count * 0.5f;
                 float f = u - (float)System.Math.Floor(u);
                 return 1f - 2f * System.Math.Abs(f - 0.5f);

@@ -78,7 +78,7 @@ namespace PaintJob.App.Scheme {
         /// <summary>
         /// Any axis other than Right or Up falls through to Z, the fore axis.
         /// </summary>
-        private static float AxisValue(VRageMath.Vector3 p, Axis axis) {
+        internal static float AxisValue(VRageMath.Vector3 p, Axis axis) {
             switch (axis) {
                 case Axis.Right:
                     return p.X;
