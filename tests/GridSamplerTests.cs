@@ -103,6 +103,7 @@ namespace PaintJob.Tests
 
             Assert.Equal(Vector3I.Left, ctx.Frame.Fore);
             Assert.Equal(Vector3I.Up, ctx.Frame.Up);
+            Assert.Equal(new Vector3I(0, 0, -1), ctx.Frame.Right);
             Assert.Equal(5f, ctx.Frame.HalfExtentCells.Z);
             // The nose block sits at the fore end and the exhaust at the aft end.
             Assert.True(ctx.Frame.ToNormalized(At(ctx, 0, 0, 0).Pos).Z > 0.8f);
@@ -145,8 +146,8 @@ namespace PaintJob.Tests
             Assert.Equal(Mask(palette, ColorRole.Glass), grid.GetCubeBlock(new Vector3I(1, 3, 3)).ColorMaskHSV);
             Assert.Equal(Mask(palette, ColorRole.Metal), grid.GetCubeBlock(new Vector3I(2, 1, 3)).ColorMaskHSV);
             Assert.Equal(Mask(palette, ColorRole.Emissive), grid.GetCubeBlock(new Vector3I(1, 1, 3)).ColorMaskHSV);
-            // The nose points away from the thrusters (-Z), so +X is port: its light shows nav red.
-            Assert.Equal(Mask(palette, ColorRole.Warning), grid.GetCubeBlock(new Vector3I(3, 2, 3)).ColorMaskHSV);
+            // The nose points away from the thrusters (-Z), so +X is starboard: its light shows nav green.
+            Assert.Equal(Mask(palette, ColorRole.AccentAlt), grid.GetCubeBlock(new Vector3I(3, 2, 3)).ColorMaskHSV);
             // The buried armor block takes the interior role.
             Assert.Equal(Mask(palette, ColorRole.Dark), grid.GetCubeBlock(new Vector3I(1, 1, 1)).ColorMaskHSV);
         }

@@ -196,7 +196,7 @@ namespace PaintJob.App.Paint
             if (lean < 0f)
                 fore = -fore;
 
-            Vector3I right = new Vector3I(up.Y * fore.Z - up.Z * fore.Y, up.Z * fore.X - up.X * fore.Z, up.X * fore.Y - up.Y * fore.X);
+            Vector3I right = new Vector3I(fore.Y * up.Z - fore.Z * up.Y, fore.Z * up.X - fore.X * up.Z, fore.X * up.Y - fore.Y * up.X);
             var half = new Vector3(Component((Vector3)size, Axis(right)), Component((Vector3)size, upAxis), Component((Vector3)size, foreAxis)) * 0.5f;
             return new ShipFrame(right, up, fore, center, half);
         }
