@@ -166,6 +166,23 @@ namespace PaintJob.Tests
             }
         }
 
+        [Fact]
+        public void ACappedOrHueOverriddenSchemeKeepsItsOwnWear()
+        {
+            MyCubeGrid grid = Grid(Cube(3).ToArray());
+            // Factory wear on a base skin whose default is serviced wear, which skins scuffed edges Weathered.
+            var library = new SchemeTests.TwoCollections();
+            var config = new PluginConfig();
+
+            // The configured cap differs from the scheme's own.
+            PaintPreview capped = new PaintService(library, config, new PluginLogger("Test")).Preview(grid, "A", "Shared", "V", 0, float.NaN);
+            Assert.DoesNotContain(SkinRole.Weathered, capped.Plan.Skin);
+
+            config.MaxAccentCoverage = 0.2f;
+            PaintPreview hued = new PaintService(library, config, new PluginLogger("Test")).Preview(grid, "A", "Shared", "V", 0, 30f);
+            Assert.DoesNotContain(SkinRole.Weathered, hued.Plan.Skin);
+        }
+
         private static Vector3 Mask(Palette palette, ColorRole role)
         {
             Hsv hsv = palette.Get(role);

@@ -10,6 +10,7 @@ using Sandbox.Game.Lights;
 using Sandbox.Game.World;
 using VRage.Game;
 using VRageMath;
+using VRageRender;
 using Xunit;
 
 namespace PaintJob.Tests
@@ -61,12 +62,14 @@ namespace PaintJob.Tests
                 host.Line("click Classic");
                 Assert.Contains("Kraken", Screen());
 
-                // The baked copy of the selected grid, lit by two lights in front of its backdrop.
+                // The baked copy of the selected grid, lit by two lights in front of its backdrop,
+                // which is depth-tested so it stays behind the copy.
                 MyCubeGrid hologram = Hologram();
                 Assert.NotNull(hologram);
                 Assert.NotEmpty(hologram.GetBlocks());
                 Assert.Equal(2, MyLights.Active.Count);
-                Assert.Contains(MyTransparentGeometry.Frame, b => b.Material.String == "RichHudDefault");
+                Assert.Contains(MyTransparentGeometry.Frame, b => b.Material.String == "RichHudDefault"
+                    && b.BlendType == MyBillboard.BlendTypeEnum.Standard);
 
                 host.Line("click Close");
                 Assert.Empty(Screen());

@@ -99,6 +99,17 @@ namespace PaintJob.Tests
             Assert.Equal(Library.All().Count, listed);
         }
 
+        [Fact]
+        public void Library_RedSquadronsNoseChevronRepeatsAlongTheLength()
+        {
+            Assert.True(Library.TryGet("StarWars", "Rebellion", "RedSquadron", out SchemeDefinition scheme));
+            IField chevron = scheme.Layers.Single(l => l.Name == "nose-chevron").Field;
+
+            // Four chevron lines cross the centre line, evenly spaced from stern to nose.
+            foreach (float fore in new[] { -0.75f, -0.25f, 0.25f, 0.75f })
+                Assert.Equal(1f, chevron.Sample(Box(1, 1, 1), 0, new Vector3(0f, 0f, fore)), 3);
+        }
+
         // ---- the resolver -------------------------------------------------------------------
 
         [Theory]
@@ -145,7 +156,7 @@ namespace PaintJob.Tests
         }
 
         // Two collections that share a style name; A also has a style named like collection B.
-        private sealed class TwoCollections : ISchemeLibrary
+        internal sealed class TwoCollections : ISchemeLibrary
         {
             public IList<string> Collections() => new[] { "A", "B" };
             public string CollectionLabel(string collection) => collection;
@@ -326,8 +337,8 @@ namespace PaintJob.Tests
             Assert.Equal(0f, palette.Get(ColorRole.Hull).H * 360f, 0);
             Assert.Equal(accent, palette.Get(ColorRole.Accent).H * 360f, 0);
             Assert.Equal(accentAlt, palette.Get(ColorRole.AccentAlt).H * 360f, 0);
-            // Emitters follow the trim slot at full saturation.
-            Assert.Equal(palette.Get(ColorRole.Accent).H, palette.Get(ColorRole.Emissive).H);
+            // Emitters follow the middle slot at full saturation.
+            Assert.Equal(palette.Get(ColorRole.AccentAlt).H, palette.Get(ColorRole.Emissive).H);
             Assert.Equal(1f, palette.Get(ColorRole.Emissive).S);
         }
 

@@ -24,15 +24,14 @@ namespace RichHudFramework
             Getter = getter;
             GetCountFunc = getCount;
 
-            // The lambda goes through this[i], so a subclass indexer override is honoured. One
-            // enumerator instance is shared by every GetEnumerator call and is only rewound by
-            // Reset.
+            // The lambda goes through this[i], so a subclass indexer override is honoured.
             enumerator = new CollectionDataEnumerator<TValue>(i => this[i], getCount);
         }
 
         public ReadOnlyCollectionData(VRage.MyTuple<Func<int, TValue>, Func<int>> tuple) : this(tuple.Item1, tuple.Item2) { }
 
-        public virtual IEnumerator<TValue> GetEnumerator() => enumerator;
+        // Each call gets its own enumerator, so passes over the collection never share a position.
+        public virtual IEnumerator<TValue> GetEnumerator() => new CollectionDataEnumerator<TValue>(i => this[i], GetCountFunc);
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 

@@ -32,10 +32,10 @@ namespace RichHudFramework
                 ulong exponent = (bits >> 52) & 0x7FF; // isolate exponent
                 ulong mantissa = bits & 0xFFFFFFFFFFFFF; // isolate 52 bits of the mantissa
                 int expOffset = (int)exponent - 1023; // subtract the 64 bit exp bias of 1023
-                // The exponent is rebiased from 1023 to 127 and held to the normal float range.
-                // For example, 1.0f has exponent 1023, offset 0, and is stored as 127 << 23 =
-                // 0x3F800000, the IEEE float bits for 1.0.
-                int clampedExp = Math.Max(-126, Math.Min(expOffset, 127)); // exponent fits into 8 bits, clamp at boundary if out of range
+                // The exponent is rebiased from 1023 to 127 and held to the float range, where -127
+                // stores 0, the exponent of zero and subnormals. For example, 1.0f has exponent
+                // 1023, offset 0, and is stored as 127 << 23 = 0x3F800000, the IEEE float bits for 1.0.
+                int clampedExp = Math.Max(-127, Math.Min(expOffset, 127)); // exponent fits into 8 bits, clamp at boundary if out of range
 
                 if (invertSignBit) // invert sign bit using xor
                     signBit = (~signBit) & 1;
@@ -44,6 +44,8 @@ namespace RichHudFramework
                 // A widened float has zeros in the low 29 mantissa bits, so keeping the top 23
                 // loses nothing for float input.
                 ulong storedSignificand = (ulong)(mantissa >> 29); // move and replace mantissa with first 23 bits of significand
+                if (expOffset < -126) // zero or a subnormal: the leading 1 moves into the significand, zero's shifts out
+                    storedSignificand = (mantissa | (1UL << 52)) >> Math.Min(63, -97 - expOffset);
 
                 return (uint)((signBit << 31) | storedExp | storedSignificand); // drop lower 29 bits of the mantissa
             }
@@ -64,6 +66,9 @@ namespace RichHudFramework
 
                 if (isSignInverted) // flip the sign bit
                     signBit = (~signBit) & 1;
+
+                if (exponent == 0) // zero or a subnormal: no leading 1, a fixed scale of 2^-149
+                    return (float)((signBit == 0 ? 1.0 : -1.0) * mantissa * Math.Pow(2, -149));
 
                 ulong double_sign = signBit << 63; // move sign bit to bit 64
                 ulong double_mantissa = mantissa << 29; // extend significand data to bits belonging to the mantissa

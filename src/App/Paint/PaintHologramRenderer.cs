@@ -485,7 +485,7 @@ namespace PaintJob.App.Paint
             float halfHeight = (float)(_paneSizePixels.Y * metersPerPixel * backdropDepthFactor * 0.5);
             MyTransparentGeometry.AddBillboardOriented(BackdropMaterial, BackdropColor.ToVector4(),
                 backdropPosition, -right, up, halfWidth, halfHeight,
-                Vector2.Zero, MyBillboard.BlendTypeEnum.PostPP, -1, 0f, null);
+                Vector2.Zero, MyBillboard.BlendTypeEnum.Standard, -1, 0f, null);
         }
 
         private static MyLight CreatePreviewLight(string debugName, float intensity)

@@ -152,13 +152,13 @@ namespace PaintJob.App.Paint
             if (_config.MaxAccentCoverage > 0f
                 && Math.Abs(_config.MaxAccentCoverage - scheme.MaxAccentCoverage) > 0.0001f)
             {
-                // The copy passes wear: null and carries every other field over, with the
+                // The copy carries every field over, the scheme's wear included, with the
                 // configured cap in place of the scheme's own. A cap of 0 or less means the config
                 // sets no cap. The 0.0001 tolerance avoids a rebuild when the two values match.
                 scheme = new SchemeDefinition(
                     scheme.Collection, scheme.Style, scheme.Variant, scheme.Description, scheme.Recipe,
                     scheme.BaseRole, scheme.BaseSkin, _config.MaxAccentCoverage, scheme.Layers,
-                    wear: null);
+                    wear: scheme.Wear);
             }
 
             // The unchecked cast keeps only the low 32 bits of EntityId. The same scheme, grid and
@@ -204,7 +204,7 @@ namespace PaintJob.App.Paint
                 scheme = new SchemeDefinition(
                     scheme.Collection, scheme.Style, scheme.Variant, scheme.Description, recipe,
                     scheme.BaseRole, scheme.BaseSkin, scheme.MaxAccentCoverage, scheme.Layers,
-                    wear: null);
+                    wear: scheme.Wear);
             }
 
             plan = SchemeCompiler.Compile(ctx, scheme);

@@ -79,7 +79,7 @@ namespace PaintJob.App.Scheme {
                                                             Hsv.Clamp01(key + (1f - key) * 0.45f));
 
             // Emitters are the one lit exception: bright regardless of key.
-            byRole[(int)ColorRole.Emissive] = new Hsv(trimHue, 1f, EmissiveValue);
+            byRole[(int)ColorRole.Emissive] = new Hsv(emissiveHue, 1f, EmissiveValue);
 
             // Glass fixed slot: cool, near-neutral shade bright enough to read as a viewport.
             byRole[(int)ColorRole.Glass] = new Hsv(Hsv.Wrap01(GlassHueDegrees / 360f), GlassSaturation,

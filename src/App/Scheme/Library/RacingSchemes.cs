@@ -188,7 +188,7 @@ internal static class RacingSchemes
 				name: "team-band-1", role: ColorRole.Accent, axis: Axis.Up,
 				lo: -0.1f, hi: 0.1f, expendability: 0), // primary sponsor livery band
 			Common.Band(
-				name: "team-band-2", role: ColorRole.Emissive, axis: Axis.Up,
+				name: "team-band-2", role: ColorRole.AccentAlt, axis: Axis.Up,
 				lo: 0.15f, hi: 0.25f, expendability: 1), // second distinct team colour, above the first
 			Common.Thrusters(SkinRole.Armored),
 			Common.Weapons(),

@@ -50,7 +50,7 @@ internal static class RebellionSchemes
             Common.Stripe("squadron-stripe", ColorRole.Accent, Axis.Fore, 2f, 0.07f, 0.35f, 1),
             Layers.Of("nose-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, Fields.Chevron(Axis.Right, tipAt: 4f, samplePower: 0.4f),
+                ColorRole.Accent, Fields.Chevron(Axis.Fore, tipAt: 4f, samplePower: 0.4f),
                 threshold: 0.92f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
