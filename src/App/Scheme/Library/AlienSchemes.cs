@@ -24,9 +24,8 @@ namespace PaintJob.App.Scheme.Library
 
         static SchemeDefinition Organic()
         {
-            // The 355 value is the same as Common.NavRedHueDegrees. Every scheme in this file
-            // passes it together with the green nav override, so the nav lights read red and green
-            // whatever the hull palette.
+            // Every scheme in this file passes Common.NavRedHueDegrees together with the green nav
+            // override, so the nav lights read red and green whatever the hull palette.
             PaletteRecipe recipe = new PaletteRecipe(
                 140f,
                 20f,
@@ -34,7 +33,7 @@ namespace PaintJob.App.Scheme.Library
                 0.5f,
                 0.35f,
                 0.5f,
-                355f,
+                Common.NavRedHueDegrees,
                 new[]
                 {
                     Common.NavGreenOverride(),
@@ -83,7 +82,7 @@ namespace PaintJob.App.Scheme.Library
                 0.6f,
                 0.45f,
                 0.75f,
-                355f,
+                Common.NavRedHueDegrees,
                 new[]
                 {
                     Common.NavGreenOverride(),
@@ -140,7 +139,7 @@ namespace PaintJob.App.Scheme.Library
                 0.55f,
                 0.3f,
                 0.6f,
-                355f,
+                Common.NavRedHueDegrees,
                 new[]
                 {
                     Common.NavGreenOverride(),
@@ -194,7 +193,7 @@ namespace PaintJob.App.Scheme.Library
                 0.45f,
                 0.28f,
                 0.5f,
-                355f,
+                Common.NavRedHueDegrees,
                 new[]
                 {
                     Common.NavGreenOverride(),
@@ -247,7 +246,7 @@ namespace PaintJob.App.Scheme.Library
                 0.18f,
                 0.32f,
                 0.4f,
-                355f,
+                Common.NavRedHueDegrees,
                 new[]
                 {
                     Common.NavGreenOverride(),

@@ -32,7 +32,7 @@ internal static class CorporateSchemes
 		// yellow whatever the randomized hue.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 45, hueJitterDegrees: 8, harmony: Harmony.Analogous,
-			chroma: 0.20f, key: 0.55f, contrast: 0.40f, warningHueDegrees: 355f,
+			chroma: 0.20f, key: 0.55f, contrast: 0.40f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Accent, 48f, 0.9f, 0.85f), // locked hazard-yellow accent/trim
@@ -69,7 +69,7 @@ internal static class CorporateSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 205, hueJitterDegrees: 10, harmony: Harmony.Analogous,
-			chroma: 0.25f, key: 0.68f, contrast: 0.35f, warningHueDegrees: 355f,
+			chroma: 0.25f, key: 0.68f, contrast: 0.35f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// There is no PanelVariation layer, which matches the description's "no panel dither".
@@ -103,7 +103,7 @@ internal static class CorporateSchemes
 		// separates the band from it.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 0, hueJitterDegrees: 5, harmony: Harmony.Monochrome,
-			chroma: 0.15f, key: 0.28f, contrast: 0.50f, warningHueDegrees: 355f,
+			chroma: 0.15f, key: 0.28f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
@@ -134,7 +134,7 @@ internal static class CorporateSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 190, hueJitterDegrees: 10, harmony: Harmony.Analogous,
-			chroma: 0.20f, key: 0.78f, contrast: 0.30f, warningHueDegrees: 355f,
+			chroma: 0.20f, key: 0.78f, contrast: 0.30f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// Windows is placed right after LightDeck and SilhouetteTrim here, earlier than in the
@@ -168,7 +168,7 @@ internal static class CorporateSchemes
 		// Same locked accent override as MiningCorp, so the chevrons keep hazard yellow.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 42, hueJitterDegrees: 8, harmony: Harmony.Analogous,
-			chroma: 0.22f, key: 0.50f, contrast: 0.45f, warningHueDegrees: 355f,
+			chroma: 0.22f, key: 0.50f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Accent, 48f, 0.9f, 0.85f), // locked hazard-yellow chevron colour

@@ -47,7 +47,7 @@ internal static class CustomSchemes
 			hueJitterDegrees: 12,
 			harmony: harmony,
 			chroma: chroma, key: 0.48f, contrast: contrast,
-			warningHueDegrees: 355f,
+			warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// A list instead of an array, so the optional band can be appended after the nav lights.

@@ -30,7 +30,7 @@ internal static class MilitarySchemes
 		// colours stay fixed whatever the hue.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 205, hueJitterDegrees: 15, harmony: Harmony.Analogous,
-			chroma: 0.35f, key: 0.42f, contrast: 0.55f, warningHueDegrees: 355f,
+			chroma: 0.35f, key: 0.42f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// one high-contrast accent stripe on a near-neutral base.
@@ -63,7 +63,7 @@ internal static class MilitarySchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 220, hueJitterDegrees: 5, harmony: Harmony.Monochrome,
-			chroma: 0.08f, key: 0.16f, contrast: 0.30f, warningHueDegrees: 355f,
+			chroma: 0.08f, key: 0.16f, contrast: 0.30f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// Lights and LightDeck are left out and nothing marks the hull, matching "no deck
@@ -94,7 +94,7 @@ internal static class MilitarySchemes
 		// drift further.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 30, hueJitterDegrees: 20, harmony: Harmony.Analogous,
-			chroma: 0.25f, key: 0.35f, contrast: 0.45f, warningHueDegrees: 355f,
+			chroma: 0.25f, key: 0.35f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// CamoBlotches takes the place of PanelVariation; threshold 0.52 decides how much of the
@@ -128,7 +128,7 @@ internal static class MilitarySchemes
 		// yellow.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 40, hueJitterDegrees: 10, harmony: Harmony.Analogous,
-			chroma: 0.20f, key: 0.38f, contrast: 0.50f, warningHueDegrees: 355f,
+			chroma: 0.20f, key: 0.38f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Accent, 48f, 0.9f, 0.85f), // locked hazard-yellow chevron colour
@@ -164,7 +164,7 @@ internal static class MilitarySchemes
 		// Value 0.20 with contrast 0.70 gives a near-black hull with strongly separated roles.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 225, hueJitterDegrees: 10, harmony: Harmony.Complementary,
-			chroma: 0.40f, key: 0.20f, contrast: 0.70f, warningHueDegrees: 355f,
+			chroma: 0.40f, key: 0.20f, contrast: 0.70f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [

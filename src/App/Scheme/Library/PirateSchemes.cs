@@ -30,7 +30,7 @@ internal static class PirateSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 0, hueJitterDegrees: 4, harmony: Harmony.Monochrome,
-			chroma: 0.15f, key: 0.18f, contrast: 0.60f, warningHueDegrees: 355f,
+			chroma: 0.15f, key: 0.18f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
@@ -65,7 +65,7 @@ internal static class PirateSchemes
 		// The overrides list is empty, so no nav green colour is locked here.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 170, hueJitterDegrees: 18, harmony: Harmony.Analogous,
-			chroma: 0.40f, key: 0.20f, contrast: 0.50f, warningHueDegrees: 355f,
+			chroma: 0.40f, key: 0.20f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: []);
 
 		// No nav light layers; the scheme is meant to run dark.
@@ -99,7 +99,7 @@ internal static class PirateSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 350, hueJitterDegrees: 6, harmony: Harmony.Monochrome,
-			chroma: 0.20f, key: 0.10f, contrast: 0.55f, warningHueDegrees: 355f,
+			chroma: 0.20f, key: 0.10f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [
 				Common.NavGreenOverride(),
 				new RoleOverride(ColorRole.Trim, 45f, 0.55f, 0.8f), // locked gold trim, never auto-shifted
@@ -131,7 +131,7 @@ internal static class PirateSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 20, hueJitterDegrees: 15, harmony: Harmony.Analogous,
-			chroma: 0.55f, key: 0.32f, contrast: 0.50f, warningHueDegrees: 355f,
+			chroma: 0.55f, key: 0.32f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
@@ -164,7 +164,7 @@ internal static class PirateSchemes
 		// opposing tone.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 350, hueJitterDegrees: 12, harmony: Harmony.Complementary,
-			chroma: 0.50f, key: 0.22f, contrast: 0.65f, warningHueDegrees: 355f,
+			chroma: 0.50f, key: 0.22f, contrast: 0.65f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [

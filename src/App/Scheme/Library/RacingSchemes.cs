@@ -29,7 +29,7 @@ internal static class RacingSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 210, hueJitterDegrees: 8, harmony: Harmony.Complementary,
-			chroma: 0.85f, key: 0.55f, contrast: 0.65f, warningHueDegrees: 355f,
+			chroma: 0.85f, key: 0.55f, contrast: 0.65f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		// Cockpit is left out because the livery-cockpit layer paints cockpit blocks with gold
@@ -71,7 +71,7 @@ internal static class RacingSchemes
 		// nav lights.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 25, hueJitterDegrees: 12, harmony: Harmony.SplitComplementary,
-			chroma: 0.60f, key: 0.45f, contrast: 0.55f, warningHueDegrees: 355f,
+			chroma: 0.60f, key: 0.45f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: []);
 
 		Layer[] layers = [
@@ -111,7 +111,7 @@ internal static class RacingSchemes
 	{
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 280, hueJitterDegrees: 15, harmony: Harmony.Triad,
-			chroma: 0.70f, key: 0.28f, contrast: 0.60f, warningHueDegrees: 355f,
+			chroma: 0.70f, key: 0.28f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
@@ -145,7 +145,7 @@ internal static class RacingSchemes
 		// on the flattest body.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 0, hueJitterDegrees: 4, harmony: Harmony.Complementary,
-			chroma: 0.90f, key: 0.50f, contrast: 0.75f, warningHueDegrees: 355f,
+			chroma: 0.90f, key: 0.50f, contrast: 0.75f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [
@@ -175,7 +175,7 @@ internal static class RacingSchemes
 		// Tetrad harmony supplies four hues, so the two bands can take distinct roles.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 140, hueJitterDegrees: 20, harmony: Harmony.Tetrad,
-			chroma: 0.55f, key: 0.42f, contrast: 0.50f, warningHueDegrees: 355f,
+			chroma: 0.55f, key: 0.42f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
 			overrides: [Common.NavGreenOverride()]);
 
 		Layer[] layers = [

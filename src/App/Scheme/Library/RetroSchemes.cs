@@ -33,7 +33,7 @@ internal static class RetroSchemes
         // so it stays cyan whatever the body hue works out to.
         var recipe = new PaletteRecipe(
             310f, 10f, Harmony.SplitComplementary,
-            0.90f, 0.20f, 0.70f, 355f,
+            0.90f, 0.20f, 0.70f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -78,7 +78,7 @@ internal static class RetroSchemes
         // Low saturation with a warm base hue gives the pastel coral body this preset describes.
         var recipe = new PaletteRecipe(
             15f, 10f, Harmony.Complementary,
-            0.45f, 0.60f, 0.40f, 355f,
+            0.45f, 0.60f, 0.40f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -123,7 +123,7 @@ internal static class RetroSchemes
         // sparkle.
         var recipe = new PaletteRecipe(
             35f, 25f, Harmony.Triad,
-            0.60f, 0.45f, 0.50f, 355f,
+            0.60f, 0.45f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -166,7 +166,7 @@ internal static class RetroSchemes
         // violet on its own.
         var recipe = new PaletteRecipe(
             195f, 20f, Harmony.Tetrad,
-            0.70f, 0.25f, 0.65f, 355f,
+            0.70f, 0.25f, 0.65f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -208,7 +208,7 @@ internal static class RetroSchemes
         // from the trim override.
         var recipe = new PaletteRecipe(
             45f, 8f, Harmony.Complementary,
-            0.35f, 0.35f, 0.55f, 355f,
+            0.35f, 0.35f, 0.55f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),

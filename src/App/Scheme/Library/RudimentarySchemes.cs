@@ -25,7 +25,7 @@ internal static class RudimentarySchemes
         // monochrome harmony.
         var recipe = new PaletteRecipe(
             float.NaN, 10f, Harmony.Monochrome,
-            0.25f, 0.45f, 0.40f, 355f,
+            0.25f, 0.45f, 0.40f, Common.NavRedHueDegrees,
             System.Array.Empty<RoleOverride>());
 
         // Only the four tidying layers: no fittings and no nav lights are painted by this preset.

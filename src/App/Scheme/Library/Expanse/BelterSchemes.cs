@@ -28,7 +28,7 @@ internal static class BelterSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 32f, hueJitterDegrees: 20f, harmony: Harmony.Complementary,
             chroma: 0.22f, key: 0.32f, contrast: 0.50f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),
@@ -95,7 +95,7 @@ internal static class BelterSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 35f, hueJitterDegrees: 22f, harmony: Harmony.Complementary,
             chroma: 0.20f, key: 0.28f, contrast: 0.48f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),
@@ -151,7 +151,7 @@ internal static class BelterSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 20f, hueJitterDegrees: 18f, harmony: Harmony.SplitComplementary,
             chroma: 0.30f, key: 0.22f, contrast: 0.58f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),
@@ -209,7 +209,7 @@ internal static class BelterSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 26f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
             chroma: 0.26f, key: 0.36f, contrast: 0.50f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),

@@ -28,7 +28,7 @@ internal static class FreeNavySchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.12f, key: 0.10f, contrast: 0.65f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),
@@ -82,7 +82,7 @@ internal static class FreeNavySchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 358f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
             chroma: 0.16f, key: 0.12f, contrast: 0.60f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),
@@ -127,7 +127,7 @@ internal static class FreeNavySchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 3f, harmony: Harmony.Monochrome,
             chroma: 0.06f, key: 0.06f, contrast: 0.40f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 0, 0.03f, 0.05f),
@@ -170,7 +170,7 @@ internal static class FreeNavySchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 5f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
             chroma: 0.20f, key: 0.14f, contrast: 0.55f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 Common.NavGreenOverride(),

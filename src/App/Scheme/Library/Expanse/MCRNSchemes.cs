@@ -34,7 +34,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // Dark rust-terracotta; secondary hull is the same family a step lighter so large hulls
             // aren't a flat block of one hue.
             PaletteRecipe pal = new(baseHueDegrees: 14f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
-                chroma: 0.40f, key: 0.32f, contrast: 0.58f, warningHueDegrees: 355f,
+                chroma: 0.40f, key: 0.32f, contrast: 0.58f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 14f, 0.55f, 0.36f),
                 new RoleOverride(ColorRole.HullAlt, 14f, 0.42f, 0.46f),
@@ -79,7 +79,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The hull is 15 / 0.50 / 0.40, a little lighter than Donnager's 0.36 value. Unlike
             // Donnager there is no HullAlt override, so the hull stays one shade.
             PaletteRecipe pal = new(baseHueDegrees: 15f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-                chroma: 0.42f, key: 0.36f, contrast: 0.55f, warningHueDegrees: 355f,
+                chroma: 0.42f, key: 0.36f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 15f, 0.50f, 0.40f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.58f, 0.80f));
@@ -120,7 +120,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // This is the darkest MCRN recipe (value 0.26, hull 0.28) and has the highest contrast
             // (0.62). Trim at value 0.78 is the only bright role, which matches the description.
             PaletteRecipe pal = new(baseHueDegrees: 12f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-                chroma: 0.38f, key: 0.26f, contrast: 0.62f, warningHueDegrees: 355f,
+                chroma: 0.38f, key: 0.26f, contrast: 0.62f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 12f, 0.50f, 0.28f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.60f, 0.78f));
@@ -162,7 +162,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // This recipe has the narrowest hue spread in the file (4) and the most saturated hull
             // (0.58). Its trim is also the most saturated and brightest (0.70, 0.85).
             PaletteRecipe pal = new(baseHueDegrees: 16f, hueJitterDegrees: 4f, harmony: Harmony.Analogous,
-                chroma: 0.48f, key: 0.40f, contrast: 0.55f, warningHueDegrees: 355f,
+                chroma: 0.48f, key: 0.40f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 16f, 0.58f, 0.42f),
                 new RoleOverride(ColorRole.Trim, 42f, 0.70f, 0.85f));

@@ -32,7 +32,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // shows, so the hull reads as black. Accent and Emissive both sit at hue 182, with
             // Emissive a step brighter (0.95 against 0.90).
             PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
-                chroma: 0.06f, key: 0.07f, contrast: 0.50f, warningHueDegrees: 355f,
+                chroma: 0.06f, key: 0.07f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 200f, 0.05f, 0.06f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.85f, 0.90f),
@@ -74,7 +74,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The containment band below takes the Accent override (hue 182, value 0.88). The hull
             // value of 0.15 is the lightest in the Protogen line.
             PaletteRecipe pal = new(baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
-                chroma: 0.08f, key: 0.14f, contrast: 0.45f, warningHueDegrees: 355f,
+                chroma: 0.08f, key: 0.14f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 195f, 0.06f, 0.15f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.80f, 0.88f),
@@ -117,7 +117,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // There is no NavGreenOverride here. Emissive is at value 0.50, against 0.95 in the
             // other three Protogen schemes, which keeps the seam dim.
             PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 2f, harmony: Harmony.Monochrome,
-                chroma: 0.03f, key: 0.04f, contrast: 0.35f, warningHueDegrees: 355f,
+                chroma: 0.03f, key: 0.04f, contrast: 0.35f, warningHueDegrees: Common.NavRedHueDegrees,
                 new RoleOverride(ColorRole.Hull, 200f, 0.02f, 0.03f),
                 new RoleOverride(ColorRole.Emissive, 182f, 0.70f, 0.50f));
 
@@ -157,7 +157,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // Accent and Emissive use the same hue 182 as Anubis, but the hull is at value 0.10,
             // lighter than Anubis's 0.06.
             PaletteRecipe pal = new(baseHueDegrees: 198f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
-                chroma: 0.07f, key: 0.10f, contrast: 0.50f, warningHueDegrees: 355f,
+                chroma: 0.07f, key: 0.10f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 198f, 0.05f, 0.10f),
                 new RoleOverride(ColorRole.Accent, 182f, 0.82f, 0.85f),

@@ -34,7 +34,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // therefore stands out through saturation (0.50 against 0.22) and value (0.88 against
             // 0.34) rather than hue.
             PaletteRecipe pal = new(baseHueDegrees: 208f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
-                chroma: 0.16f, key: 0.38f, contrast: 0.55f, warningHueDegrees: 355f,
+                chroma: 0.16f, key: 0.38f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 208f, 0.22f, 0.34f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.50f, 0.88f));
@@ -76,7 +76,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The hull is at value 0.42 and contrast is 0.48, making this lighter and flatter than
             // Truman's 0.34 value and 0.55 contrast.
             PaletteRecipe pal = new(baseHueDegrees: 210f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-                chroma: 0.14f, key: 0.46f, contrast: 0.48f, warningHueDegrees: 355f,
+                chroma: 0.14f, key: 0.46f, contrast: 0.48f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 210f, 0.18f, 0.42f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.48f, 0.86f));
@@ -117,7 +117,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // This is the only UNN scheme with a Trim override: hue 44 gives the gold pinstripe
             // while Accent stays blue. Hull value 0.68 is the palest in this file.
             PaletteRecipe pal = new(baseHueDegrees: 205f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
-                chroma: 0.10f, key: 0.62f, contrast: 0.40f, warningHueDegrees: 355f,
+                chroma: 0.10f, key: 0.62f, contrast: 0.40f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 205f, 0.12f, 0.68f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.40f, 0.90f),
@@ -159,7 +159,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // A hue spread of 10 is the widest in the UNN line, and value 0.28 is the darkest.
             PaletteRecipe pal = new(baseHueDegrees: 212f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
-                chroma: 0.20f, key: 0.28f, contrast: 0.60f, warningHueDegrees: 355f,
+                chroma: 0.20f, key: 0.28f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 212f, 0.24f, 0.30f),
                 new RoleOverride(ColorRole.Accent, 202f, 0.55f, 0.85f));

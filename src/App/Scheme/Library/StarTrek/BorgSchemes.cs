@@ -29,7 +29,7 @@ internal static class BorgSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 25f, harmony: Harmony.Monochrome,
-            chroma: 0.10f, key: 0.10f, contrast: 0.60f, warningHueDegrees: 355f,
+            chroma: 0.10f, key: 0.10f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 100f, 0.05f, 0.08f),
@@ -73,7 +73,7 @@ internal static class BorgSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 22f, harmony: Harmony.Monochrome,
-            chroma: 0.12f, key: 0.11f, contrast: 0.58f, warningHueDegrees: 355f,
+            chroma: 0.12f, key: 0.11f, contrast: 0.58f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 100f, 0.06f, 0.09f),
@@ -113,7 +113,7 @@ internal static class BorgSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 28f, harmony: Harmony.Monochrome,
-            chroma: 0.09f, key: 0.09f, contrast: 0.62f, warningHueDegrees: 355f,
+            chroma: 0.09f, key: 0.09f, contrast: 0.62f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 100f, 0.04f, 0.07f),

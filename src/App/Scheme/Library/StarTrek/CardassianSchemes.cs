@@ -22,7 +22,7 @@ internal static class CardassianSchemes
         // Emissive at saturation 0.9 and lightness 0.75 gives the amber running-light glow.
         var palette = new PaletteRecipe(
             baseHueDegrees: 35f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-            chroma: 0.30f, key: 0.36f, contrast: 0.60f, warningHueDegrees: 355f,
+            chroma: 0.30f, key: 0.36f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 35f, 0.35f, 0.35f),
@@ -59,7 +59,7 @@ internal static class CardassianSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 32f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
-            chroma: 0.32f, key: 0.30f, contrast: 0.65f, warningHueDegrees: 355f,
+            chroma: 0.32f, key: 0.30f, contrast: 0.65f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 32f, 0.38f, 0.30f),
@@ -99,7 +99,7 @@ internal static class CardassianSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 38f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
-            chroma: 0.18f, key: 0.34f, contrast: 0.45f, warningHueDegrees: 355f,
+            chroma: 0.18f, key: 0.34f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 38f, 0.22f, 0.34f),

@@ -22,7 +22,7 @@ internal static class FerengiSchemes
         // Complementary harmony is used only in Marauder here; Trader and Salvage are analogous.
         var palette = new PaletteRecipe(
             baseHueDegrees: 25f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
-            chroma: 0.45f, key: 0.40f, contrast: 0.55f, warningHueDegrees: 355f,
+            chroma: 0.45f, key: 0.40f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 25f, 0.45f, 0.42f),
@@ -63,7 +63,7 @@ internal static class FerengiSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 28f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-            chroma: 0.40f, key: 0.44f, contrast: 0.48f, warningHueDegrees: 355f,
+            chroma: 0.40f, key: 0.44f, contrast: 0.48f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 28f, 0.42f, 0.46f),
@@ -100,7 +100,7 @@ internal static class FerengiSchemes
         // Salvage lowers Trim and Accent saturation to 0.55 for faded brass.
         var palette = new PaletteRecipe(
             baseHueDegrees: 22f, hueJitterDegrees: 18f, harmony: Harmony.Analogous,
-            chroma: 0.30f, key: 0.32f, contrast: 0.55f, warningHueDegrees: 355f,
+            chroma: 0.30f, key: 0.32f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 new RoleOverride(ColorRole.Hull, hueDegrees: 22f, 0.32f, 0.34f),

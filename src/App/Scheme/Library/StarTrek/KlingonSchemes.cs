@@ -31,7 +31,7 @@ internal static class KlingonSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 112f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.20f, key: 0.22f, contrast: 0.50f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 112f, 0.14f, 0.20f),
@@ -82,7 +82,7 @@ internal static class KlingonSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 108f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.22f, key: 0.20f, contrast: 0.58f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 108f, 0.16f, 0.18f),
@@ -131,7 +131,7 @@ internal static class KlingonSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 115f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
             chroma: 0.15f, key: 0.18f, contrast: 0.42f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 115f, 0.12f, 0.16f),

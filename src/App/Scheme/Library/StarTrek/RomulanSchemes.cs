@@ -29,7 +29,7 @@ internal static class RomulanSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 150f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
             chroma: 0.18f, key: 0.28f, contrast: 0.50f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 150f, 0.10f, 0.30f),
@@ -87,7 +87,7 @@ internal static class RomulanSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 155f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
             chroma: 0.14f, key: 0.24f, contrast: 0.42f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 155f, 0.08f, 0.26f),
@@ -132,7 +132,7 @@ internal static class RomulanSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 150f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
             chroma: 0.12f, key: 0.16f, contrast: 0.55f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 150f, 0.08f, 0.16f),

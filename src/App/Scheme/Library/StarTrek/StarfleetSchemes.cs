@@ -28,7 +28,7 @@ internal static class StarfleetSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 40f, hueJitterDegrees: 8f, harmony: Harmony.Complementary,
             chroma: 0.12f, key: 0.82f, contrast: 0.45f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 40f, 0.04f, 0.90f),  // ivory, near-white
@@ -86,7 +86,7 @@ internal static class StarfleetSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 210f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.08f, key: 0.80f, contrast: 0.40f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 210f, 0.05f, 0.85f),  // dove grey
@@ -151,7 +151,7 @@ internal static class StarfleetSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 212f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.10f, key: 0.62f, contrast: 0.55f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 212f, 0.07f, 0.66f),
@@ -207,7 +207,7 @@ internal static class StarfleetSchemes
         var palette = new PaletteRecipe(
             baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.10f, key: 0.84f, contrast: 0.42f,
-            warningHueDegrees: 355f,
+            warningHueDegrees: Common.NavRedHueDegrees,
             overrides:
             [
                 new RoleOverride(ColorRole.Hull, 195f, 0.06f, 0.88f),  // pale blue-white

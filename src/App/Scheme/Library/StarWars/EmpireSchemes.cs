@@ -21,7 +21,7 @@ internal static class EmpireSchemes
         // emissive override must set the red explicitly.
         var recipe = new PaletteRecipe(
             208f, 5f, Harmony.Monochrome,
-            0.08f, 0.64f, 0.55f, 355f,
+            0.08f, 0.64f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -65,7 +65,7 @@ internal static class EmpireSchemes
     {
         var recipe = new PaletteRecipe(
             208f, 5f, Harmony.Monochrome,
-            0.08f, 0.56f, 0.55f, 355f,
+            0.08f, 0.56f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -109,7 +109,7 @@ internal static class EmpireSchemes
         // gunmetal.
         var recipe = new PaletteRecipe(
             208f, 4f, Harmony.Monochrome,
-            0.06f, 0.28f, 0.4f, 355f,
+            0.06f, 0.28f, 0.4f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -149,7 +149,7 @@ internal static class EmpireSchemes
         // its red.
         var recipe = new PaletteRecipe(
             208f, 6f, Harmony.Monochrome,
-            0.08f, 0.58f, 0.5f, 355f,
+            0.08f, 0.58f, 0.5f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),

@@ -20,7 +20,7 @@ internal static class FirstOrderSchemes
         // under the black hull.
         var recipe = new PaletteRecipe(
             220f, 4f, Harmony.Monochrome,
-            0.1f, 0.2f, 0.6f, 355f,
+            0.1f, 0.2f, 0.6f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -61,7 +61,7 @@ internal static class FirstOrderSchemes
     {
         var recipe = new PaletteRecipe(
             220f, 4f, Harmony.Monochrome,
-            0.1f, 0.18f, 0.62f, 355f,
+            0.1f, 0.18f, 0.62f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -106,7 +106,7 @@ internal static class FirstOrderSchemes
         // The darkest First Order recipe: hull value 0.10 and accent value 0.50.
         var recipe = new PaletteRecipe(
             220f, 3f, Harmony.Monochrome,
-            0.08f, 0.14f, 0.55f, 355f,
+            0.08f, 0.14f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),

@@ -20,7 +20,7 @@ internal static class MandalorianSchemes
         // trim 45 = gold bisecting stripe.
         var recipe = new PaletteRecipe(
             30f, 8f, Harmony.Monochrome,
-            0.10f, 0.50f, 0.50f, 355f,
+            0.10f, 0.50f, 0.50f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -50,7 +50,7 @@ internal static class MandalorianSchemes
         // Hue 28 = gunmetal plating; teal accent 175 on the shoulder band.
         var recipe = new PaletteRecipe(
             28f, 10f, Harmony.Monochrome,
-            0.10f, 0.42f, 0.55f, 355f,
+            0.10f, 0.42f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -78,7 +78,7 @@ internal static class MandalorianSchemes
         // shoulder band; silver trim.
         var recipe = new PaletteRecipe(
             25f, 8f, Harmony.Monochrome,
-            0.10f, 0.48f, 0.50f, 355f,
+            0.10f, 0.48f, 0.50f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),

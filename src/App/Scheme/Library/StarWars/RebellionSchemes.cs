@@ -30,7 +30,7 @@ internal static class RebellionSchemes
         // toward hue 40 rather than pure white.
         var palette = new PaletteRecipe(
             baseHueDegrees: 40f, hueJitterDegrees: 12f, harmony: Harmony.Complementary,
-            chroma: 0.28f, key: 0.62f, contrast: 0.45f, warningHueDegrees: 355f,
+            chroma: 0.28f, key: 0.62f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -77,7 +77,7 @@ internal static class RebellionSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 42f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
-            chroma: 0.22f, key: 0.66f, contrast: 0.4f, warningHueDegrees: 355f,
+            chroma: 0.22f, key: 0.66f, contrast: 0.4f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -117,7 +117,7 @@ internal static class RebellionSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 38f, hueJitterDegrees: 16f, harmony: Harmony.Complementary,
-            chroma: 0.3f, key: 0.55f, contrast: 0.5f, warningHueDegrees: 355f,
+            chroma: 0.3f, key: 0.55f, contrast: 0.5f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),

@@ -28,7 +28,7 @@ internal static class RepublicSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
-            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -47,7 +47,7 @@ internal static class RepublicSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
-            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -70,7 +70,7 @@ internal static class RepublicSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
-            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -92,7 +92,7 @@ internal static class RepublicSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
-            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: 355f,
+            chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),

@@ -26,7 +26,7 @@ internal static class SeparatistSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 20f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
-            chroma: 0.32f, key: 0.36f, contrast: 0.45f, warningHueDegrees: 355f,
+            chroma: 0.32f, key: 0.36f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -68,7 +68,7 @@ internal static class SeparatistSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 22f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
-            chroma: 0.30f, key: 0.34f, contrast: 0.40f, warningHueDegrees: 355f,
+            chroma: 0.30f, key: 0.34f, contrast: 0.40f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),
@@ -109,7 +109,7 @@ internal static class SeparatistSchemes
     {
         var palette = new PaletteRecipe(
             baseHueDegrees: 18f, hueJitterDegrees: 12f, harmony: Harmony.Analogous,
-            chroma: 0.30f, key: 0.38f, contrast: 0.50f, warningHueDegrees: 355f,
+            chroma: 0.30f, key: 0.38f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
             {
                 Common.NavGreenOverride(),

@@ -20,7 +20,7 @@ internal static class AsgardSchemes
     {
         var recipe = new PaletteRecipe(
             200f, 4f, Harmony.Monochrome,
-            0.06f, 0.72f, 0.4f, 355f,
+            0.06f, 0.72f, 0.4f, Common.NavRedHueDegrees,
             Common.NavGreenOverride(),
             PaleBlueGlow);
 
@@ -52,7 +52,7 @@ internal static class AsgardSchemes
     {
         var recipe = new PaletteRecipe(
             205f, 6f, Harmony.Monochrome,
-            0.08f, 0.58f, 0.5f, 355f,
+            0.08f, 0.58f, 0.5f, Common.NavRedHueDegrees,
             Common.NavGreenOverride(),
             PaleBlueGlow);
 

@@ -23,7 +23,7 @@ internal static class GoauldSchemes
     {
         var recipe = new PaletteRecipe(
             40f, 6f, Harmony.Analogous,
-            0.45f, 0.42f, 0.55f, 355f,
+            0.45f, 0.42f, 0.55f, Common.NavRedHueDegrees,
             Common.NavGreenOverride(),
             PyramidGold,
             AmberGlow);
@@ -57,7 +57,7 @@ internal static class GoauldSchemes
     {
         var recipe = new PaletteRecipe(
             42f, 8f, Harmony.Analogous,
-            0.35f, 0.5f, 0.5f, 355f,
+            0.35f, 0.5f, 0.5f, Common.NavRedHueDegrees,
             Common.NavGreenOverride(),
             PyramidGold,
             AmberGlow);

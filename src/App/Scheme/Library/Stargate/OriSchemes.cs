@@ -19,7 +19,7 @@ internal static class OriSchemes
     {
         var recipe = new PaletteRecipe(
             35f, 5f, Harmony.Monochrome,
-            0.1f, 0.6f, 0.5f, 355f,
+            0.1f, 0.6f, 0.5f, Common.NavRedHueDegrees,
             Common.NavGreenOverride(),
             FireGlow);
 

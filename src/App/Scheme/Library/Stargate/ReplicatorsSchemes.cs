@@ -38,7 +38,7 @@ internal static class ReplicatorsSchemes
         // white.
         var recipe = new PaletteRecipe(
             210f, 6f, Harmony.Monochrome,
-            0.12f, 0.30f, 0.60f, 355f,
+            0.12f, 0.30f, 0.60f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 ColdWhiteGlow,
@@ -81,7 +81,7 @@ internal static class ReplicatorsSchemes
         // recipe shape matches.
         var recipe = new PaletteRecipe(
             212f, 6f, Harmony.Monochrome,
-            0.14f, 0.28f, 0.62f, 355f,
+            0.14f, 0.28f, 0.62f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 ColdWhiteGlow,
@@ -118,7 +118,7 @@ internal static class ReplicatorsSchemes
         // command hull a little more variation.
         var recipe = new PaletteRecipe(
             208f, 8f, Harmony.Monochrome,
-            0.16f, 0.34f, 0.55f, 355f,
+            0.16f, 0.34f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 ColdWhiteGlow,

@@ -32,7 +32,7 @@ internal static class TauriSchemes
         // the port-red and starboard-green light layers.
         var recipe = new PaletteRecipe(
             212f, 8f, Harmony.Analogous,
-            0.14f, 0.38f, 0.5f, 355f,
+            0.14f, 0.38f, 0.5f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -73,7 +73,7 @@ internal static class TauriSchemes
     {
         var recipe = new PaletteRecipe(
             216f, 10f, Harmony.Analogous,
-            0.16f, 0.34f, 0.55f, 355f,
+            0.16f, 0.34f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -113,7 +113,7 @@ internal static class TauriSchemes
     {
         var recipe = new PaletteRecipe(
             210f, 6f, Harmony.Analogous,
-            0.12f, 0.42f, 0.6f, 355f,
+            0.12f, 0.42f, 0.6f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),
@@ -157,7 +157,7 @@ internal static class TauriSchemes
         // the Tauri recipes. That matches its pale silver description. It has no band layer.
         var recipe = new PaletteRecipe(
             205f, 6f, Harmony.Analogous,
-            0.08f, 0.55f, 0.45f, 355f,
+            0.08f, 0.55f, 0.45f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 Common.NavGreenOverride(),

@@ -27,7 +27,7 @@ internal static class WraithSchemes
         // 0.8 and 0.85 vein overrides.
         var recipe = new PaletteRecipe(
             95f, 18f, Harmony.Analogous,
-            0.4f, 0.2f, 0.6f, 355f,
+            0.4f, 0.2f, 0.6f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 VeinGlow,
@@ -69,7 +69,7 @@ internal static class WraithSchemes
     {
         var recipe = new PaletteRecipe(
             92f, 16f, Harmony.Analogous,
-            0.36f, 0.22f, 0.55f, 355f,
+            0.36f, 0.22f, 0.55f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 VeinGlow,
@@ -108,7 +108,7 @@ internal static class WraithSchemes
     {
         var recipe = new PaletteRecipe(
             88f, 14f, Harmony.Analogous,
-            0.42f, 0.24f, 0.6f, 355f,
+            0.42f, 0.24f, 0.6f, Common.NavRedHueDegrees,
             new RoleOverride[]
             {
                 VeinGlow,

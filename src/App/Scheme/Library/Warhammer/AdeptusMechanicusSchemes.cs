@@ -25,7 +25,7 @@ internal static class AdeptusMechanicusSchemes
         // presets keep identical signature colours.
         var recipe = new PaletteRecipe(
             8f, 6f, Harmony.Analogous,
-            0.40f, 0.30f, 0.50f, 355f,
+            0.40f, 0.30f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -72,7 +72,7 @@ internal static class AdeptusMechanicusSchemes
         // Same hues as Explorator; only saturation and value shift slightly for a brighter hull.
         var recipe = new PaletteRecipe(
             8f, 6f, Harmony.Analogous,
-            0.42f, 0.28f, 0.55f, 355f,
+            0.42f, 0.28f, 0.55f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -120,7 +120,7 @@ internal static class AdeptusMechanicusSchemes
     {
         var recipe = new PaletteRecipe(
             8f, 8f, Harmony.Analogous,
-            0.35f, 0.24f, 0.50f, 355f,
+            0.35f, 0.24f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),

@@ -23,7 +23,7 @@ internal static class BloodAngelsSchemes
         // A base hue of 355 sits just below red's wrap at 360, so a small spread stays within red.
         var recipe = new PaletteRecipe(
             355f, 5f, Harmony.Analogous,
-            0.50f, 0.40f, 0.60f, 355f,
+            0.50f, 0.40f, 0.60f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -72,7 +72,7 @@ internal static class BloodAngelsSchemes
         // carries the red.
         var recipe = new PaletteRecipe(
             355f, 8f, Harmony.Monochrome,
-            0.20f, 0.16f, 0.60f, 355f,
+            0.20f, 0.16f, 0.60f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -118,7 +118,7 @@ internal static class BloodAngelsSchemes
         // Same harmony and overrides as Sanguinary Guard, with lower saturation and value.
         var recipe = new PaletteRecipe(
             355f, 5f, Harmony.Analogous,
-            0.45f, 0.36f, 0.55f, 355f,
+            0.45f, 0.36f, 0.55f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),

@@ -25,7 +25,7 @@ internal static class ImperialNavySchemes
         // presets.
         var recipe = new PaletteRecipe(
             152f, 10f, Harmony.Analogous,
-            0.18f, 0.28f, 0.50f, 355f,
+            0.18f, 0.28f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -67,7 +67,7 @@ internal static class ImperialNavySchemes
         // Gothic and Crusade share this exact recipe; they differ only in layers and wear.
         var recipe = new PaletteRecipe(
             152f, 10f, Harmony.Analogous,
-            0.20f, 0.30f, 0.50f, 355f,
+            0.20f, 0.30f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -114,7 +114,7 @@ internal static class ImperialNavySchemes
         // Cobra has no ornament layers at all, only the silhouette trim for edging.
         var recipe = new PaletteRecipe(
             152f, 8f, Harmony.Analogous,
-            0.16f, 0.30f, 0.45f, 355f,
+            0.16f, 0.30f, 0.45f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
@@ -154,7 +154,7 @@ internal static class ImperialNavySchemes
         // Kept identical to the Gothic recipe so the two read as one fleet.
         var recipe = new PaletteRecipe(
             152f, 10f, Harmony.Analogous,
-            0.20f, 0.30f, 0.50f, 355f,
+            0.20f, 0.30f, 0.50f, Common.NavRedHueDegrees,
             new[]
             {
                 Common.NavGreenOverride(),
