@@ -169,7 +169,7 @@ namespace PaintJob.GUI.RichHud
             /// Vertical correction between the hole center and the frame's placement inside the
             /// detail column. The hole, backdrop and hologram use the unshifted center.
             /// </summary>
-            private const float PreviewFrameOffsetY = 21f;
+            private const float PreviewFrameOffsetY = PaintJobTheme.DetailColumnCenterY;
 
             public HudElementBase Window;
             public HudElementBase InfoBand;
@@ -278,17 +278,17 @@ namespace PaintJob.GUI.RichHud
             }
         }
 
-        private const float ListColumnWidth = 380f;
-        private const float DetailWidth = 830f;
-        private const float ContentWidth = 1230f;
-        private const float ContentHeight = 598f;
-        private const float TabHeight = 40f;
+        private const float ListColumnWidth = PaintJobTheme.ListColumnWidth;
+        private const float DetailWidth = PaintJobTheme.DetailColumnWidth;
+        private const float ContentWidth = PaintJobTheme.ContentWidth;
+        private const float ContentHeight = PaintJobTheme.ContentHeight;
+        private const float TabHeight = PaintJobTheme.TabRowHeight;
         /// <summary>
         /// Held as a float so it divides the column width directly. The modulo in BuildTabs casts
         /// it to int.
         /// </summary>
-        private const float TabColumns = 3;
-        private const float TextWrapWidth = 794f;
+        private const float TabColumns = PaintJobTheme.TabsPerRow;
+        private const float TextWrapWidth = PaintJobTheme.DetailBandContentWidth;
         private const double GridSearchRange = 500d;
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace PaintJob.GUI.RichHud
             try
             {
                 HeaderBuilder.Format = TerminalFormatting.HeaderFormat;
-                header.Height = 60f;
+                header.Height = PaintJobTheme.HeaderHeight;
                 header.Color = Color.Transparent;
                 HeaderText = "Paint Job";
                 CanDrag = false;
@@ -753,10 +753,10 @@ namespace PaintJob.GUI.RichHud
         // Scheme info band: name, then description directly beneath it.
         private void BuildInfoBand()
         {
-            _infoBand = new AutoHeightPanel(_detailCol, 104f)
+            _infoBand = new AutoHeightPanel(_detailCol, PaintJobTheme.InfoBandMinHeight)
             {
                 DimAlignment = DimAlignments.Width,
-                Padding = new Vector2(36f, 22f),
+                Padding = new Vector2(PaintJobTheme.BandPadding, 22f),
                 ParentAlignment = ParentAlignments.Top | ParentAlignments.InnerH | ParentAlignments.InnerV
             };
 
@@ -803,10 +803,10 @@ namespace PaintJob.GUI.RichHud
         // Configure panel: grid picker, hue slider + auto toggle, status text.
         private void BuildControlsPanel()
         {
-            _controlsBand = new AutoHeightPanel(_detailCol, 168f)
+            _controlsBand = new AutoHeightPanel(_detailCol, PaintJobTheme.ControlsBandMinHeight)
             {
                 DimAlignment = DimAlignments.Width,
-                Padding = new Vector2(36f, 26f),
+                Padding = new Vector2(PaintJobTheme.BandPadding, 26f),
                 ParentAlignment = ParentAlignments.Bottom | ParentAlignments.InnerH | ParentAlignments.InnerV
             };
 
@@ -1052,7 +1052,7 @@ namespace PaintJob.GUI.RichHud
             _buttonRow = new HudChain(false, body)
             {
                 ParentAlignment = ParentAlignments.PaddedInnerBottomRight,
-                Height = 70f,
+                Height = PaintJobTheme.ButtonRowHeight,
                 Padding = new Vector2(0f, 20f),
                 Spacing = 10f
             };

@@ -11,16 +11,16 @@ namespace PaintJob.GUI.RichHud
     internal static class PaintJobTheme
     {
         // Window geometry (SE grid units, 1 = 1 px at base scale).
-        public static readonly Vector2 WindowSize = new Vector2(1280f, 760f);
+        public static readonly Vector2 WindowSize = new Vector2(WindowWidth, WindowHeight);
 
         /// <summary>
-        /// Must stay equal to WindowSize, which PreviewPaneRect reads instead of these constants.
+        /// WindowSize is built from these; PreviewPaneRect reads WindowSize.
         /// </summary>
         public const float WindowWidth = 1280f;
         public const float WindowHeight = 760f;
         public const float HeaderHeight = 60f;
 
-        public static readonly Vector2 BodyPadding = new Vector2(50f, 24f);
+        public static readonly Vector2 BodyPadding = new Vector2(BodyPaddingX, BodyPaddingY);
 
         public static readonly Vector2 ButtonSize = new Vector2(170f, 50f);
         public const float BodyPaddingX = 50f;
@@ -107,7 +107,7 @@ namespace PaintJob.GUI.RichHud
             if (panelTop > slotBottom)
                 panelTop = slotBottom;
 
-            // X = 200 is the detail column center: -640 + 50 + 380 + 20 + 415.
+            // X = 200 is the detail column center: -640 + 25 (half the body padding) + 380 + 20 + 415.
             center = new Vector2(200f, (slotBottom + panelTop) / 2f);
             size = new Vector2(DetailColumnWidth, slotBottom - panelTop);
         }

@@ -60,7 +60,7 @@ namespace PaintJob.GUI.RichHud {
             Collection = collection;
             Style = style;
             Variant = variant;
-            Height = 62f;
+            Height = PaintJobTheme.RowHeight;
             Color = Color.Transparent;
             HighlightColor = PaintJobTheme.RowHoverColor;
 
@@ -71,7 +71,7 @@ namespace PaintJob.GUI.RichHud {
 
             // Left accent stripe, revealed when the row is selected.
             _accentStripe = new TexturedBox(this) {
-                Width = 4f,
+                Width = PaintJobTheme.AccentStripeWidth,
                 DimAlignment = DimAlignments.Height,
                 ParentAlignment = ParentAlignments.Left | ParentAlignments.InnerH | ParentAlignments.InnerV,
                 Color = Color.Transparent
