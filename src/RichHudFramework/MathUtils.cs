@@ -43,7 +43,7 @@ namespace RichHudFramework
                 ulong storedExp = (ulong)(clampedExp + 127) << 23; // move and replace exponent bit data, apply new bias
                 // A widened float has zeros in the low 29 mantissa bits, so keeping the top 23
                 // loses nothing for float input.
-                ulong storedSignificand = (ulong)(mantissa >> 29); // move and replace mantissa with first 23 bits of significand
+                ulong storedSignificand = mantissa >> 29; // move and replace mantissa with first 23 bits of significand
                 if (expOffset < -126) // zero or a subnormal: the leading 1 moves into the significand, zero's shifts out
                     storedSignificand = (mantissa | (1UL << 52)) >> Math.Min(63, -97 - expOffset);
 

@@ -15,7 +15,6 @@ using VRage.Utils;
 using VRageMath;
 using VRageRender;
 using IMyEntity = VRage.ModAPI.IMyEntity;
-using MyCamera = VRage.ModAPI.IMyCamera;
 
 namespace PaintJob.App.Paint
 {
@@ -374,7 +373,7 @@ namespace PaintJob.App.Paint
 
         private void UpdateTransformAndLighting()
         {
-            MyCamera camera = MyAPIGateway.Session?.Camera;
+            IMyCamera camera = MyAPIGateway.Session?.Camera;
             if (camera == null)
                 return;
             double near = camera.NearPlaneDistance;
@@ -402,22 +401,22 @@ namespace PaintJob.App.Paint
 
             // Similar triangles: moving a near-plane point out by distance/near keeps its screen
             // position at the new depth. With near 0.05 this is 6.
-            double pixelScale = HologramDistance / near;
+            double depthScale = HologramDistance / near;
             // Pane centre in pixels measured from screen centre, X right and Y up, mapped onto the
             // near plane.
-            Vector3D hologramCenter = right * (_paneCenterPixels.X * metersPerPixel)
+            Vector3D paneCenter = right * (_paneCenterPixels.X * metersPerPixel)
                 + up * (_paneCenterPixels.Y * metersPerPixel);
-            Vector3D hologramPosition = cameraPosition + (forward * near + hologramCenter) * pixelScale;
+            Vector3D hologramPosition = cameraPosition + (forward * near + paneCenter) * depthScale;
 
             // Pane size in metres at hologram depth; a 400 px pane with the figures above is 400 *
             // 5.06e-5 * 6, about 0.12 m.
-            double paneWidthMeters = _paneSizePixels.X * metersPerPixel * pixelScale;
-            double paneHeightMeters = _paneSizePixels.Y * metersPerPixel * pixelScale;
+            double paneWidthMeters = _paneSizePixels.X * metersPerPixel * depthScale;
+            double paneHeightMeters = _paneSizePixels.Y * metersPerPixel * depthScale;
 
             if (_entity == null)
             {
                 // Empty/loading state: just the backdrop slab, no model.
-                DrawBackdrop(cameraPosition, right, up, forward, near, metersPerPixel, EmptyPaneBackdropFactor * pixelScale);
+                DrawBackdrop(cameraPosition, right, up, forward, near, metersPerPixel, EmptyPaneBackdropFactor * depthScale);
                 return;
             }
 
@@ -433,7 +432,7 @@ namespace PaintJob.App.Paint
             _spinAngle += SpinRadiansPerTick;
             // Wraps the angle so it stays small and keeps float precision over long sessions.
             if (_spinAngle > MathHelper.TwoPi)
-                _spinAngle -= (float)MathHelper.TwoPi;
+                _spinAngle -= MathHelper.TwoPi;
 
             // Camera-facing orientation with a gentle spin around the screen's vertical axis.
             MatrixD cameraFacing = MatrixD.CreateWorld(Vector3D.Zero, forward, up);
@@ -454,19 +453,19 @@ namespace PaintJob.App.Paint
             DrawBackdrop(cameraPosition, right, up, forward, near, metersPerPixel, backdropDepth);
 
             // Light range grows with the drawn model's radius but never drops below MinLightRange.
-            float intensity = (float)Math.Max(modelRadius * LightRangeFactor, MinLightRange);
+            float lightRange = (float)Math.Max(modelRadius * LightRangeFactor, MinLightRange);
             if (_keyLight != null)
             {
                 _keyLight.Position = hologramPosition
                     + (right + up) * modelRadius                               // offset diagonally; avoid specular perfectly edge-on
                     + -forward * (modelRadius * HologramDistance);             // pulled in slightly toward the camera
-                _keyLight.Range = intensity;
+                _keyLight.Range = lightRange;
                 _keyLight.UpdateLight();
             }
             if (_fillLight != null)
             {
                 _fillLight.Position = hologramPosition + (-forward * (modelRadius * EmptyPaneBackdropFactor)); // toward the camera, along the view axis
-                _fillLight.Range = intensity;
+                _fillLight.Range = lightRange;
                 _fillLight.UpdateLight();
             }
         }

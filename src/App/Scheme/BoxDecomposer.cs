@@ -38,12 +38,12 @@ namespace PaintJob.App.Scheme {
                 Vector3I maximum = seed;
 
                 // X extension.
-                int xx = seed.X + 1;
+                int x = seed.X + 1;
                 // Growth runs X, then Y, then Z, which decides the box shapes. For cells (0,0,0),
                 // (1,0,0) and (0,1,0), the first box is (0,0,0)-(1,0,0), because its Y row lacks
                 // (1,1,0). (0,1,0) then becomes a second box.
-                while (remaining.Contains(new Vector3I(xx, seed.Y, seed.Z))) {
-                    maximum.X = xx++;
+                while (remaining.Contains(new Vector3I(x, seed.Y, seed.Z))) {
+                    maximum.X = x++;
                 }
 
                 // Y extension; every added layer must fill its full width.

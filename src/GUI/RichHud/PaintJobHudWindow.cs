@@ -214,9 +214,9 @@ namespace PaintJob.GUI.RichHud
                     // window offset of (10, 0) and a scale of 2 give (220, -100).
                     float resScale = HudMain.ResScale;
                     Vector2 windowOffset = Window != null ? Window.Offset : Vector2.Zero;
-                    Vector2 paneSticky = (holeCenter + windowOffset) * resScale;
+                    Vector2 paneScreenCenter = (holeCenter + windowOffset) * resScale;
                     Vector2 paneScreenSize = holeSize * resScale;
-                    Hologram.Configure(paneSticky, paneScreenSize);
+                    Hologram.Configure(paneScreenCenter, paneScreenSize);
                 }
             }
         }
@@ -641,14 +641,14 @@ namespace PaintJob.GUI.RichHud
 
         private void AddSectionHeader(string text)
         {
-            EmptyHudElement header = new EmptyHudElement
+            EmptyHudElement sectionHeader = new EmptyHudElement
             {
                 Height = 30f,
                 DimAlignment = DimAlignments.Width,
                 ParentAlignment = ParentAlignments.Left | ParentAlignments.InnerH | ParentAlignments.InnerV
             };
 
-            var accent = new TexturedBox(header)
+            var accent = new TexturedBox(sectionHeader)
             {
                 Width = 4f,
                 Height = 14f,
@@ -657,7 +657,7 @@ namespace PaintJob.GUI.RichHud
                 Color = TerminalFormatting.MistBlue
             };
 
-            var label = new Label(header)
+            var label = new Label(sectionHeader)
             {
                 ParentAlignment = ParentAlignments.Left | ParentAlignments.InnerH | ParentAlignments.InnerV,
                 Offset = new Vector2(18f, -3f),
@@ -667,7 +667,7 @@ namespace PaintJob.GUI.RichHud
             label.Text = (text ?? "").ToUpperInvariant();
             label.AutoResize = true;
 
-            _scrollBox.Add(header);
+            _scrollBox.Add(sectionHeader);
         }
 
         private static string Summarize(SchemeDefinition scheme)
@@ -795,7 +795,7 @@ namespace PaintJob.GUI.RichHud
                 AutoResize = true,
                 DimAlignment = DimAlignments.Width,
                 LineWrapWidth = TextWrapWidth,
-                Text = (RichText)"Select a paint scheme from the list."
+                Text = "Select a paint scheme from the list."
             };
             infoContent.Add(_descriptionLabel);
         }
