@@ -16,9 +16,9 @@ namespace PaintJob.App.Scheme {
             return new PanelPickField(density, seed);
         }
 
-        // About 'threshold' of the cubes of 'scale' cells, picked per ship seed.
-        public static IField CellPick(float scale, float threshold) {
-            return new CellPickField(scale, threshold);
+        // About 'fraction' of the cubes of 'scale' cells, picked per ship seed.
+        public static IField CellPick(float scale, float fraction) {
+            return new CellPickField(scale, fraction);
         }
 
         // Smooth value noise of 'octaves' octaves; 'freq' 1 waves about every 8 cells.
@@ -36,16 +36,16 @@ namespace PaintJob.App.Scheme {
             return new CheckerField(scale);
         }
 
-        // 'scale' stripes across the hull along 'axis', each 'width' of its period wide (at
-        // least about a cell), slanted by 'offset' units per unit across.
-        public static IField Stripe(Axis axis, float scale, float width, float offset = 0f) {
-            return new StripeField(axis, scale, width, offset);
+        // 'count' stripes across the hull along 'axis', each 'duty' of its period wide (at
+        // least about a cell), slanted by 'skew' units per unit across.
+        public static IField Stripe(Axis axis, float count, float duty, float skew = 0f) {
+            return new StripeField(axis, count, duty, skew);
         }
 
-        // 'tipAt' chevrons along 'axis', swept back by 'samplePower' units per unit across; the
+        // 'count' chevrons along 'axis', swept back by 'sweep' units per unit across; the
         // value falls from 1 on each chevron's line to 0 between two of them.
-        public static IField Chevron(Axis axis, float tipAt, float samplePower) {
-            return new ChevronField(axis, tipAt, samplePower);
+        public static IField Chevron(Axis axis, float count, float sweep) {
+            return new ChevronField(axis, count, sweep);
         }
 
         // 1 at 'center' (normalized units), 0.5 at 'radius' from it, 0 at twice that.

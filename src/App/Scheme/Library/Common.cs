@@ -64,7 +64,6 @@ namespace PaintJob.App.Scheme.Library
         // Scattered cells of heavy rust on the exterior armor.
         public static Layer RustPatches(float cellFraction = 0.08f, float cellScale = 4f)
         {
-            // Not used by any style shown here, but available to all of them.
             return Layers.Of(
                 "rust-patches",
                 Masks.And(Masks.Exterior(), Masks.Armor()),

@@ -56,8 +56,6 @@ internal static class CorporateSchemes
 			Common.NavStarboardGreen(),
 		];
 
-		// The panel variation strength passed here (0.1) differs from the 0.25 given to the
-		// PanelVariation layer above; the two are set independently.
 		return new SchemeDefinition(
 			Collection, Style, "Mining_Corp",
 			"Neutral amber-grey body, one locked hazard-yellow midship band for machinery clearance.",

@@ -4,7 +4,7 @@ namespace PaintJob.App.Scheme.Library;
 
 /// <summary>
 /// "Classic"/"Custom": 6 harmony variants whose base hue is left open
-/// (<see cref="PaletteRecipe.Hue"/>=NaN) and picked at random, while the
+/// (<see cref="PaletteRecipe.BaseHueDegrees"/>=NaN) and picked at random, while the
 /// harmony geometry around that hue stays fixed, stated in each variant's Description.
 ///
 /// Composed, not built from scratch: the shared vocabulary (InteriorDemotion,
@@ -71,14 +71,14 @@ internal static class CustomSchemes
 
 		if (extraAccent)
 		{
-			// Appended last, after the nav lights, with order 2 to sit above the order-1 accent
-			// stripe.
+			// Appended last, after the nav lights; its expendability 2 puts it before the
+			// expendability-1 accent stripe when the budget narrows or drops markings.
 			layersList.Add(Common.Band(
 				name: "secondary-band", role: ColorRole.Emissive,
 				axis: Axis.Up, lo: -0.05f, hi: 0.05f, expendability: 2)); // harmony partner hue as accent band
 		}
 
-		// Multi-hue variants get 0.16 panel variation against 0.1 for Monochrome and Analogous.
+		// Multi-hue variants get an accent coverage cap of 0.16 against 0.1 for Monochrome and Analogous.
 		return new SchemeDefinition(
 			Collection, Style, variant,
 			$"Generic composed hull scheme: base coat, panel variation, silhouette trim, functional accents and nav lights, built from the {harmony} harmony around whatever hue the player picks.",

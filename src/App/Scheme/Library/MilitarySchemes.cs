@@ -26,7 +26,7 @@ internal static class MilitarySchemes
 
 	private static SchemeDefinition Standard()
 	{
-		// Every recipe sets Warn to 355 and adds the nav green override, so red and green nav
+		// Every recipe sets the warning hue to the nav red and adds the nav green override, so red and green nav
 		// colours stay fixed whatever the hue.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 205, hueJitterDegrees: 15, harmony: Harmony.Analogous,
@@ -90,7 +90,7 @@ internal static class MilitarySchemes
 
 	private static SchemeDefinition Asteroid()
 	{
-		// HueVariation 20 is the widest among the military schemes, letting the brown-grey camo
+		// A hue jitter of 20 is the widest among the military schemes, letting the brown-grey camo
 		// drift further.
 		var recipe = new PaletteRecipe(
 			baseHueDegrees: 30, hueJitterDegrees: 20, harmony: Harmony.Analogous,

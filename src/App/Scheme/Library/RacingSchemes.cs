@@ -83,14 +83,14 @@ internal static class RacingSchemes
 				"sponsor-panel",
 				Masks.And(Masks.Exterior(), Masks.Armor()),
 				ColorRole.Accent,
-				Fields.Ramp(Fields.Chevron(Axis.Right, 3f, samplePower: 0.6f),
+				Fields.Ramp(Fields.Chevron(Axis.Right, 3f, sweep: 0.6f),
 					edge0: 0.72f, edge1: 1f), // sponsor panel in the accent hue, 0.72..1.0 ramp
 				0.50f, expendability: 1),
 			Layers.Of(
 				"sponsor-panel-alt",
 				Masks.And(Masks.Exterior(), Masks.Armor()),
 				ColorRole.AccentAlt,
-				Fields.Ramp(Fields.Chevron(Axis.Right, 5f, samplePower: 0.3f),
+				Fields.Ramp(Fields.Chevron(Axis.Right, 5f, sweep: 0.3f),
 					edge0: 0.81f, edge1: 1f), // second, thinner sponsor band above the first
 				0.50f, expendability: 3),
 			Common.Thrusters(SkinRole.Weathered),

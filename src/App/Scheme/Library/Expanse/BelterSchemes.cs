@@ -204,7 +204,7 @@ internal static class BelterSchemes
     // orange-and-steel split-circle station badge.
     private static SchemeDefinition Tycho()
     {
-        // Analogous harmony with a narrow inner of 10 keeps the panelling consistent, unlike the
+        // Analogous harmony with a narrow hue jitter of 10 keeps the panelling consistent, unlike the
         // scavenged schemes.
         var palette = new PaletteRecipe(
             baseHueDegrees: 26f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,

@@ -47,7 +47,7 @@ internal static class FreeNavySchemes
                 name: "blood-slash",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor(), Masks.Band(Axis.Fore, 0.30f, 1f)),
                 role: ColorRole.Accent,
-                field: Fields.Chevron(Axis.Right, tipAt: 3f, samplePower: 0.6f),
+                field: Fields.Chevron(Axis.Right, count: 3f, sweep: 0.6f),
                 threshold: 0.5f,
                 skin: SkinRole.Keep,
                 granularity: Granularity.Block,

@@ -168,7 +168,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 new RoleOverride(ColorRole.Trim, 42f, 0.70f, 0.85f));
 
             // Parade has LightDeck but no ShadeBelly. The sash spans -0.08 to 0.08, so it is 0.16
-            // wide, double Donnager's band. The chevron has weight 2 against the sash's 1. The
+            // wide, double Donnager's band. The chevron has expendability 2 against the sash's 1. The
             // cockpit is Luxury, while the other MCRN schemes keep theirs.
             Layer[] layers =
             [

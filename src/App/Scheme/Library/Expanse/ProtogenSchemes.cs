@@ -138,7 +138,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 Common.Lights(SkinRole.Keep)
             ];
 
-            // Wear 0.05 is the lowest of any scheme in these libraries.
+            // An accent coverage cap of 0.05 is the lowest of any scheme in these libraries.
             return new SchemeDefinition(
                 collection: Collection,
                 style: Style,

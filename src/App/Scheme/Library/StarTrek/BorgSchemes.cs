@@ -38,19 +38,19 @@ internal static class BorgSchemes
                 new RoleOverride(ColorRole.Metal, hueDegrees: 100f, 0.08f, 0.20f),
                 new RoleOverride(ColorRole.Emissive, hueDegrees: 100f, 0.85f, 0.55f),
             });
-        // The plate and conduit layers use priority 0 and protectExterior false, unlike the
+        // The plate and conduit layers use expendability 0 and mirror false, unlike the
         // marking layers of other factions.
         var layers = new[]
         {
             Common.InteriorDemotion(),
             Layers.Of("assimilated-plate-a", Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.HullAlt, field: Fields.CellPick(scale: 0.9f, threshold: 0.45f),
+                ColorRole.HullAlt, field: Fields.CellPick(scale: 0.9f, fraction: 0.45f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Panel, mirror: false, expendability: 0),
             Layers.Of("assimilated-plate-b", Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Shade, field: Fields.CellPick(scale: 0.5f, threshold: 0.30f),
+                ColorRole.Shade, field: Fields.CellPick(scale: 0.5f, fraction: 0.30f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Panel, mirror: false, expendability: 0),
             Layers.Of("exposed-conduit", Masks.And(Masks.Exterior(), Masks.Edges(3)),
-                ColorRole.Metal, field: Fields.CellPick(scale: 1.4f, threshold: 0.25f),
+                ColorRole.Metal, field: Fields.CellPick(scale: 1.4f, fraction: 0.25f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: false, expendability: 0),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),
@@ -86,13 +86,13 @@ internal static class BorgSchemes
         {
             Common.InteriorDemotion(),
             Layers.Of("assimilated-plate-a", Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.HullAlt, field: Fields.CellPick(scale: 1.4f, threshold: 0.50f),
+                ColorRole.HullAlt, field: Fields.CellPick(scale: 1.4f, fraction: 0.50f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Panel, mirror: false, expendability: 0),
             Layers.Of("assimilated-plate-b", Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Shade, field: Fields.CellPick(scale: 0.8f, threshold: 0.28f),
+                ColorRole.Shade, field: Fields.CellPick(scale: 0.8f, fraction: 0.28f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Panel, mirror: false, expendability: 0),
             Layers.Of("exposed-conduit", Masks.And(Masks.Exterior(), Masks.Edges(3)),
-                ColorRole.Metal, field: Fields.CellPick(scale: 2.0f, threshold: 0.30f),
+                ColorRole.Metal, field: Fields.CellPick(scale: 2.0f, fraction: 0.30f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: false, expendability: 0),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),
@@ -126,10 +126,10 @@ internal static class BorgSchemes
         {
             Common.InteriorDemotion(),
             Layers.Of("assimilated-plate-a", Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.HullAlt, field: Fields.CellPick(scale: 0.6f, threshold: 0.35f),
+                ColorRole.HullAlt, field: Fields.CellPick(scale: 0.6f, fraction: 0.35f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Panel, mirror: false, expendability: 0),
             Layers.Of("exposed-conduit", Masks.And(Masks.Exterior(), Masks.Edges(2)),
-                ColorRole.Metal, field: Fields.CellPick(scale: 1.8f, threshold: 0.09f),
+                ColorRole.Metal, field: Fields.CellPick(scale: 1.8f, fraction: 0.09f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: false, expendability: 0),
             Common.Thrusters(SkinRole.None),
             Common.Weapons(),

@@ -31,7 +31,7 @@ internal static class FerengiSchemes
                 new RoleOverride(ColorRole.Emissive, hueDegrees: 42f, 0.85f, 0.85f),
                 Common.NavGreenOverride(),
             });
-        // The chevron here passes protectExterior false, unlike most other chevron layers in the
+        // The chevron here passes mirror false, unlike most other chevron layers in the
         // library.
         var layers = new[]
         {
@@ -42,7 +42,7 @@ internal static class FerengiSchemes
             Common.SilhouetteTrim(),
             Layers.Of("hull-sweep",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, field: Fields.Chevron(Axis.Right, tipAt: 3f, samplePower: 0.6f),
+                ColorRole.Accent, field: Fields.Chevron(Axis.Right, count: 3f, sweep: 0.6f),
                 threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: false, expendability: 1),
             Common.Thrusters(SkinRole.Luxury),
             Common.Weapons(),

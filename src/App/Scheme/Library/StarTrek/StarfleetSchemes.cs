@@ -23,7 +23,7 @@ internal static class StarfleetSchemes
     // a crimson hull pennant, and glowing blue warp nacelles.
     private static SchemeDefinition Constitution()
     {
-        // The recipe's own saturation of 0.82 is high, but the Hull override pins the hull at
+        // The recipe's own key of 0.82 is already light, and the Hull override pins the hull at
         // saturation 0.04 and value 0.90, giving a near-white hull.
         var palette = new PaletteRecipe(
             baseHueDegrees: 40f, hueJitterDegrees: 8f, harmony: Harmony.Complementary,
@@ -106,7 +106,7 @@ internal static class StarfleetSchemes
                 name: "saucer-band",
                 mask: Masks.And(Masks.Exterior(), Masks.Armor()),
                 role: ColorRole.Accent,
-                field: Fields.Stripe(Axis.Right, scale: 1f, width: 0.045f, offset: 0f),
+                field: Fields.Stripe(Axis.Right, count: 1f, duty: 0.045f, skew: 0f),
                 threshold: 0.5f,
                 skin: SkinRole.Keep,
                 granularity: Granularity.Block,

@@ -170,7 +170,7 @@ internal static class EmpireSchemes
             Layers.Of(
                 "test-hazard", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.Stripe(axis: Axis.Right, scale: 2f, width: 0.10f),
+                Fields.Stripe(axis: Axis.Right, count: 2f, duty: 0.10f),
                 threshold: 0.75f, skin: SkinRole.Keep, granularity: Granularity.Block, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),

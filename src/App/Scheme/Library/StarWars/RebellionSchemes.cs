@@ -50,7 +50,7 @@ internal static class RebellionSchemes
             Common.Stripe("squadron-stripe", ColorRole.Accent, Axis.Fore, 2f, 0.07f, 0.35f, 1),
             Layers.Of("nose-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, Fields.Chevron(Axis.Fore, tipAt: 4f, samplePower: 0.4f),
+                ColorRole.Accent, Fields.Chevron(Axis.Fore, count: 4f, sweep: 0.4f),
                 threshold: 0.92f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
@@ -61,7 +61,7 @@ internal static class RebellionSchemes
             Common.NavStarboardGreen(),
         };
 
-        // RarityWeight 0.12 is slightly above the 0.1 of the other two Rebellion schemes.
+        // An accent coverage cap of 0.12 is slightly above the 0.1 of the other two Rebellion schemes.
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "RedSquadron",
             description: "Off-white starfighter hull, weathered tan panels, hand-painted red squadron stripes on nose and wings.",

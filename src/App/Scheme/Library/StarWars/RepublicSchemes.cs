@@ -86,7 +86,7 @@ internal static class RepublicSchemes
     }
 
     /// <summary>
-    /// CoruscantGuard weighs 0.20 against 0.18 for the three legions.
+    /// CoruscantGuard's accent coverage cap is 0.20 against 0.18 for the three legions.
     /// </summary>
     private static SchemeDefinition CoruscantGuard()
     {

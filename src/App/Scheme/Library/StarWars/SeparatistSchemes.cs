@@ -20,7 +20,7 @@ internal static class SeparatistSchemes
     }
 
     /// <summary>
-    /// Low luxury (0.36) with a Rusted default skin matches the drab frigate look.
+    /// A low key (0.36) with a Rusted default skin matches the drab frigate look.
     /// </summary>
     private static SchemeDefinition Munificent()
     {
@@ -44,7 +44,7 @@ internal static class SeparatistSchemes
             Common.SilhouetteTrim(),
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 5f, samplePower: 0.35f),
+                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, count: 5f, sweep: 0.35f),
                 threshold: 0.88f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
@@ -85,7 +85,7 @@ internal static class SeparatistSchemes
             Common.Radial("control-dome", ColorRole.Accent, center: Vector3.Zero, radius: 0.4f),
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 5f, samplePower: 0.35f),
+                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, count: 5f, sweep: 0.35f),
                 threshold: 0.88f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),
@@ -126,7 +126,7 @@ internal static class SeparatistSchemes
             Common.SilhouetteTrim(),
             Layers.Of("hull-chevron",
                 Masks.And(Masks.Exterior(), Masks.Armor()),
-                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, tipAt: 4f, samplePower: 0.35f),
+                ColorRole.Accent, field: Fields.Chevron(Axis.Fore, count: 4f, sweep: 0.35f),
                 threshold: 0.9f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
             Common.Thrusters(SkinRole.Industrial),
             Common.Weapons(),

@@ -13,7 +13,7 @@ internal static class StarWarsCommon
     {
         Layers.Of("legion-nose",
             Masks.And(Masks.Exterior(), Masks.Armor()),
-            role, field: Fields.Chevron(Axis.Fore, tipAt: 2f, samplePower: 0.4f),
+            role, field: Fields.Chevron(Axis.Fore, count: 2f, sweep: 0.4f),
             threshold: 0.81f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 2),
         Common.Band("legion-band", role, Axis.Up, lo: 0.18f, hi: 0.32f, expendability: 1),
     };
@@ -26,7 +26,7 @@ internal static class StarWarsCommon
         Layers.Of("clan-stripe",
             Masks.And(Masks.Exterior(), Masks.Armor()),
             secondary,
-            field: Fields.Ramp(Fields.Stripe(Axis.Right, scale: 1f, width: 0.1f), edge0: 0.55f, edge1: 0.72f),
+            field: Fields.Ramp(Fields.Stripe(Axis.Right, count: 1f, duty: 0.1f), edge0: 0.55f, edge1: 0.72f),
             threshold: 0.5f, skin: SkinRole.Keep, Granularity.Block, mirror: true, expendability: 1),
     };
 }

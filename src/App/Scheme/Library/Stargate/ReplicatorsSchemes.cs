@@ -66,7 +66,7 @@ internal static class ReplicatorsSchemes
             Common.Lights(SkinRole.None),
         };
 
-        // Cohesion is the same 0.05 on all three Replicator hulls.
+        // The accent coverage cap is the same 0.05 on all three Replicator hulls.
         return new SchemeDefinition(
             Collection,
             Style,
@@ -77,7 +77,7 @@ internal static class ReplicatorsSchemes
 
     private static SchemeDefinition Bug()
     {
-        // Two degrees warmer and slightly darker in its third value than Swarm; the rest of the
+        // Two degrees warmer and slightly darker in its key than Swarm; the rest of the
         // recipe shape matches.
         var recipe = new PaletteRecipe(
             212f, 6f, Harmony.Monochrome,

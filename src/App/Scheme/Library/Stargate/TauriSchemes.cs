@@ -132,7 +132,7 @@ internal static class TauriSchemes
             Layers.Of(
                 "wing-warning", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.Chevron(axis: Axis.Right, tipAt: 2f, samplePower: 0.3f),
+                Fields.Chevron(axis: Axis.Right, count: 2f, sweep: 0.3f),
                 threshold: 0.82f, skin: SkinRole.Keep, granularity: Granularity.Block, expendability: 1),
             Common.Thrusters(SkinRole.Heavy),
             Common.Weapons(),
@@ -153,7 +153,7 @@ internal static class TauriSchemes
 
     private static SchemeDefinition Atlantis()
     {
-        // Atlantis has the lowest spread-side value, 0.08, and the highest middle value, 0.55, of
+        // Atlantis has the lowest chroma, 0.08, and the highest key, 0.55, of
         // the Tauri recipes. That matches its pale silver description. It has no band layer.
         var recipe = new PaletteRecipe(
             205f, 6f, Harmony.Analogous,

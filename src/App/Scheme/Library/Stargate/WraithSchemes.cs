@@ -23,7 +23,7 @@ internal static class WraithSchemes
 
     private static SchemeDefinition Hive()
     {
-        // The fourth and fifth values (0.2 and 0.6) put the chitin body dark, against the bright
+        // The key of 0.2 and contrast of 0.6 put the chitin body dark, against the bright
         // 0.8 and 0.85 vein overrides.
         var recipe = new PaletteRecipe(
             95f, 18f, Harmony.Analogous,
@@ -47,7 +47,7 @@ internal static class WraithSchemes
             Layers.Of(
                 "bio-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.CellPick(scale: 3.5f, threshold: 0.085f),
+                Fields.CellPick(scale: 3.5f, fraction: 0.085f),
                 threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
                 mirror: false),
             Common.Thrusters(SkinRole.Organic),
@@ -86,7 +86,7 @@ internal static class WraithSchemes
             Layers.Of(
                 "bio-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.CellPick(scale: 4f, threshold: 0.07f),
+                Fields.CellPick(scale: 4f, fraction: 0.07f),
                 threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
                 mirror: false),
             Common.Thrusters(SkinRole.Organic),
@@ -125,7 +125,7 @@ internal static class WraithSchemes
             Layers.Of(
                 "culling-veins", Masks.And(Masks.Exterior(), Masks.Armor()),
                 ColorRole.Accent,
-                Fields.CellPick(scale: 3f, threshold: 0.11f),
+                Fields.CellPick(scale: 3f, fraction: 0.11f),
                 threshold: 0.5f, skin: SkinRole.Organic, granularity: Granularity.Block, expendability: 1,
                 mirror: false),
             Common.Thrusters(SkinRole.Organic),
