@@ -25,7 +25,7 @@ internal static class BelterSchemes
     {
         // There is no HullAlt override here, so the mismatched plates take their colour from the
         // recipe's own harmony.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 32f, hueJitterDegrees: 20f, harmony: Harmony.Complementary,
             chroma: 0.22f, key: 0.32f, contrast: 0.50f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -80,7 +80,7 @@ internal static class BelterSchemes
             style: Style,
             variant: "Salvage",
             description: "Mismatched scavenged plating in three tones with a hand-painted orange-and-bare-metal split-circle badge; no two panels alike.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.16f,
@@ -92,7 +92,7 @@ internal static class BelterSchemes
     private static SchemeDefinition Prospector()
     {
         // This is close to Salvage, with a camo base where Salvage has mismatched plates.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 35f, hueJitterDegrees: 22f, harmony: Harmony.Complementary,
             chroma: 0.20f, key: 0.28f, contrast: 0.48f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -134,7 +134,7 @@ internal static class BelterSchemes
             style: Style,
             variant: "Prospector",
             description: "Grime-brown mining-ship hull with scavenged patch plates and a raked orange hazard stripe at the bow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.14f,
@@ -148,7 +148,7 @@ internal static class BelterSchemes
     {
         // This is the only Belter palette with SplitComplementary harmony, and its HullAlt plates
         // take their colour from that harmony.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 20f, hueJitterDegrees: 18f, harmony: Harmony.SplitComplementary,
             chroma: 0.30f, key: 0.22f, contrast: 0.58f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -192,7 +192,7 @@ internal static class BelterSchemes
             style: Style,
             variant: "Pirate",
             description: "Dark rust-scarred hull with jarringly mismatched plates and a high-visibility orange warning chevron.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Rusted,
             maxAccentCoverage: 0.16f,
@@ -206,7 +206,7 @@ internal static class BelterSchemes
     {
         // Analogous harmony with a narrow hue jitter of 10 keeps the panelling consistent, unlike the
         // scavenged schemes.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 26f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
             chroma: 0.26f, key: 0.36f, contrast: 0.50f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -250,7 +250,7 @@ internal static class BelterSchemes
             style: Style,
             variant: "Tycho",
             description: "Organized Tycho Station livery: consistent weathered brown panelling and a proper orange-and-steel split-circle station badge.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.14f,

@@ -25,7 +25,7 @@ internal static class FreeNavySchemes
     private static SchemeDefinition Pella()
     {
         // Hull value 0.08 with saturation 0.06 gives a matte black.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.12f, key: 0.10f, contrast: 0.65f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -67,7 +67,7 @@ internal static class FreeNavySchemes
             style: Style,
             variant: "Pella",
             description: "Matte black flagship hull with a wide blood-red diagonal slash across the bow; faint rust patches betray its Martian origin.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Heavy,
             maxAccentCoverage: 0.16f,
@@ -79,7 +79,7 @@ internal static class FreeNavySchemes
     private static SchemeDefinition Raider()
     {
         // Base hue 358 sits next to 0, so it still reads as a black-red hull.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 358f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
             chroma: 0.16f, key: 0.12f, contrast: 0.60f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -111,7 +111,7 @@ internal static class FreeNavySchemes
             style: Style,
             variant: "Raider",
             description: "Black raider hull with a raked blood-red hull stripe, weathered plating from a fast, hard-flown career.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.16f,
@@ -124,7 +124,7 @@ internal static class FreeNavySchemes
     private static SchemeDefinition Zmeya()
     {
         // There is no NavGreen override, because the navigation lights are left out.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 3f, harmony: Harmony.Monochrome,
             chroma: 0.06f, key: 0.06f, contrast: 0.40f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -153,7 +153,7 @@ internal static class FreeNavySchemes
             style: Style,
             variant: "Zmeya",
             description: "Near-invisible stealth-courier hull, almost flat black with only a whisper of blood-red trim; runs dark, so nav beacons and running lights are omitted entirely.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Heavy,
             maxAccentCoverage: 0.05f,
@@ -167,7 +167,7 @@ internal static class FreeNavySchemes
     private static SchemeDefinition Convert()
     {
         // The Hull role is the black overcoat. HullAlt holds the rust red that shows underneath.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 5f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
             chroma: 0.20f, key: 0.14f, contrast: 0.55f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -203,7 +203,7 @@ internal static class FreeNavySchemes
             style: Style,
             variant: "Convert",
             description: "Rushed black overcoat on a converted Martian hull; the old rust-terracotta plating still shows through the unfinished 30 percent, under a fresh blood-red slash.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.HullAlt,
             baseSkin: SkinRole.Heavy,
             maxAccentCoverage: 0.16f,

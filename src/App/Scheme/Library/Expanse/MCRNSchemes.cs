@@ -33,7 +33,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // Dark rust-terracotta; secondary hull is the same family a step lighter so large hulls
             // aren't a flat block of one hue.
-            PaletteRecipe pal = new(baseHueDegrees: 14f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 14f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
                 chroma: 0.40f, key: 0.32f, contrast: 0.58f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 14f, 0.55f, 0.36f),
@@ -66,7 +66,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Donnager",
                 description: "Dark rust-terracotta line-of-battle hull with gold-tan unit chevrons and hard-edged armoured panelling.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Armored,
                 maxAccentCoverage: 0.12f,
@@ -78,7 +78,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The hull is 15 / 0.50 / 0.40, a little lighter than Donnager's 0.36 value. Unlike
             // Donnager there is no HullAlt override, so the hull stays one shade.
-            PaletteRecipe pal = new(baseHueDegrees: 15f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 15f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
                 chroma: 0.42f, key: 0.36f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 15f, 0.50f, 0.40f),
@@ -107,7 +107,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Corvette",
                 description: "Compact rust-red corvette plating with a single gold-tan hull-number stripe, cleaner than a capital ship's.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
                 maxAccentCoverage: 0.12f,
@@ -119,7 +119,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This is the darkest MCRN recipe (value 0.26, hull 0.28) and has the highest contrast
             // (0.62). Trim at value 0.78 is the only bright role, which matches the description.
-            PaletteRecipe pal = new(baseHueDegrees: 12f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 12f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
                 chroma: 0.38f, key: 0.26f, contrast: 0.62f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 12f, 0.50f, 0.28f),
@@ -149,7 +149,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Marine",
                 description: "Near-black rust hull for Martian Marine boarding actions, a gold-tan chevron the only concession to visibility.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
                 maxAccentCoverage: 0.14f,
@@ -161,7 +161,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This recipe has the narrowest hue spread in the file (4) and the most saturated hull
             // (0.58). Its trim is also the most saturated and brightest (0.70, 0.85).
-            PaletteRecipe pal = new(baseHueDegrees: 16f, hueJitterDegrees: 4f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 16f, hueJitterDegrees: 4f, harmony: Harmony.Analogous,
                 chroma: 0.48f, key: 0.40f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 16f, 0.58f, 0.42f),
@@ -192,7 +192,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Parade",
                 description: "Polished rust-red review livery with a wide gold-tan sash and bow chevron for fleet parades.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
                 maxAccentCoverage: 0.18f,

@@ -31,7 +31,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // The hull is saturation 0.05 and value 0.06. At that value the hue of 200 hardly
             // shows, so the hull reads as black. Accent and Emissive both sit at hue 182, with
             // Emissive a step brighter (0.95 against 0.90).
-            PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
+            PaletteRecipe recipe = new(baseHueDegrees: 200f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
                 chroma: 0.06f, key: 0.07f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 200f, 0.05f, 0.06f),
@@ -61,7 +61,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Anubis",
                 description: "Gloss near-black carbon hull traced with thin cyan-teal emissive edges; sterile and almost featureless.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Carbon,
                 maxAccentCoverage: 0.06f,
@@ -73,7 +73,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The containment band below takes the Accent override (hue 182, value 0.88). The hull
             // value of 0.15 is the lightest in the Protogen line.
-            PaletteRecipe pal = new(baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
+            PaletteRecipe recipe = new(baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
                 chroma: 0.08f, key: 0.14f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 195f, 0.06f, 0.15f),
@@ -104,7 +104,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Research",
                 description: "Clean charcoal research-vessel hull with a single cyan containment band ringing the midsection.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
                 maxAccentCoverage: 0.08f,
@@ -116,7 +116,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // There is no NavGreenOverride here. Emissive is at value 0.50, against 0.95 in the
             // other three Protogen schemes, which keeps the seam dim.
-            PaletteRecipe pal = new(baseHueDegrees: 200f, hueJitterDegrees: 2f, harmony: Harmony.Monochrome,
+            PaletteRecipe recipe = new(baseHueDegrees: 200f, hueJitterDegrees: 2f, harmony: Harmony.Monochrome,
                 chroma: 0.03f, key: 0.04f, contrast: 0.35f, warningHueDegrees: Common.NavRedHueDegrees,
                 new RoleOverride(ColorRole.Hull, 200f, 0.02f, 0.03f),
                 new RoleOverride(ColorRole.Emissive, 182f, 0.70f, 0.50f));
@@ -144,7 +144,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Stealth",
                 description: "Absolute-black infiltration hull with panelling barely distinguishable from itself and only a dimmed emissive seam; running lights and nav beacons stay dark by design.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Carbon,
                 maxAccentCoverage: 0.05f,
@@ -156,7 +156,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // Accent and Emissive use the same hue 182 as Anubis, but the hull is at value 0.10,
             // lighter than Anubis's 0.06.
-            PaletteRecipe pal = new(baseHueDegrees: 198f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
+            PaletteRecipe recipe = new(baseHueDegrees: 198f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
                 chroma: 0.07f, key: 0.10f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 198f, 0.05f, 0.10f),
@@ -186,7 +186,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Extraction",
                 description: "Armoured black-project hull for extraction runs: gloss carbon plating, cyan emissive tracing and heavier thrusters than the rest of the line.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Armored,
                 maxAccentCoverage: 0.07f,

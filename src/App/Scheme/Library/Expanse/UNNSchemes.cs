@@ -33,7 +33,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
             // Accent sits at hue 202, only 6 degrees from the hull's 208. The numeral band
             // therefore stands out through saturation (0.50 against 0.22) and value (0.88 against
             // 0.34) rather than hue.
-            PaletteRecipe pal = new(baseHueDegrees: 208f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 208f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
                 chroma: 0.16f, key: 0.38f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 208f, 0.22f, 0.34f),
@@ -63,7 +63,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Truman",
                 description: "Institutional blue-grey dreadnought plating, heavy panelling and a pale UN-blue numeral band amidships.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
                 maxAccentCoverage: 0.10f,
@@ -75,7 +75,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // The hull is at value 0.42 and contrast is 0.48, making this lighter and flatter than
             // Truman's 0.34 value and 0.55 contrast.
-            PaletteRecipe pal = new(baseHueDegrees: 210f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 210f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
                 chroma: 0.14f, key: 0.46f, contrast: 0.48f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 210f, 0.18f, 0.42f),
@@ -104,7 +104,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Patrol",
                 description: "Plain workaday blue-grey patrol livery with clean panels and a thin pale-blue unit stripe.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
                 maxAccentCoverage: 0.10f,
@@ -116,7 +116,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         {
             // This is the only UNN scheme with a Trim override: hue 44 gives the gold pinstripe
             // while Accent stays blue. Hull value 0.68 is the palest in this file.
-            PaletteRecipe pal = new(baseHueDegrees: 205f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
+            PaletteRecipe recipe = new(baseHueDegrees: 205f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
                 chroma: 0.10f, key: 0.62f, contrast: 0.40f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 205f, 0.12f, 0.68f),
@@ -147,7 +147,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Diplomatic",
                 description: "Pale institutional grey-blue with a thin gold pinstripe and glossy clean panelling for envoy escort duty.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Clean,
                 maxAccentCoverage: 0.08f,
@@ -158,7 +158,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
         private static SchemeDefinition Marine()
         {
             // A hue spread of 10 is the widest in the UNN line, and value 0.28 is the darkest.
-            PaletteRecipe pal = new(baseHueDegrees: 212f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
+            PaletteRecipe recipe = new(baseHueDegrees: 212f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
                 chroma: 0.20f, key: 0.28f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
                 Common.NavGreenOverride(),
                 new RoleOverride(ColorRole.Hull, 212f, 0.24f, 0.30f),
@@ -187,7 +187,7 @@ namespace PaintJob.App.Scheme.Library.Expanse
                 style: Style,
                 variant: "Marine",
                 description: "Darker blue-grey assault livery with heavy plating and a pale-blue boarding chevron across the bow.",
-                recipe: pal,
+                recipe: recipe,
                 baseRole: ColorRole.Hull,
                 baseSkin: SkinRole.Heavy,
                 maxAccentCoverage: 0.14f,

@@ -27,7 +27,7 @@ internal static class BorgSchemes
     /// </summary>
     private static SchemeDefinition Cube()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 25f, harmony: Harmony.Monochrome,
             chroma: 0.10f, key: 0.10f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -62,7 +62,7 @@ internal static class BorgSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Cube",
             description: "Massive unpainted machinery block: near-black hull broken into irregular asymmetric plate clusters, exposed dull-metal conduits, and sickly green node glow. Carries no navigation courtesy lights.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Keep,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Keep,
             maxAccentCoverage: 0.05f, layers: layers);
     }
 
@@ -71,7 +71,7 @@ internal static class BorgSchemes
     /// </summary>
     private static SchemeDefinition Sphere()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 22f, harmony: Harmony.Monochrome,
             chroma: 0.12f, key: 0.11f, contrast: 0.58f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -102,7 +102,7 @@ internal static class BorgSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Sphere",
             description: "Tightly packed unpainted plate lattice: near-black shell in small irregular clusters, dull exposed metal seams, sickly green glow. Carries no navigation courtesy lights.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Keep,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Keep,
             maxAccentCoverage: 0.05f, layers: layers);
     }
 
@@ -111,7 +111,7 @@ internal static class BorgSchemes
     /// </summary>
     private static SchemeDefinition Probe()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 100f, hueJitterDegrees: 28f, harmony: Harmony.Monochrome,
             chroma: 0.09f, key: 0.09f, contrast: 0.62f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -139,7 +139,7 @@ internal static class BorgSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Probe",
             description: "Small scout drone: sparse unpainted hull with fewer, coarser irregular plates and more exposed dull metal, faint sickly green glow. Carries no navigation courtesy lights.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Keep,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Keep,
             maxAccentCoverage: 0.05f, layers: layers);
     }
 }

@@ -20,7 +20,7 @@ internal static class CardassianSchemes
     private static SchemeDefinition Galor()
     {
         // Emissive at saturation 0.9 and lightness 0.75 gives the amber running-light glow.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 35f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.30f, key: 0.36f, contrast: 0.60f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -51,13 +51,13 @@ internal static class CardassianSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Galor",
             description: "Spoon-headed warship silhouette: hard segmented ochre-brown and sand plating, a dark bronze silhouette trim, and amber running-light glow.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Industrial,
             maxAccentCoverage: 0.14f, layers: layers);
     }
 
     private static SchemeDefinition Keldon()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 32f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.32f, key: 0.30f, contrast: 0.65f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -88,7 +88,7 @@ internal static class CardassianSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Keldon",
             description: "Larger frontline cruiser: darker ochre plating, heavier segmented ridges along the wings, and a bolder amber glow than the Galor line.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Industrial,
             maxAccentCoverage: 0.15f, layers: layers);
     }
 
@@ -97,7 +97,7 @@ internal static class CardassianSchemes
     /// </summary>
     private static SchemeDefinition Occupation()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 38f, hueJitterDegrees: 5f, harmony: Harmony.Monochrome,
             chroma: 0.18f, key: 0.34f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -125,7 +125,7 @@ internal static class CardassianSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Occupation",
             description: "Drab garrison livery: flat sand-ochre plating with no unit markings, oppressive and utilitarian, only a dull amber glow at the running lights.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Industrial,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Industrial,
             maxAccentCoverage: 0.08f, layers: layers);
     }
 }

@@ -20,7 +20,7 @@ internal static class FerengiSchemes
     private static SchemeDefinition Marauder()
     {
         // Complementary harmony is used only in Marauder here; Trader and Salvage are analogous.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 25f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
             chroma: 0.45f, key: 0.40f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -55,13 +55,13 @@ internal static class FerengiSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Marauder",
             description: "Asymmetric marauder hull: gaudy orange-brown plating swept by ostentatious gold trim and an off-centre brass chevron, glowing warm gold accents throughout.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Luxury,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Luxury,
             maxAccentCoverage: 0.2f, layers: layers);
     }
 
     private static SchemeDefinition Trader()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 28f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.40f, key: 0.44f, contrast: 0.48f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -91,14 +91,14 @@ internal static class FerengiSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Trader",
             description: "Commercial hauler livery: brassy orange-brown hull banded with double gold cargo stripes, more ostentatious trim than a combat hull would ever need.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Luxury,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Luxury,
             maxAccentCoverage: 0.2f, layers: layers);
     }
 
     private static SchemeDefinition Salvage()
     {
         // Salvage lowers Trim and Accent saturation to 0.55 for faded brass.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 22f, hueJitterDegrees: 18f, harmony: Harmony.Analogous,
             chroma: 0.30f, key: 0.32f, contrast: 0.55f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -129,7 +129,7 @@ internal static class FerengiSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Salvage",
             description: "Patchwork scrap-trader hull: mismatched rust-brown plating with fading brass trim, still unmistakably gaudy under the weathering.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Weathered,
             maxAccentCoverage: 0.16f, layers: layers);
     }
 }

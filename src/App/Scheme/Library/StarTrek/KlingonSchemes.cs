@@ -28,7 +28,7 @@ internal static class KlingonSchemes
     {
         // The green-grey hulls sit near hue 112 with low saturation. The Accent and Emissive hues
         // sit near red, so the markings stand out against the hull.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 112f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.20f, key: 0.22f, contrast: 0.50f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -65,7 +65,7 @@ internal static class KlingonSchemes
             style: Style,
             variant: "BirdOfPrey",
             description: "Compact raptor silhouette: dark green-grey wings over gunmetal shading, angular spined plating, a bronze wing-blade marking, and blood-red targeting glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.10f,
@@ -79,7 +79,7 @@ internal static class KlingonSchemes
     {
         // This follows the same recipe as BirdOfPrey with a slightly shifted hue, a brighter value
         // and a more saturated accent.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 108f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.22f, key: 0.20f, contrast: 0.58f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -115,7 +115,7 @@ internal static class KlingonSchemes
             style: Style,
             variant: "NeghVar",
             description: "Massive battlecruiser hull: heavy dark green-grey and gunmetal spinal plating, a bold central spine ridge, and a deep blood-red emissive glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.12f,
@@ -128,7 +128,7 @@ internal static class KlingonSchemes
     private static SchemeDefinition Raider()
     {
         // Monochrome harmony and no Accent override fit a scheme that carries no markings.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 115f, hueJitterDegrees: 10f, harmony: Harmony.Monochrome,
             chroma: 0.15f, key: 0.18f, contrast: 0.42f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -162,7 +162,7 @@ internal static class KlingonSchemes
             style: Style,
             variant: "Raider",
             description: "Weathered fast raider: sparse gunmetal plating over a dark green-grey hull, no house markings, only a dim blood-red glow at the weapon ports.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.08f,

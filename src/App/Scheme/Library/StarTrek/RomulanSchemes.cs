@@ -26,7 +26,7 @@ internal static class RomulanSchemes
     {
         // The hull and HullAlt share hue 150. The Accent and Emissive sit at 165, a close
         // green-teal, so the marking reads as a darker shade and not a contrast.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 150f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
             chroma: 0.18f, key: 0.28f, contrast: 0.50f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -71,7 +71,7 @@ internal static class RomulanSchemes
             style: Style,
             variant: "Warbird",
             description: "Predatory bird-of-prey hull: grey-green plating with a sweeping asymmetric wing marking and a deep teal-green cloak-drive glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.12f,
@@ -84,7 +84,7 @@ internal static class RomulanSchemes
     private static SchemeDefinition Scout()
     {
         // Monochrome with no Accent override, because the Scout has no marking layer.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 155f, hueJitterDegrees: 8f, harmony: Harmony.Monochrome,
             chroma: 0.14f, key: 0.24f, contrast: 0.42f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -116,7 +116,7 @@ internal static class RomulanSchemes
             style: Style,
             variant: "Scout",
             description: "Small fast scout: flat grey-green hull with almost no markings, built to be missed, lit only by a faint teal-green drive glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.08f,
@@ -129,7 +129,7 @@ internal static class RomulanSchemes
     private static SchemeDefinition TalShiar()
     {
         // This palette has the lowest Hull value in the file at 0.16, giving the near-black look.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 150f, hueJitterDegrees: 6f, harmony: Harmony.Monochrome,
             chroma: 0.12f, key: 0.16f, contrast: 0.55f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -172,7 +172,7 @@ internal static class RomulanSchemes
             style: Style,
             variant: "TalShiar",
             description: "Near-black grey-green hull built for secrecy: almost no markings beyond a barely visible asymmetric sigil, lit by a dim teal-green glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Weathered,
             maxAccentCoverage: 0.06f,

@@ -25,7 +25,7 @@ internal static class StarfleetSchemes
     {
         // The recipe's own key of 0.82 is already light, and the Hull override pins the hull at
         // saturation 0.04 and value 0.90, giving a near-white hull.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 40f, hueJitterDegrees: 8f, harmony: Harmony.Complementary,
             chroma: 0.12f, key: 0.82f, contrast: 0.45f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -70,7 +70,7 @@ internal static class StarfleetSchemes
             style: Style,
             variant: "Constitution",
             description: "Classic cruiser lines: warm ivory hull, faint aztec panel shading, a single crimson hull pennant, and glowing blue warp nacelles.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Clean,
             maxAccentCoverage: 0.10f,
@@ -83,7 +83,7 @@ internal static class StarfleetSchemes
     {
         // Hull value 0.85 with saturation 0.05 gives a dove grey. The gold accent at hue 45
         // contrasts with the blue emissive at hue 200.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 210f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.08f, key: 0.80f, contrast: 0.40f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -135,7 +135,7 @@ internal static class StarfleetSchemes
             style: Style,
             variant: "Galaxy",
             description: "Dove-grey explorer hull with dense aztec panelling, a gold command waistband, and softly glowing warp nacelles.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Clean,
             maxAccentCoverage: 0.12f,
@@ -148,7 +148,7 @@ internal static class StarfleetSchemes
     {
         // Hull value 0.66 is darker than the other Starfleet hulls, which sit between 0.85 and
         // 0.90.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 212f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.10f, key: 0.62f, contrast: 0.55f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -191,7 +191,7 @@ internal static class StarfleetSchemes
             style: Style,
             variant: "Defiant",
             description: "Compact escort profile: dense armoured grey-white plating, sparse panelling, a thin crimson pennant, and blue nacelle glow.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Armored,
             maxAccentCoverage: 0.10f,
@@ -204,7 +204,7 @@ internal static class StarfleetSchemes
     {
         // Hull hue 195 lies close to the emissive hue of 200, so only the teal accent at 175
         // shifts away from blue.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 195f, hueJitterDegrees: 6f, harmony: Harmony.Analogous,
             chroma: 0.10f, key: 0.84f, contrast: 0.42f,
             warningHueDegrees: Common.NavRedHueDegrees,
@@ -247,7 +247,7 @@ internal static class StarfleetSchemes
             style: Style,
             variant: "Intrepid",
             description: "Sleek pale blue-white explorer hull, narrow aztec seams, a slim teal bio-neural trim line, and glowing warp nacelles.",
-            recipe: palette,
+            recipe: recipe,
             baseRole: ColorRole.Hull,
             baseSkin: SkinRole.Clean,
             maxAccentCoverage: 0.11f,

@@ -28,7 +28,7 @@ internal static class RebellionSchemes
     {
         // Hull override keeps saturation at 0.18 with lightness 0.68, giving an off-white tinted
         // toward hue 40 rather than pure white.
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 40f, hueJitterDegrees: 12f, harmony: Harmony.Complementary,
             chroma: 0.28f, key: 0.62f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -65,7 +65,7 @@ internal static class RebellionSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "RedSquadron",
             description: "Off-white starfighter hull, weathered tan panels, hand-painted red squadron stripes on nose and wings.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Weathered,
             maxAccentCoverage: 0.12f, layers: layers);
     }
 
@@ -75,7 +75,7 @@ internal static class RebellionSchemes
     /// </summary>
     private static SchemeDefinition Blockade()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 42f, hueJitterDegrees: 10f, harmony: Harmony.Complementary,
             chroma: 0.22f, key: 0.66f, contrast: 0.4f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -105,7 +105,7 @@ internal static class RebellionSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Blockade",
             description: "Off-white blockade-runner livery over a weathered corvette hull, one thin Alliance-orange registry band amidships.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Weathered,
             maxAccentCoverage: 0.1f, layers: layers);
     }
 
@@ -115,7 +115,7 @@ internal static class RebellionSchemes
     /// </summary>
     private static SchemeDefinition Salvage()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 38f, hueJitterDegrees: 16f, harmony: Harmony.Complementary,
             chroma: 0.3f, key: 0.55f, contrast: 0.5f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -147,7 +147,7 @@ internal static class RebellionSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Salvage",
             description: "Junkyard fighter of mismatched scavenged plating, patchy rust blotches, one crooked hand-painted orange stripe.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Weathered,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Weathered,
             maxAccentCoverage: 0.1f, layers: layers);
     }
 }

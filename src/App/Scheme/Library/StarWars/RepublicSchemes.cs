@@ -26,7 +26,7 @@ internal static class RepublicSchemes
     /// </summary>
     private static SchemeDefinition Legion501()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -39,13 +39,13 @@ internal static class RepublicSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Legion501",
             description: "Bright white clone-trooper hull with the 501st Legion's saturated blue nose flash and waist band.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Clean,
             maxAccentCoverage: 0.18f, layers: layers);
     }
 
     private static SchemeDefinition Legion212()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -58,7 +58,7 @@ internal static class RepublicSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Legion212",
             description: "Bright white clone-trooper hull with the 212th Attack Battalion's orange-gold nose flash and waist band.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Clean,
             maxAccentCoverage: 0.18f, layers: layers);
     }
 
@@ -68,7 +68,7 @@ internal static class RepublicSchemes
     /// </summary>
     private static SchemeDefinition Legion41()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -81,7 +81,7 @@ internal static class RepublicSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Legion41",
             description: "Bright white clone-trooper hull with the 41st Elite Corps' olive-green nose flash and waist band.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Clean,
             maxAccentCoverage: 0.18f, layers: layers);
     }
 
@@ -90,7 +90,7 @@ internal static class RepublicSchemes
     /// </summary>
     private static SchemeDefinition CoruscantGuard()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 0f, hueJitterDegrees: 4f, harmony: Harmony.Monochrome,
             chroma: 0.10f, key: 0.80f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -103,7 +103,7 @@ internal static class RepublicSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "CoruscantGuard",
             description: "Bright white clone-trooper hull with the Coruscant Guard's crimson nose flash and waist band.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Clean,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Clean,
             maxAccentCoverage: 0.20f, layers: layers);
     }
 

@@ -24,7 +24,7 @@ internal static class SeparatistSchemes
     /// </summary>
     private static SchemeDefinition Munificent()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 20f, hueJitterDegrees: 10f, harmony: Harmony.Analogous,
             chroma: 0.32f, key: 0.36f, contrast: 0.45f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -57,7 +57,7 @@ internal static class SeparatistSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Munificent",
             description: "Elongated rust-brown star frigate, bronze insectile chevrons down the spine, identical to every other hull in the line.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Rusted,
             maxAccentCoverage: 0.10f, layers: layers);
     }
 
@@ -66,7 +66,7 @@ internal static class SeparatistSchemes
     /// </summary>
     private static SchemeDefinition DroidControl()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 22f, hueJitterDegrees: 8f, harmony: Harmony.Analogous,
             chroma: 0.30f, key: 0.34f, contrast: 0.40f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -98,7 +98,7 @@ internal static class SeparatistSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "DroidControl",
             description: "Spherical droid control ship, bronze sensor-dome patch amidships, insectile chevrons, no crew markings anywhere else.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Rusted,
             maxAccentCoverage: 0.10f, layers: layers);
     }
 
@@ -107,7 +107,7 @@ internal static class SeparatistSchemes
     /// </summary>
     private static SchemeDefinition Trade()
     {
-        var palette = new PaletteRecipe(
+        var recipe = new PaletteRecipe(
             baseHueDegrees: 18f, hueJitterDegrees: 12f, harmony: Harmony.Analogous,
             chroma: 0.30f, key: 0.38f, contrast: 0.50f, warningHueDegrees: Common.NavRedHueDegrees,
             overrides: new[]
@@ -139,7 +139,7 @@ internal static class SeparatistSchemes
         return new SchemeDefinition(
             collection: Collection, style: Style, variant: "Trade",
             description: "Bulbous Trade Federation freighter hull, rust-brown with a broad bronze cargo belt, insectile chevrons, no crew identity.",
-            recipe: palette, baseRole: ColorRole.Hull, SkinRole.Rusted,
+            recipe: recipe, baseRole: ColorRole.Hull, SkinRole.Rusted,
             maxAccentCoverage: 0.10f, layers: layers);
     }
 }
