@@ -170,7 +170,7 @@ namespace PaintJob.App.Paint
             ctx = GridSampler.Sample(grid, seed, out profile);
 
             // ---- hue resolution -----------------------------------------------
-            // Precedence: explicit @ override -> the scheme's own hue -> the grid's
+            // Precedence: explicit hue override -> the scheme's own hue -> the grid's
             // dominant existing paint (when saturated enough) -> the grid seed.
             PaletteRecipe recipe = scheme.Recipe;
             const float kSeedSaturation = 0.25f;   // below this, "no hue" - do not overwrite
